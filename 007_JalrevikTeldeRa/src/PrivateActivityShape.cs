@@ -1,0 +1,7 @@
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
+using Microsoft.VisualStudio.Modeling.Diagrams.GraphObject;
+
+namespace Jalrevik.TeldeRa
+{
+}
