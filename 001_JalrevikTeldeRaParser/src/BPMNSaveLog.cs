@@ -19,8 +19,10 @@ namespace Jalrevik.TeldeRa.Parser
 
             try
             {
-                // Creating an event source needs administrative rights. Failing here also skips
-                // the file write, because both steps share one try block.
+                // Creating an event source needs administrative rights. A failure there still
+                // lets the file write below run.
+                try
+                {
                 if (!EventLog.SourceExists(EventLogName))
                 {
                     EventLog.CreateEventSource(EventLogName, EventLogName);
@@ -31,6 +33,10 @@ namespace Jalrevik.TeldeRa.Parser
 
                 oEventLog.Source = EventLogName;
                 oEventLog.WriteEntry(_message, EventLogEntryType.Error);
+                }
+                catch (Exception)
+                {
+                }
                 
                 //Escribimos en el Log una excepcion, solo si existe la carpeta
                 using (StreamWriter writer = new StreamWriter(m_LogPath, true))

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.Diagnostics;
-using Elrevio.LorneZa.Helpers.CompressionLib;
+using Elrevio.LorneZa.Helpers.Compression;
 using System.Web;
 
 namespace Jalrevik.TeldeRa.Parser

@@ -55,12 +55,11 @@ namespace Elrevio.LorneZa.Helpers.Data
             string szCnnString;
 
             // The connection manager is reached only through COM late binding by ProgID. If that
-            // ProgID is not registered, Type.GetTypeFromProgID returns null and instance creation
-            // throws before any query runs.
+            // ProgID is not registered, CreateObject throws before any query runs.
             try
             {
                 //Cargamos la referencia a la power engine.
-                xObj = Activator.CreateInstance(Type.GetTypeFromProgID(C_PECTRACNNMANAGER));
+                xObj = Microsoft.VisualBasic.Interaction.CreateObject(C_PECTRACNNMANAGER);
                 // GetCnnString is invoked by name at run time, so a renamed or re-signatured
                 // manager method fails here with a reflection exception, not at compile time. A
                 // null result throws on ToString.
