@@ -880,7 +880,6 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
         /// </summary>
         private void BraveniaTextCorrector_Disposed(object sender, EventArgs e)
         {
-            base.Dispose();
             object saveChanges = Missing.Value;
             object originalFormat = Missing.Value;
             object routeDocument = Missing.Value;

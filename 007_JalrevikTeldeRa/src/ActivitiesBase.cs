@@ -40,7 +40,7 @@ namespace Jalrevik.TeldeRa
 		/// <summary>
 		/// Storage for Type
 		/// </summary>
-		private global::Jalrevik.BPMSuite.Common.Entities.DesignerAttributes.ActivityType typePropertyStorage;
+		private global::Jalrevik.TeldeRa.ActivityType typePropertyStorage;
 
 		/// <summary>
 		/// Gets or sets the value of Type domain property.
@@ -49,7 +49,7 @@ namespace Jalrevik.TeldeRa
 		[Microsoft.VisualStudio.Modeling.DomainObjectId("22669c3b-1a53-4396-8de3-ee46024cf816")]
 		[global::System.ComponentModel.Browsable(false)]
 		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("Jalrevik.TeldeRa.Activities/Type.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		public global::Jalrevik.BPMSuite.Common.Entities.DesignerAttributes.ActivityType Type
+		public global::Jalrevik.TeldeRa.ActivityType Type
 		{
 			[global::System.Diagnostics.DebuggerStepThrough]
 			get
@@ -71,7 +71,7 @@ namespace Jalrevik.TeldeRa
 		/// <summary>
 		/// TypeDomainPropertyHandler
 		/// </summary>
-		internal sealed class TypePropertyHandler : global::Microsoft.VisualStudio.Modeling.DomainPropertyValueHandler<global::Jalrevik.TeldeRa.ActivitiesBase, global::Jalrevik.BPMSuite.Common.Entities.DesignerAttributes.ActivityType>
+		internal sealed class TypePropertyHandler : global::Microsoft.VisualStudio.Modeling.DomainPropertyValueHandler<global::Jalrevik.TeldeRa.ActivitiesBase, global::Jalrevik.TeldeRa.ActivityType>
 		{
 			/// <summary>
 			/// The constructor is private so that Instance is the only handler; every setter on
@@ -97,7 +97,7 @@ namespace Jalrevik.TeldeRa
 			/// </summary>
 			/// <param name="element">Element to get value from.</param>
 			/// <returns>Property value.</returns>
-			public sealed override global::Jalrevik.BPMSuite.Common.Entities.DesignerAttributes.ActivityType GetValue(global::Jalrevik.TeldeRa.ActivitiesBase element)
+			public sealed override global::Jalrevik.TeldeRa.ActivityType GetValue(global::Jalrevik.TeldeRa.ActivitiesBase element)
 			{
 				// A null element throws here rather than failing on field access, so the error
 				// names the argument.
@@ -113,7 +113,7 @@ namespace Jalrevik.TeldeRa
 			/// </summary>
 			/// <param name="element">Element to set value for.</param>
 			/// <param name="newValue">New property value.</param>
-			public sealed override void SetValue(global::Jalrevik.TeldeRa.ActivitiesBase element, global::Jalrevik.BPMSuite.Common.Entities.DesignerAttributes.ActivityType newValue)
+			public sealed override void SetValue(global::Jalrevik.TeldeRa.ActivitiesBase element, global::Jalrevik.TeldeRa.ActivityType newValue)
 			{
 				if(element == null)
 				{
@@ -121,7 +121,7 @@ namespace Jalrevik.TeldeRa
 				}
 				// The old value is read through GetValue so the null check and the read stay in
 				// one place.
-				global::Jalrevik.BPMSuite.Common.Entities.DesignerAttributes.ActivityType oldValue = GetValue(element);
+				global::Jalrevik.TeldeRa.ActivityType oldValue = GetValue(element);
 				// An unchanged value returns at once, so setting the same kind again raises no
 				// change events.
 				if(newValue != oldValue)

@@ -45,7 +45,7 @@ namespace Jalrevik.TeldeRa
 		[DomainObjectId("f06f62cd-58a5-4482-b234-fed9af8032f7")]
 		[DisplayNameResource("Jalrevik.TeldeRa.ActivitiesReferencesSubproActivity/ActSubpro.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[DescriptionResource("Jalrevik.TeldeRa.ActivitiesReferencesSubproActivity/ActSubpro.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[DomainRole(DomainRoleOrder.SourceRole, PropertyName="SubproActivity", PropertyDisplayNameKey="Jalrevik.TeldeRa.ActivitiesReferencesSubproActivity/ActSubpro.PropertyDisplayName", Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroOne)]
+		[DomainRole(DomainRoleOrder.Source, PropertyName="SubproActivity", PropertyDisplayNameKey="Jalrevik.TeldeRa.ActivitiesReferencesSubproActivity/ActSubpro.PropertyDisplayName", Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroOne)]
 		[global::System.ComponentModel.Browsable(false)]
 		public virtual global::Jalrevik.TeldeRa.Activities ActSubpro
 		{
@@ -82,7 +82,7 @@ namespace Jalrevik.TeldeRa
 		[DomainObjectId("157dce0c-8199-4f9d-a5c1-819851e9a0bf")]
 		[DisplayNameResource("Jalrevik.TeldeRa.ActivitiesReferencesSubproActivity/SubproActivity.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[DescriptionResource("Jalrevik.TeldeRa.ActivitiesReferencesSubproActivity/SubproActivity.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[DomainRole(DomainRoleOrder.TargetRole, PropertyName="ActSubpro", PropertyDisplayNameKey="Jalrevik.TeldeRa.ActivitiesReferencesSubproActivity/SubproActivity.PropertyDisplayName", Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Target, PropertyName="ActSubpro", PropertyDisplayNameKey="Jalrevik.TeldeRa.ActivitiesReferencesSubproActivity/SubproActivity.PropertyDisplayName", Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		public virtual global::Jalrevik.TeldeRa.Subprocess SubproActivity
 		{
 			[global::System.Diagnostics.DebuggerStepThrough]

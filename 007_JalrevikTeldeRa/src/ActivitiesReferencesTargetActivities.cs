@@ -78,7 +78,7 @@ namespace Jalrevik.TeldeRa {
 		[Microsoft.VisualStudio.Modeling.DomainObjectId("4f8990d4-7f64-45b4-9b06-82348f5a7a4a")]
 		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("Jalrevik.TeldeRa.ActivitiesReferencesTargetActivities/SourceActivities.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[System.ComponentModel.Browsable(false)]
-		[Microsoft.VisualStudio.Modeling.DomainRole(Microsoft.VisualStudio.Modeling.DomainRoleOrder.First, PropertyName="TargetActivities", PropertyDisplayNameKey="Jalrevik.TeldeRa.ActivitiesReferencesTargetActivities/SourceActivities.PropertyDisplayName", Multiplicity=Microsoft.VisualStudio.Modeling.Multiplicity.One)]
+		[Microsoft.VisualStudio.Modeling.DomainRole(Microsoft.VisualStudio.Modeling.DomainRoleOrder.Source, PropertyName="TargetActivities", PropertyDisplayNameKey="Jalrevik.TeldeRa.ActivitiesReferencesTargetActivities/SourceActivities.PropertyDisplayName", Multiplicity=Microsoft.VisualStudio.Modeling.Multiplicity.One)]
 		public virtual Activities SourceActivities {
 			[System.Diagnostics.DebuggerStepThrough]
 			get {
@@ -107,7 +107,7 @@ namespace Jalrevik.TeldeRa {
 		/// Gets or sets TeldeRa::ActivitiesReferencesTargetActivities.TargetActivities.
 		/// </summary>
 		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("Jalrevik.TeldeRa.ActivitiesReferencesTargetActivities/TargetActivities.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[Microsoft.VisualStudio.Modeling.DomainRole(Microsoft.VisualStudio.Modeling.DomainRoleOrder.Second, PropertyName="SourceActivity", PropertyDisplayNameKey="Jalrevik.TeldeRa.ActivitiesReferencesTargetActivities/TargetActivities.PropertyDisplayName", Multiplicity=Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
+		[Microsoft.VisualStudio.Modeling.DomainRole(Microsoft.VisualStudio.Modeling.DomainRoleOrder.Target, PropertyName="SourceActivity", PropertyDisplayNameKey="Jalrevik.TeldeRa.ActivitiesReferencesTargetActivities/TargetActivities.PropertyDisplayName", Multiplicity=Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[Microsoft.VisualStudio.Modeling.DomainObjectId("580b7a77-f017-432f-bda5-ccf82ae89da2")]
 		[Microsoft.VisualStudio.Modeling.Design.DescriptionResource("Jalrevik.TeldeRa.ActivitiesReferencesTargetActivities/TargetActivities.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[System.ComponentModel.Browsable(false)]

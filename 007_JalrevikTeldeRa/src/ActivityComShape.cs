@@ -61,7 +61,7 @@ namespace Jalrevik.TeldeRa
 
                 // Undo is enabled only for the length of this transaction, so the dialog's changes
                 // can be undone as one step, and disabled again after the commit.
-                this.Store.UndoManager.UndoState = UndoState.Enable;
+                this.Store.UndoManager.UndoState = UndoState.Enabled;
                 this.Store.TransactionManager.BeginTransaction("ActivityComShape_DoubleClick");
                 
                 // Null entries from the dialog become empty strings so the checks below can test
@@ -116,7 +116,7 @@ namespace Jalrevik.TeldeRa
                 { activities.InsDescription = actParams[4]; }
 
                 this.Store.TransactionManager.CurrentTransaction.Commit();
-                this.Store.UndoManager.UndoState = UndoState.Disable;
+                this.Store.UndoManager.UndoState = UndoState.Disabled;
 
                 oSrvDesigner = null;
                 activities = null;
@@ -154,7 +154,7 @@ namespace Jalrevik.TeldeRa
                     if (DocObject[0].ToString() != "00000000-0000-0000-0000-000000000000")
                     {
 
-                        this.Store.UndoManager.UndoState = UndoState.Enable;
+                        this.Store.UndoManager.UndoState = UndoState.Enabled;
                         this.Store.TransactionManager.BeginTransaction("ShowAndSaveDocumentation_ActivityComShape_Click");
 
                         Guid guIdObject = new Guid(DocObject[0]);
@@ -231,7 +231,7 @@ namespace Jalrevik.TeldeRa
                         {
                             // Cerrar la transacción que se ha iniciado inmediatamente antes
                             this.Store.TransactionManager.CurrentTransaction.Commit();
-                            this.Store.UndoManager.UndoState = UndoState.Disable;
+                            this.Store.UndoManager.UndoState = UndoState.Disabled;
                         }
                         // Whether or not the catch above ran, any transaction still open is
                         // committed here so the store is never left inside one.
@@ -239,7 +239,7 @@ namespace Jalrevik.TeldeRa
                         {
                             // Cerrar la transacción que se ha iniciado inmediatamente antes
                             this.Store.TransactionManager.CurrentTransaction.Commit();
-                            this.Store.UndoManager.UndoState = UndoState.Disable;
+                            this.Store.UndoManager.UndoState = UndoState.Disabled;
                         }
 
                     }
@@ -762,7 +762,7 @@ namespace Jalrevik.TeldeRa
             {
                 // Cerrar la transacción que se ha iniciado inmediatamente antes
                 this.Store.TransactionManager.CurrentTransaction.Commit();
-                this.Store.UndoManager.UndoState = UndoState.Disable;
+                this.Store.UndoManager.UndoState = UndoState.Disabled;
             }
 
             // Identity is always zero at this point, so the block below runs on every paint; the
@@ -782,7 +782,7 @@ namespace Jalrevik.TeldeRa
 
                         if (myObject != null)
                         {
-                            this.Store.UndoManager.UndoState = UndoState.Enable;
+                            this.Store.UndoManager.UndoState = UndoState.Enabled;
                             this.Store.TransactionManager.BeginTransaction("OnPaintShape-ActivityComShape");
 
                             // Pre-creamos el Id de la Condición ANTES de tener conocimiento si es la primera que se introduce o no.
@@ -792,7 +792,7 @@ namespace Jalrevik.TeldeRa
                             { myObject.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement); }
 
                             this.Store.TransactionManager.CurrentTransaction.Commit();
-                            this.Store.UndoManager.UndoState = UndoState.Disable;
+                            this.Store.UndoManager.UndoState = UndoState.Disabled;
 
                             // An identity of zero marks an element that has never been numbered;
                             // once it is set, later paints skip naming and typing it again.
@@ -800,7 +800,7 @@ namespace Jalrevik.TeldeRa
                             {
                                 Identity = DesignerBPMNElement.GetNewLastIdentity("Activity");
 
-                                this.Store.UndoManager.UndoState = UndoState.Enable;
+                                this.Store.UndoManager.UndoState = UndoState.Enabled;
                                 this.Store.TransactionManager.BeginTransaction("SetActivityIdentity--ActivityComShape");
                                 myObject.Identity = Identity;
 
@@ -836,7 +836,7 @@ namespace Jalrevik.TeldeRa
                                 }                                
 
                                 this.Store.TransactionManager.CurrentTransaction.Commit();
-                                this.Store.UndoManager.UndoState = UndoState.Disable;
+                                this.Store.UndoManager.UndoState = UndoState.Disabled;
                             }
                             myObject = null;
                         }
@@ -912,7 +912,7 @@ namespace Jalrevik.TeldeRa
         {
             // El fichero UNDO no recibe la orden de por sí mismo en este punto, recuperamos la Raiz
             // y leemos las acciones que llegan a él... pero no le avisan de ellas... y él no pide nada...
-            this.Store.UndoManager.UndoState = UndoState.Enable;
+            this.Store.UndoManager.UndoState = UndoState.Enabled;
             // Undo is enabled only around this transaction, so the name change is recorded and
             // then disabled after the commit.
             this.ModelElement.Store.TransactionManager.BeginTransaction("End Edit");
@@ -934,14 +934,14 @@ namespace Jalrevik.TeldeRa
             {
                 // Cerrar la transacción que se ha iniciado inmediatamente antes
                 this.ModelElement.Store.TransactionManager.CurrentTransaction.Commit();
-                this.Store.UndoManager.UndoState = UndoState.Disable;
+                this.Store.UndoManager.UndoState = UndoState.Disabled;
                 // The transaction is committed and undo disabled before the exception is rethrown,
                 // so the store is not left inside a transaction.
                 throw;
             }
             // Cerrar la transacción que se ha iniciado inmediatamente antes
             this.ModelElement.Store.TransactionManager.CurrentTransaction.Commit();
-            this.Store.UndoManager.UndoState = UndoState.Disable;
+            this.Store.UndoManager.UndoState = UndoState.Disabled;
 
             base.OnEndEdit(e);
         }

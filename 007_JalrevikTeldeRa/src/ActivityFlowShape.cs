@@ -845,7 +845,7 @@ namespace Jalrevik.TeldeRa
             base.InitializeDecorators(shapeFields, decorators);
             // The Name text field is fixed in size, wraps across lines, and is anchored inside the
             // shape with 0.1 margins and 0.2 at the top.
-            TextField _Name = (TextField)(ShapeField.FindShapeField(this.ShapeFields, "Name"));
+            TextField _Name = (TextField)(ShapeElement.FindShapeField(this.ShapeFields, "Name"));
             _Name.DefaultAutoSize = false;
             _Name.DefaultMultipleLine = true;
             _Name.AnchoringBehavior.SetBottomAnchor(AnchoringBehavior.Edge.Bottom, 0.1);

@@ -6,7 +6,6 @@ namespace Jalrevik.TeldeRa
 	using Microsoft.VisualStudio.Modeling.Design;
 	using Microsoft.VisualStudio.Modeling.Diagrams;
 	using System.ComponentModel;
-	using Resources = global::TeldeRa.GeneratedCode.Resources;
 	using Microsoft.VisualStudio.Modeling.Diagrams.GraphObject;
 	using System.Drawing;
 	using System.Drawing.Drawing2D;

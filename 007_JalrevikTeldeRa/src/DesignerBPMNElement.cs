@@ -19,7 +19,6 @@ namespace Jalrevik.TeldeRa
     using Microsoft.VisualStudio.Modeling.Shell;
 
     using BPMNDesignerPackages;
-    using BPMNDesignerPackages.Diagrams;
     using BPMNDesignerPackages.Service;
     using BPMNDesignerPackages.TabDocumentation;
 

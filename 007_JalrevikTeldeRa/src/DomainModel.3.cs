@@ -299,7 +299,7 @@ namespace Jalrevik.TeldeRa
 			if (sourceAsEndEvent != null)
 			{
 				// Delete all instances of PoolsHasEndEvents
-				global::System.Collections.Generic.IList<global::Microsoft.VisualStudio.Modeling.ElementLink> links = global::Jalrevik.TeldeRa.PoolsHasEndEvents.GetLinks((global::Jalrevik.TeldeRa.Pools)this, sourceAsEndEvent);
+				global::System.Collections.Generic.IList<global::Jalrevik.TeldeRa.PoolsHasEndEvents> links = global::Jalrevik.TeldeRa.PoolsHasEndEvents.GetLinks((global::Jalrevik.TeldeRa.Pools)this, sourceAsEndEvent);
 				foreach (global::Microsoft.VisualStudio.Modeling.ElementLink link in links)
 				{
 					// Passing both role ids deletes the link from the pool side and the end event
@@ -312,7 +312,7 @@ namespace Jalrevik.TeldeRa
 			if (sourceAsDesignerBPMNElement != null)
 			{
 				// Delete all instances of PoolsHasDesignerBPMNElements
-				global::System.Collections.Generic.IList<global::Microsoft.VisualStudio.Modeling.ElementLink> links = global::Jalrevik.TeldeRa.PoolsHasDesignerBPMNElements.GetLinks((global::Jalrevik.TeldeRa.Pools)this, sourceAsDesignerBPMNElement);
+				global::System.Collections.Generic.IList<global::Jalrevik.TeldeRa.PoolsHasDesignerBPMNElements> links = global::Jalrevik.TeldeRa.PoolsHasDesignerBPMNElements.GetLinks((global::Jalrevik.TeldeRa.Pools)this, sourceAsDesignerBPMNElement);
 				foreach (global::Microsoft.VisualStudio.Modeling.ElementLink link in links)
 				{
 					// Passing both role ids deletes the link from the pool side and the element

@@ -23,11 +23,11 @@ namespace Jalrevik.TeldeRa
 		/// Implements DomainModel.GetDomainRelationship().
 		/// </summary>
 		[global::System.Diagnostics.DebuggerStepThrough]
-		public new static Microsoft.VisualStudio.Modeling.DomainRelationshipInfo GetDomainRelationship()
+		public new static Microsoft.VisualStudio.Modeling.DomainRelationshipInfo GetDomainRelationship(Microsoft.VisualStudio.Modeling.Store store)
 		{
 			// Looks the relationship metadata up by type. This depends on the domain model that
 			// declares the relationship being loaded in the Store.
-			return Microsoft.VisualStudio.Modeling.DomainRelationshipInfo.Get(typeof(DesignerModelHasPools));
+			return store.DomainDataDirectory.GetDomainRelationship(typeof(DesignerModelHasPools));
 		}
 		
 		/// <summary>
@@ -96,7 +96,6 @@ namespace Jalrevik.TeldeRa
 		/// </summary>
 		public static readonly global::System.Guid DesignerModelDomainRoleId = new global::System.Guid(0x00d46eea,0x1e6e,0x49ec,0xa3,0x3e,0x41,0x3e,0x94,0xea,0xb7,0x91);
 		
-		[global::System.Diagnostics.DebuggerStepThrough]
 		[Microsoft.VisualStudio.Modeling.DomainObjectId("00d46eea-1e6e-49ec-a33e-413e94eab791")]
 		[Microsoft.VisualStudio.Modeling.DomainRole((Microsoft.VisualStudio.Modeling.DomainRoleOrder)0, PropertyName="Pools", PropertyDisplayNameKey="Jalrevik.TeldeRa.DesignerModelHasPools/DesignerModel.PropertyDisplayName", Multiplicity=Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.DesignerModelHasPools/DesignerModel.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
@@ -143,7 +142,6 @@ namespace Jalrevik.TeldeRa
 		/// </summary>
 		public static readonly global::System.Guid PoolsDomainRoleId = new global::System.Guid(0x86790a64,0xfc30,0x4aa3,0xb4,0x98,0x15,0x8c,0xdc,0x99,0x58,0xf2);
 		
-		[global::System.Diagnostics.DebuggerStepThrough]
 		[Microsoft.VisualStudio.Modeling.DomainObjectId("86790a64-fc30-4aa3-b498-158cdc9958f2")]
 		[Microsoft.VisualStudio.Modeling.DomainRole((Microsoft.VisualStudio.Modeling.DomainRoleOrder)1, PropertyName="DesignerMod", PropertyDisplayNameKey="Jalrevik.TeldeRa.DesignerModelHasPools/Pools.PropertyDisplayName", PropagatesDelete=true, Multiplicity=Microsoft.VisualStudio.Modeling.Multiplicity.One, PropagatesCopy=true)]
 		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.DesignerModelHasPools/Pools.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
@@ -272,11 +270,11 @@ namespace Jalrevik.TeldeRa
 		/// Implements DomainModel.GetDomainRelationship().
 		/// </summary>
 		[global::System.Diagnostics.DebuggerStepThrough]
-		public new static Microsoft.VisualStudio.Modeling.DomainRelationshipInfo GetDomainRelationship()
+		public new static Microsoft.VisualStudio.Modeling.DomainRelationshipInfo GetDomainRelationship(Microsoft.VisualStudio.Modeling.Store store)
 		{
 			// Looks the relationship metadata up by type, which depends on the domain model being
 			// loaded in the Store.
-			return Microsoft.VisualStudio.Modeling.DomainRelationshipInfo.Get(typeof(PoolsHasDesignerBPMNElements));
+			return store.DomainDataDirectory.GetDomainRelationship(typeof(PoolsHasDesignerBPMNElements));
 		}
 		
 		/// <summary>
@@ -345,7 +343,6 @@ namespace Jalrevik.TeldeRa
 		/// </summary>
 		public static readonly global::System.Guid PoolsDomainRoleId = new global::System.Guid(0xe5800724,0x73bb,0x4417,0xa4,0xcb,0xde,0x05,0xac,0xd2,0xa1,0xf1);
 		
-		[global::System.Diagnostics.DebuggerStepThrough]
 		[Microsoft.VisualStudio.Modeling.DomainObjectId("e5800724-73bb-4417-a4cb-de05acd2a1f1")]
 		[System.ComponentModel.Browsable(false)]
 		[Microsoft.VisualStudio.Modeling.DomainRole((Microsoft.VisualStudio.Modeling.DomainRoleOrder)0, PropertyName="DesignerBPMNElements", PropertyDisplayNameKey="Jalrevik.TeldeRa.PoolsHasDesignerBPMNElements/Pools.PropertyDisplayName", Multiplicity=Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
@@ -389,7 +386,6 @@ namespace Jalrevik.TeldeRa
 		/// </summary>
 		public static readonly global::System.Guid DesignerBPMNElementDomainRoleId = new global::System.Guid(0x77f482c6,0x86c4,0x47c9,0x9a,0x60,0xea,0xde,0x5c,0x26,0xd7,0xbc);
 		
-		[global::System.Diagnostics.DebuggerStepThrough]
 		[Microsoft.VisualStudio.Modeling.DomainObjectId("77f482c6-86c4-47c9-9a60-eade5c26d7bc")]
 		[Microsoft.VisualStudio.Modeling.DomainRole((Microsoft.VisualStudio.Modeling.DomainRoleOrder)1, PropertyName="Pools", PropertyDisplayNameKey="Jalrevik.TeldeRa.PoolsHasDesignerBPMNElements/DesignerBPMNElement.PropertyDisplayName", PropagatesDelete=true, Multiplicity=Microsoft.VisualStudio.Modeling.Multiplicity.One, PropagatesCopy=true)]
 		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.PoolsHasDesignerBPMNElements/DesignerBPMNElement.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 using BPMNDesignerPackages;
 using BPMNDesignerPackages.Service;
-using inetSys=Elrevio.LorneZa.Helpers.Compression.InetSys;
 
 namespace Jalrevik.TeldeRa
 {

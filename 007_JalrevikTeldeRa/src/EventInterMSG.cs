@@ -90,7 +90,7 @@ namespace Jalrevik.TeldeRa
 
                     // Undo is turned on only for this edit and turned off again after the commit,
                     // so the documentation change is the only step recorded for undo.
-                    this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.On;
+                    this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Enabled;
                     this.Store.TransactionManager.BeginTransaction("ShowAndSaveDocumentation -event");
                     // A first element that is not a valid Guid string makes this constructor throw
                     // before the try block, leaving the transaction opened above still active.
@@ -179,7 +179,7 @@ namespace Jalrevik.TeldeRa
                         // On any failure the transaction is committed as it stands rather than
                         // rolled back, so partial changes are kept and undo is switched off again.
                         this.Store.TransactionManager.CurrentTransaction.Commit();
-                        this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Off;
+                        this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Disabled;
                     }
 
 
@@ -189,7 +189,7 @@ namespace Jalrevik.TeldeRa
                     if (this.Store.TransactionManager.CurrentTransaction != null)
                     {
                         this.Store.TransactionManager.CurrentTransaction.Commit();
-                        this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Off;
+                        this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Disabled;
                     }
 
                 }
@@ -245,7 +245,7 @@ namespace Jalrevik.TeldeRa
                 // The dialog returns, in order, the name, the plain description and the event
                 // definition; the event type is read back separately from the service.
                 string[] dbclickres = srvDesigner.ShowEventMSG(evnt.Identity.ToString(), evnt.Name, evnt.Description, evnt.EventDefinition, evnt.Type);
-                this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.On;
+                this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Enabled;
                 this.Store.TransactionManager.BeginTransaction("event - double click");
 
                 evnt.Name = dbclickres[0];
@@ -269,7 +269,7 @@ namespace Jalrevik.TeldeRa
                 }
 
                 this.Store.TransactionManager.CurrentTransaction.Commit();
-                this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Off;
+                this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Disabled;
 
 
                 srvDesigner = null;
@@ -292,7 +292,7 @@ namespace Jalrevik.TeldeRa
             if (this.Store.TransactionManager.CurrentTransaction != null)
             {
                 this.Store.TransactionManager.CurrentTransaction.Commit();
-                this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Off;
+                this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Disabled;
             }
 
             try
@@ -307,7 +307,7 @@ namespace Jalrevik.TeldeRa
                         // Identity and as the suffix of the default name.
                         IdentitySec = DesignerBPMNElement.GetNewLastIdentity("EventIntermediateMSG");
 
-                        this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.On;
+                        this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Enabled;
                         this.Store.TransactionManager.BeginTransaction("SetEventMSGIdentity - event");
 
 
@@ -330,7 +330,7 @@ namespace Jalrevik.TeldeRa
                         }
 
                         this.Store.TransactionManager.CurrentTransaction.Commit();
-                        this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Off;
+                        this.Store.UndoManager.UndoState = Microsoft.VisualStudio.Modeling.UndoState.Disabled;
                     }
                 }
             }

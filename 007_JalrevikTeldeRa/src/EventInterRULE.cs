@@ -90,7 +90,7 @@ namespace Jalrevik.TeldeRa
 
                         // Undo is turned on only for this edit and turned off again after the
                         // commit.
-                        this.Store.UndoManager.UndoState = UndoState.Allowed;
+                        this.Store.UndoManager.UndoState = UndoState.Enabled;
                         this.Store.TransactionManager.BeginTransaction("ShowAndSaveDocumentation - rule");
                         Guid oId = new Guid(values[0]);
 
@@ -234,7 +234,7 @@ namespace Jalrevik.TeldeRa
                 if (bRule != "")
                 {
                     EventIntermediateRULE evt = (EventIntermediateRULE)this.ModelElement;
-                    this.Store.UndoManager.UndoState = UndoState.Allowed;
+                    this.Store.UndoManager.UndoState = UndoState.Enabled;
                     this.Store.TransactionManager.BeginTransaction("rule - double click");
                     evt.EventDefinition = bRule;
 
@@ -286,7 +286,7 @@ namespace Jalrevik.TeldeRa
                     // The new number sets both the Identity and the trailing digits of the default
                     // name.
                     newIdEvent = DesignerBPMNElement.GetNewLastIdentity("EventIntermediateRULE");
-                    Store.UndoManager.UndoState = UndoState.Allowed;
+                    Store.UndoManager.UndoState = UndoState.Enabled;
                     this.Store.TransactionManager.BeginTransaction("SetEventRULEIdentity - rule");
                     (e.View.InvokeDragDropTarget.ModelElement as EventIntermediateRULE).Identity = newIdEvent;
                     // The culture is set again here so the name prefix resource loads in Spanish.

@@ -230,8 +230,8 @@ namespace Jalrevik.TeldeRa
 			
 			ShapeField imageField = ShapeElement.FindShapeField(shapeFields, "Image");
 			//usar decorator de forma
-			ShapeDecorator imageDecorator = new ShapeDecorator(imageField, ShapeDecoratorPosition.Tile, PointD.Empty);
-			// Tile stretches the image over the whole shape, so the offset point is not used.
+			ShapeDecorator imageDecorator = new ShapeDecorator(imageField, ShapeDecoratorPosition.Center, PointD.Empty);
+			// The image is centred on the shape, with no offset.
 			decorators.Add(imageDecorator);
 		}
 		#endregion

@@ -9,8 +9,7 @@ namespace Jalrevik.TeldeRa
     using Microsoft.VisualStudio.Modeling.Diagrams;
     using Microsoft.VisualStudio.Modeling.Validation;
     using System.Collections.ObjectModel;
-    using Jalrevik.TeldeRa.JalrevikDSL;
-    using Jalrevik.TeldeRa.JalrevikDSL.PSuiteAttributes;
+    using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
     using Jalrevik.TeldeRa.PetriParser;
     #endregion
 

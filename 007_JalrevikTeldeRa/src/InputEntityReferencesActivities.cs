@@ -43,7 +43,7 @@ namespace Jalrevik.TeldeRa
 		#region Description
 		[global::Microsoft.VisualStudio.Modeling.Design.DescriptionResource("Jalrevik.TeldeRa.InputEntityReferencesActivities/InputEntity.Description" , typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx" )]
 		#endregion
-        [DomainRole(DomainRoleOrder.SourceRole, PropertyName = @"Activities", PropertyDisplayNameKey = @"Jalrevik.TeldeRa.InputEntityReferencesActivities/InputEntity.PropertyDisplayName", Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.One)]
+        [DomainRole(DomainRoleOrder.Source, PropertyName = @"Activities", PropertyDisplayNameKey = @"Jalrevik.TeldeRa.InputEntityReferencesActivities/InputEntity.PropertyDisplayName", Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.One)]
 		[DisplayNameResource("Jalrevik.TeldeRa.InputEntityReferencesActivities/InputEntity.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		public virtual global::Jalrevik.TeldeRa.InputEntity InputEntity
 		{
@@ -87,7 +87,7 @@ namespace Jalrevik.TeldeRa
 		/// <summary>
 		/// Implements <see cref="InputEntityReferencesActivities.Activities" />.
 		/// </summary>
-		[DomainRole(DomainRoleOrder.TargetRole, PropertyName = @"InputEntities", PropertyDisplayNameKey = @"Jalrevik.TeldeRa.InputEntityReferencesActivities/Activities.PropertyDisplayName", Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Target, PropertyName = @"InputEntities", PropertyDisplayNameKey = @"Jalrevik.TeldeRa.InputEntityReferencesActivities/Activities.PropertyDisplayName", Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[DisplayNameResource("Jalrevik.TeldeRa.InputEntityReferencesActivities/Activities.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[Browsable(false)]
 		[DomainObjectId("94ef57b2-4035-4702-93cc-ef6174b716fc")]

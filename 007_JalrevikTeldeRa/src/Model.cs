@@ -7,8 +7,8 @@ namespace Jalrevik.TeldeRa
 	/// </summary>
 	[Microsoft.VisualStudio.Modeling.DomainRelationshipAttribute()]
 	[Microsoft.VisualStudio.Modeling.DomainObjectIdAttribute("93cab004-0cd3-4507-92a1-2b8da42b7b65")]
-	[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions.DisplayName", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-	[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions.Description", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+	[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+	[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 	[global::System.CLSCompliant(true)]
 	public abstract class SubprocessReferencesConditionsBase : global::Microsoft.VisualStudio.Modeling.ElementLink
 	{
@@ -64,8 +64,8 @@ namespace Jalrevik.TeldeRa
 		/// </summary>
 		[Microsoft.VisualStudio.Modeling.DomainRoleAttribute(Microsoft.VisualStudio.Modeling.DomainRoleOrder.Source, PropertyName = @"Conditions", PropertyDisplayNameKey = @"Jalrevik.TeldeRa.SubprocessReferencesConditions/Subprocess.PropertyDisplayName", Multiplicity = Microsoft.VisualStudio.Modeling.Multiplicity.ZeroOne)]
 		[Microsoft.VisualStudio.Modeling.DomainObjectIdAttribute("894f6542-6a88-4498-af9a-71030356824f")]
-		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Subprocess.DisplayName", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Subprocess.Description", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Subprocess.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Subprocess.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[global::System.ComponentModel.Browsable(false)]
 		public virtual global::Jalrevik.TeldeRa.Subprocess Subprocess
 		{	
@@ -107,8 +107,8 @@ namespace Jalrevik.TeldeRa
 		/// </summary>
 		[Microsoft.VisualStudio.Modeling.DomainRoleAttribute(Microsoft.VisualStudio.Modeling.DomainRoleOrder.Target, PropertyName = @"Subprocess", PropertyDisplayNameKey = @"Jalrevik.TeldeRa.SubprocessReferencesConditions/Conditions.PropertyDisplayName", Multiplicity = Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[Microsoft.VisualStudio.Modeling.DomainObjectIdAttribute("49484365-33fc-42a8-b399-b449e42745c4")]
-		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Conditions.DisplayName", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Conditions.Description", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Conditions.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Conditions.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[global::System.ComponentModel.Browsable(false)]
 		public virtual global::Jalrevik.TeldeRa.Conditions Conditions
 		{
@@ -160,8 +160,8 @@ namespace Jalrevik.TeldeRa
 		/// Gets or sets Description domain property value for this instance.
 		/// </summary>
 		[Microsoft.VisualStudio.Modeling.DomainObjectIdAttribute("308af919-43b6-4d55-b749-3ef5e2e22bcf")]
-		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Description.DisplayName", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Description.Description", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Description.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/Description.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		public global::System.String Description
 		{
 			[global::System.Diagnostics.DebuggerStepThrough]
@@ -250,8 +250,8 @@ namespace Jalrevik.TeldeRa
 		/// Gets or sets IdSttPetri domain property value for this instance.
 		/// </summary>
 		[Microsoft.VisualStudio.Modeling.DomainObjectIdAttribute("52ebaec8-748b-4e16-b57d-13b8618369a5")]
-		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/IdSttPetri.DisplayName", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/IdSttPetri.Description", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/IdSttPetri.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/IdSttPetri.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[global::System.ComponentModel.Browsable(false)]
 		public global::System.Int32 IdSttPetri
 		{
@@ -325,8 +325,8 @@ namespace Jalrevik.TeldeRa
 		/// Gets or sets IdSubProPetri domain property value for this instance.
 		/// </summary>
 		[Microsoft.VisualStudio.Modeling.DomainObjectIdAttribute("023f7cf3-a5db-44dd-8af9-2b178791fdea")]
-		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/IdSubProPetri.DisplayName", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/IdSubProPetri.Description", typeof(global::TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/IdSubProPetri.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
+		[Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("Jalrevik.TeldeRa.SubprocessReferencesConditions/IdSubProPetri.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[global::System.ComponentModel.Browsable(false)]
 		public global::System.Int32 IdSubProPetri
 		{

@@ -6,6 +6,7 @@ using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 using EnvDTE;
+using Thread = System.Threading.Thread;
 using System.ComponentModel.Design;
 using Microsoft.VisualStudio.Modeling.Validation;
 using System.Runtime.InteropServices;

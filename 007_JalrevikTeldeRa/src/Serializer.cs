@@ -17,7 +17,7 @@ namespace Jalrevik.TeldeRa
 	/// <summary>
 	/// Serializer DomainClassXmlSerializer for DomainClass InputEntity.
 	/// </summary>
-	public class InputEntitySerializer : global::Tum.VisualOom.GenericNs.DesignerBPMNElementSerializer
+	public class InputEntitySerializer : global::Jalrevik.TeldeRa.DesignerBPMNElementSerializer
 	{
 		/// <summary>
 		/// Table containing all direct derived classes.

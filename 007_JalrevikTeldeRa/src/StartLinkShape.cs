@@ -261,11 +261,11 @@ namespace Jalrevik.TeldeRa
 								// element id of the DesignerModel that owns the grandparent shape.
 								Activity.Identity = DesignerBPMNElement.GetNewLastIdentity("Activity");
 								if (Activity.IdActPetri == 0)
-									Activity.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement));
+									Activity.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement);
 								if (Activity.IdSttPetri == 0)
-									Activity.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement));
+									Activity.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement);
 								if (Activity.IdSubProPetri == 0)
-									Activity.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement));
+									Activity.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement);
 								// Culture is set again before the localized name is built; for
 								// example identity 7 gives the zActividad resource text followed
 								// by "7".
@@ -353,11 +353,11 @@ namespace Jalrevik.TeldeRa
 						modelElement.Name = global::TeldeRa.Properties.Resource.zInicioLink + stIdentityModfica.ToString();
 
 						if (modelElement.IdActPetri == 0)
-							modelElement.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement));
+							modelElement.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement);
 						if (modelElement.IdSttPetri == 0)
-							modelElement.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement));
+							modelElement.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement);
 						if (modelElement.IdSubProPetri == 0)
-							modelElement.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement));
+							modelElement.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement);
 
 						// Naming is committed in its own transaction before the activity is added,
 						// so the name stays even if creating the activity fails.
@@ -385,7 +385,7 @@ namespace Jalrevik.TeldeRa
 							Activity.ActivityInit = "N";
 							
 							if (Activity.IdActPetri == 0)
-								Activity.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement));
+								Activity.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((PresentationElement)(this.ParentShape.ParentShape)).ModelElement);
 							System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES", false);
 							System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
 							Activity.Name = global::TeldeRa.Properties.Resource.zActividad + Activity.Identity.ToString();

@@ -30,14 +30,13 @@ using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
 
 using EnvDTE;
+using Thread = System.Threading.Thread;
 
 using anchor = Microsoft.VisualStudio.Modeling.Diagrams.AnchoringBehavior.Edge;
 using Microsoft.VisualStudio.Modeling.Diagrams.GraphObject;
 using BPMNDesignerPackages.Service;
 
 using Microsoft.Win32;
-using Jalrevik.TeldeRa.Extensions.Models;
-using Jalrevik.Common.Definitions;
 
 
 namespace Jalrevik.TeldeRa

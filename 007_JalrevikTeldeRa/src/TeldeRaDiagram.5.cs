@@ -11,14 +11,12 @@ namespace Jalrevik.TeldeRa
         /// Static, so the count is shared by every diagram instance.
         /// </summary>
         private static int iLoadPofilesAtributes = 0;
-        private static int iLoadMainProcess = 0;
         /// <summary>
         /// Returns the activity's ActId unchanged; a null activity throws NullReferenceException.
         /// </summary>
         private static long GetActivityId(Activity activity) { return activity.ActId; }
 
         #region "Variables"
-        private static bool m_SaveDocumentation = true;
         #endregion
 
     }

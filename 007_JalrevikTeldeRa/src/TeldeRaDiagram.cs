@@ -22,7 +22,6 @@ using BPMNDesignerPackages.Service;
 using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 using BPMNDesignerPackages.ServersExplorer;
 using Jalrevik.TeldeRa.PetriParser;
-using Jalrevik.TeldeRa.PetriParser.StructuralAnalysis;
 using JALREVIK.BPMSuite.Common.Entities.DesignerProfiles;
 
 namespace Jalrevik.TeldeRa

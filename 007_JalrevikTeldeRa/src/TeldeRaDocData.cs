@@ -21,11 +21,9 @@ namespace Jalrevik.TeldeRa
 		/// TeldeRaDocData constructor
 		/// </summary>
 		/// <param name="serviceProvider">Service provider</param>
-		/// <param name="documentNotifications">Document notification implementation</param>
-		/// <param name="transactionLogger">Transaction logging implementation</param>
-		/// <param name="transactionMonikerService">Transaction moniker service implementation</param>
-		public TeldeRaDocData(IServiceProvider serviceProvider, DocumentNotifications documentNotifications, TransactionLogger transactionLogger, TransactionMonikerService transactionMonikerService)
-        : base(serviceProvider, documentNotifications, transactionLogger, transactionMonikerService)
+		/// <param name="editorFactoryId">Id of the editor factory that opens the document</param>
+		public TeldeRaDocData(IServiceProvider serviceProvider, Guid editorFactoryId)
+        : base(serviceProvider, editorFactoryId)
 		{
 		}
 

@@ -405,7 +405,7 @@ namespace Jalrevik.TeldeRa
 			[SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
 			private void ConstructDerivedClassesLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory)
 			{
-				derivedClasses = new Dictionary<string,DomainClassInfo>(StringComparer.CurrentCulture);
+				this.derivedClasses = new Dictionary<string,DomainClassInfo>(StringComparer.CurrentCulture);
 				DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(SubprocessReferencesEndEventBase.DomainClassId);
 				ReadOnlyCollection<DomainClassInfo> derivedClasses = domainClass.AllDescendants;
 				

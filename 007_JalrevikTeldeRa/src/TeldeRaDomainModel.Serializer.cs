@@ -14,8 +14,6 @@ namespace Jalrevik.TeldeRa {
 	using Microsoft.VisualStudio.Shell;
 	using Microsoft.Win32;
 	using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
-	using JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.DataTypes;
-	using JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProcessDesigner;
 
 	/// <summary>
 	/// DomainModel SerializationHelper

@@ -15,7 +15,6 @@ namespace Jalrevik.TeldeRa
 	
 	using Microsoft.VisualStudio.Modeling.Shell;
 	
-	using JALREVIK.BPMSuite.Common.Entities.Attributes;
 
     public class ActivitiesReferencesEndEventSerializer : DomainRelationshipXmlSerializer
     {

@@ -1,6 +1,7 @@
 using System;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
+using Microsoft.VisualStudio.Modeling.Design;
 
 namespace Jalrevik.TeldeRa
 {

@@ -9,8 +9,6 @@ using System.Xml;
 using System.Xml.Schema;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
-using TeldeRaSerializationHelpers = Jalrevik.TeldeRa.TeldeRaSerializationBehavior.TeldeRaSerializationHelpers;
-using TeldeRaSerializationBehaviorSerializationMessages = Jalrevik.TeldeRa.TeldeRaSerializationBehavior.SerializationResources;
 
 namespace Jalrevik.TeldeRa
 {

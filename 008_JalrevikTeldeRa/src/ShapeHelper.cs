@@ -19,17 +19,10 @@ using Microsoft.VisualStudio.TextManager.Interop;
 using Microsoft.VisualStudio.TextTemplating.VSHost;
 using Microsoft.VisualStudio.ComponentModelHost;
 
-using BMPNDesignerPlatformBase;
-using BMPNDesignerPlatformBase.EntityElements;
-using BMPNDesignerPlatformBase.DialogElements;
-using BMPNDesignerPlatformBase.MessageElements;
-using BMPNDesignerPlatformBase.XmlElements;
 
 using Jalrevik.TeldeRa.XPDL;
 using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 using JALREVIK.BPMSuite.Common.Entities.DesignerProfiles;
-using BMPNDesignerParser;
-using ErrorElementType = BMPNDesignerPlatformBase.ErrorElementType;
 
 namespace Jalrevik.TeldeRa
 {

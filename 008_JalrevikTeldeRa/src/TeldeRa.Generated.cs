@@ -199,7 +199,7 @@ namespace Jalrevik.TeldeRa
 					Task lTask = new Task();
 					lTask.Item = lTaskScript;
 					Implementation lImp = new Implementation();
-					lImp.Items = new Object[1];
+					lImp.Items = new object[1];
 					lImp.Items[0] = lTask;
 					lActParallel.Item = lImp;
 
@@ -352,7 +352,7 @@ namespace Jalrevik.TeldeRa
 			Task lTask = new Task();
 			lTask.Item = lTaskScript;
 			Implementation lImp = new Implementation();
-			lImp.Items = new Object[1];
+			lImp.Items = new object[1];
 			lImp.Items[0] = lTask;
 			lActivity.Item = lImp;
 
@@ -460,7 +460,7 @@ namespace Jalrevik.TeldeRa
 			lActivity.Id = pShape.ModelElement.Id.ToString();
 			lActivity.Name = (pShape.ModelElement as StartNormal).Name;
 			Event lEvent = new Event();
-			StartEvent lStart = new StartEvent();
+			XPDL.StartEvent lStart = new XPDL.StartEvent();
 			lEvent.Item = lStart;
 			lActivity.Item = lEvent;
 			lActivity.NodeGraphicsInfos = GetNodeGraphicsInfos(pShape, pLane, pfDpiX, pfDpiY);

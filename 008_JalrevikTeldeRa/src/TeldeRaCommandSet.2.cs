@@ -14,7 +14,6 @@ using System.Resources;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 using TeldeRa;
-using TeldeRa.Dsl;
 using TeldeRa;
 
 namespace Jalrevik.TeldeRa

@@ -23,12 +23,11 @@ using Microsoft.VisualStudio.TextTemplating.VSHost;
 using Microsoft.Win32;
 using EnvDTE;
 
-using Jalrevik.BPMSuiteDesigner;
 using TeldeRa;
+using Models = Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling.Diagrams.GraphObject;
 
 using Jalrevik.TeldeRa.Parser;
-using Jalrevik.TeldeRa.Modules;
 using System.Text.RegularExpressions;
 #endregion
 

@@ -3,8 +3,6 @@ using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Shell;
 using System;
 using System.Windows.Forms;
-using Jalrevik.TeldeRa.Dsl;
-using BPMNDesignerParser.Helpers;
 using Microsoft.VisualStudio.Text.Editor;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.Editor;
@@ -12,7 +10,6 @@ using Microsoft.VisualStudio.TextManager.Interop;
 using Microsoft.VisualStudio.Shell.Design.Serialization;
 using BPMNDesignerPlatform.BPMNDesignerProjects;
 using Microsoft.VisualStudio.Package;
-using BPMNDesignerPlatformBase.Common;
 using Jalrevik.TeldeRa.XPDL;
 using System.Xml.Serialization;
 using System.Xml;
@@ -20,9 +17,6 @@ using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Package.Automation;
 using EnvDTE;
 using JALREVIK.BPMSuite.Common.Entities.DesignerProfiles;
-using BPMNDesignerPlatformBase.Common.Converters;
-using BPMNDesignerPlatformBase.Common.Controls;
-using BPMNDesignerParser.Parsers;
 using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 
 namespace Jalrevik.TeldeRa

@@ -15,7 +15,6 @@ using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
 using BPMNDesignerPackages.Service;
 using System.Windows.Forms;
-using BPMNDesignerPlatform.UtilityClass;
 using System.Xml;
 using Jalrevik.TeldeRa.Parser;
 
@@ -32,7 +31,7 @@ namespace Jalrevik.TeldeRa
             oActivity.Name = ((Jalrevik.TeldeRa.InputEntity)pShape.ModelElement).Name;
 
             Event oEvent = new Event();
-            StartEvent oStartEvent = new StartEvent();
+            XPDL.StartEvent oStartEvent = new XPDL.StartEvent();
             oEvent.Item = oStartEvent;
             oActivity.Item = oEvent;
 
@@ -236,8 +235,8 @@ namespace Jalrevik.TeldeRa
             ProcessType oProcess = new ProcessType();
             oProcess.Id = pDsgModel.Id.ToString();
             oProcess.Name = pDsgModel.Name;
-            oProcess.Activities = new Activities();
-            oProcess.Transitions = new Transitions();
+            oProcess.Activities = new XPDL.Activities();
+            oProcess.Transitions = new XPDL.Transitions();
             // Two slots are reserved in Items for other parts that callers fill, such as
             // participants and data fields.
             oProcess.Items = new object[2];

@@ -15,12 +15,6 @@ using Microsoft.VisualStudio.ComponentModelHost;
 
 using Jalrevik.TeldeRa.XPDL;
 
-using BMPNDesignerPlatformBase;
-using BMPNDesignerPlatformBase.DialogElements;
-using BMPNDesignerPlatformBase.MessageElements;
-using BMPNDesignerPlatformBase.EntityElements;
-using BMPNDesignerPlatformBase.XmlElements;
-using ErrorElementType = BMPNDesignerPlatformBase.ErrorElementType;
 
 namespace Jalrevik.TeldeRa
 {

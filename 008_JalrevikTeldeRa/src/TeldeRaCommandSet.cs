@@ -11,7 +11,6 @@ using Microsoft.VisualStudio.Modeling.Shell;
 using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 using JALREVIK.BPMSuite.Common.Entities.DesignerProfiles;
 using BPMNDesignerPackages.Service;
-using BPMNDesignerPackages.DiagramProSave;
 using Jalrevik.TeldeRa.XPDL;
 using Jalrevik.TeldeRa.Parser;
 using System.Collections;
@@ -23,6 +22,7 @@ using System.Web;
 using Microsoft.VisualStudio.TextTemplating.VSHost;
 using Microsoft.VisualStudio.OLE.Interop;
 using Microsoft.VisualStudio.Shell.Interop;
+using IServiceProvider = System.IServiceProvider;
 
 
 namespace Jalrevik.TeldeRa

@@ -12,15 +12,11 @@ using Microsoft.VisualStudio.Modeling.Diagrams.ExtensionEnablement;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
-using BMPNCommonPackages;
 using Jalrevik.TeldeRa.XPDL;
-using BMPNDesignerDslPackage.Connectors;
 using System.Linq;
 using JALREVIK.BPMSuite.Common.Entities.DesignerProfiles;
 using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 using System.Reflection;
-using TeldeRa.Dsl;
-using BPMNDesignerPlatformBase;
 
 namespace Jalrevik.TeldeRa
 {

@@ -30,10 +30,8 @@ using System.Xml.XPath;
 using JALREVIK.BPMSuite.Common.Entities.DesignerFilters;
 using BPMNDesignerPackages.ServersExplorer;
 using EnvDTE;
-using DiagramProcess;
 using System.Threading;
 using BPMNDesignerPackages.MenuToolBar;
-using JALREVIK.DynamicConnectors.Business.ConnectorResources;
 using System.Globalization;
 using JALREVIK.BPMSuite.Common.Entities.DesignerBusinessRules;
 using System.Web;
@@ -348,7 +346,7 @@ namespace BPMNDesignerPackages
                 }
                 // Saves all dirty documents so that the files read from disk below include unsaved
                 // edits made in the designer.
-                rdt.SaveDocuments((uint)(__VSRDTSAVEOPTIONS.RDTSAVEOPT_SaveDirtyDocuments), null, 0, 0);
+                rdt.SaveDocuments((uint)(__VSRDTSAVEOPTIONS.RDTSAVEOPT_SaveIfDirty), null, 0, 0);
 
                 try
                 {
@@ -780,7 +778,7 @@ namespace BPMNDesignerPackages
                 }
                 // Dirty documents are saved before loading so that the documentation reflects the
                 // latest edits.
-                rdt.SaveDocuments((uint)(__VSRDTSAVEOPTIONS.RDTSAVEOPT_SaveDirtyDocuments), null, 0, 0);
+                rdt.SaveDocuments((uint)(__VSRDTSAVEOPTIONS.RDTSAVEOPT_SaveIfDirty), null, 0, 0);
 
                 ProjectItem oIteItemMainProcess = GetMainProcess();
 

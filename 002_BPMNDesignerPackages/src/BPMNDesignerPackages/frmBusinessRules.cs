@@ -18,6 +18,7 @@ using Jalrevik.TeldeRa.Parser;
 
 namespace BPMNDesignerPackages
 {
+	using BusinessRules = JALREVIK.BPMSuite.Common.Entities.DesignerBusinessRules.BusinessRules;
 	/// <summary>
 	/// Dialog that attaches a business rule to a process event. Before showing it, set
 	/// BRuleConfigurationFromEvent and BRuleType to edit an existing setup. After it closes, read

@@ -1024,11 +1024,11 @@ namespace BPMNDesignerPackages
 
                     bool pGenOk = false;
                     LenguajeDocumentacion pLenguageGen;
-                    // "spanish" in any case selects Español; anything else selects Ingles.
+                    // "spanish" in any case selects Spanish; anything else selects English.
                     if (pLanguage.ToLower() == "spanish")
-                        pLenguageGen = LenguajeDocumentacion.Español;
+                        pLenguageGen = LenguajeDocumentacion.Spanish;
                     else
-                        pLenguageGen = LenguajeDocumentacion.Ingles;
+                        pLenguageGen = LenguajeDocumentacion.English;
 
                     DTE dte = (DTE)Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(DTE));
 

@@ -8,7 +8,6 @@ using BPMNDesignerPackages.Base;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
-using JALREVIK.BPMSuite.Common.Helpers;
 using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 using ServersEx = JALREVIK.BPMSuite.Common.Entities.DesignerServers;
 using BPMNDesignerPackages.ServersExplorer;

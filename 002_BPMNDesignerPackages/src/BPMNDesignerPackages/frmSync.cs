@@ -14,6 +14,7 @@ using System.Web;
 using Elrevio.LorneZa.Helpers.Compression;
 using System.Collections.Generic;
 using Elrevio.LorneZa.Controls;
+using JALREVIK.BPMSuite.Common.Entities.DesignerServers;
 
 using Microsoft.VisualStudio.Shell.Interop;
 using BPMNDesignerPackages.Service;

@@ -19,6 +19,8 @@ namespace BPMNDesignerPlatform.BPMNDesignerProjects
     using System.IO;
     using Microsoft.Win32;
     using IOleServiceProvider = Microsoft.VisualStudio.OLE.Interop.IServiceProvider;
+    using Thread = System.Threading.Thread;
+    using Properties = BPMNDesignerPlatform.Properties;
 
     /// <summary>
     /// Modelo de proyectos del disenador del proceso

@@ -1,13 +1,7 @@
 using Microsoft.VisualStudio.Modeling;
-using JALREVIK.BPMSuite.Common.Designer.Entities.Base.Designer;
-using JALREVIK.BPMSuite.Common.Designer.Entities.Base.Enum;
-using JALREVIK.BPMSuite.Common.Designer.Entities.Base.Rules;
-using JALREVIK.BPMSuite.Common.Designer.Entities.Base.SubProcesses;
-using JALREVIK.BPMSuite.Common.Designer.Entities.Base.States;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security;
-using JALREVIK.BPMSuite.Common.Designer.Entities.Base.Activities;
 namespace Jalrevik.TeldeRa.PetriParser
 {
     /// <summary>
@@ -124,7 +118,7 @@ namespace Jalrevik.TeldeRa.PetriParser
             string[] arrray;
             // Every OutputEntity in the subprocess store is processed. Kinds other than
             // activities, conditionor and conditionand are ignored.
-            foreach (Neutron.Plugins.Petritopia.TeldeRa.Dsl.OutputEntity tmpCond in pStore.ElementDirectory.FindElements<Neutron.Plugins.Petritopia.TeldeRa.Dsl.OutputEntity>(false))
+            foreach (Jalrevik.TeldeRa.OutputEntity tmpCond in pStore.ElementDirectory.FindElements<Jalrevik.TeldeRa.OutputEntity>(false))
             {
                 // Only the part of PreviousId before the first '^' is used, and it is split on
                 // '|'. Token 0 selects the element kind, case-insensitively, and token 2 must
@@ -136,7 +130,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                 switch(arrray[0].ToLower())
                 {
                     case "activities":
-                        Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities tmpCondActivities = (Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pStore.ElementDirectory.FindElement(new System.Guid(arrray[2]));
+                        Jalrevik.TeldeRa.Activities tmpCondActivities = (Jalrevik.TeldeRa.Activities)pStore.ElementDirectory.FindElement(new System.Guid(arrray[2]));
                         // The new state is appended to the local list, and the array is written
                         // back right away. Later iterations and the called methods then read an
                         // up-to-date pBusinessProcess.States. Both the list and the write-back
@@ -145,11 +139,11 @@ namespace Jalrevik.TeldeRa.PetriParser
                         pBusinessProcess.States.State = lstStates.ToArray();
                         break;
                     case "conditionor":
-                        Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR tmpCondOr = (Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pStore.ElementDirectory.FindElement(new System.Guid(arrray[2]));
+                        Jalrevik.TeldeRa.ConditionOR tmpCondOr = (Jalrevik.TeldeRa.ConditionOR)pStore.ElementDirectory.FindElement(new System.Guid(arrray[2]));
                         GetStatesFromRelationInputFromConditionOR(pInputEntityReferencesActivities, tmpCondOr.Id.ToString(), ref pBusinessProcess, tmpCondOr.IdSttPetri);
                         break;
                     case "conditionand":
-                        Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND tmpCondand = (Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pStore.ElementDirectory.FindElement(new System.Guid(arrray[2]));
+                        Jalrevik.TeldeRa.ConditionAND tmpCondand = (Jalrevik.TeldeRa.ConditionAND)pStore.ElementDirectory.FindElement(new System.Guid(arrray[2]));
                         // The AND element's own state id and activity id are passed, not pSttId.
                         // The closing-AND handler works from the element found in the subprocess
                         // store.
@@ -167,53 +161,53 @@ namespace Jalrevik.TeldeRa.PetriParser
         /// unchanged. More than one block can run only if an element matched several type tests.
         /// </summary>
         public static void ProcessOutputRelation(ModelElement pPreviousElement, ModelElement pNextElement, ref BusinessProcess pBusinessProcess,
-            Neutron.Plugins.Petritopia.TeldeRa.Dsl.OutputEntity pOutPut, Store pStoreParent)
+            Jalrevik.TeldeRa.OutputEntity pOutPut, Store pStoreParent)
         {
            State _State;
             long _CondicionId = 1;
 
 
-            if (pPreviousElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)
+            if (pPreviousElement is Jalrevik.TeldeRa.Activities)
             {
-                if (pNextElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)
+                if (pNextElement is Jalrevik.TeldeRa.Activities)
                 {
                     // The target activity supplies InsideCondition, AndGuid, state and subprocess
                     // ids. The previous activity supplies only its ActId and element id.
-                    CreateStateSubProFromActivityActityOutputRelation(ref pBusinessProcess, ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pPreviousElement).IdActPetri
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).IdActPetri, ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).InsideCondition
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).AndGuid, ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).IdSttPetri
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).IdSubProPetri, ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).Id.ToString(),
-                       ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pPreviousElement).Id.ToString(), pOutPut, pStoreParent
+                    CreateStateSubProFromActivityActityOutputRelation(ref pBusinessProcess, ((Jalrevik.TeldeRa.Activities)pPreviousElement).IdActPetri
+                      , ((Jalrevik.TeldeRa.Activities)pNextElement).IdActPetri, ((Jalrevik.TeldeRa.Activities)pNextElement).InsideCondition
+                      , ((Jalrevik.TeldeRa.Activities)pNextElement).AndGuid, ((Jalrevik.TeldeRa.Activities)pNextElement).IdSttPetri
+                      , ((Jalrevik.TeldeRa.Activities)pNextElement).IdSubProPetri, ((Jalrevik.TeldeRa.Activities)pNextElement).Id.ToString(),
+                       ((Jalrevik.TeldeRa.Activities)pPreviousElement).Id.ToString(), pOutPut, pStoreParent
                       );
                 }
 
-                if (pNextElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)
+                if (pNextElement is Jalrevik.TeldeRa.ConditionOR)
                 {
                     // Activity→OR only sets references and gets neither the output nor the parent
                     // store.
-                    SetStateSubProFromActivityConditionOROutputRelation(ref pBusinessProcess, ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pPreviousElement).IdActPetri
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).IdSttPetri
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).IdSubProPetri
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).InsideCondition
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).AndGuid
+                    SetStateSubProFromActivityConditionOROutputRelation(ref pBusinessProcess, ((Jalrevik.TeldeRa.Activities)pPreviousElement).IdActPetri
+                      , ((Jalrevik.TeldeRa.ConditionOR)pNextElement).IdSttPetri
+                      , ((Jalrevik.TeldeRa.ConditionOR)pNextElement).IdSubProPetri
+                      , ((Jalrevik.TeldeRa.ConditionOR)pNextElement).InsideCondition
+                      , ((Jalrevik.TeldeRa.ConditionOR)pNextElement).AndGuid
                       );
                 }
-                if (pNextElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)
+                if (pNextElement is Jalrevik.TeldeRa.ConditionAND)
                 {
                     // Unlike the Activity→Activity case, the InsideCondition and AndGuid come from
                     // the previous activity, while the state, subprocess and ids come from the
                     // AND.
-                    CreateStateSubProFromActivityActityOutputRelation(ref pBusinessProcess, ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pPreviousElement).IdActPetri
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).IdActPetri, ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pPreviousElement).InsideCondition
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pPreviousElement).AndGuid, ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).IdSttPetri
-                      , ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).IdSubProPetri, ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).Id.ToString(),
-                       ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pPreviousElement).Id.ToString(), pOutPut, pStoreParent
+                    CreateStateSubProFromActivityActityOutputRelation(ref pBusinessProcess, ((Jalrevik.TeldeRa.Activities)pPreviousElement).IdActPetri
+                      , ((Jalrevik.TeldeRa.ConditionAND)pNextElement).IdActPetri, ((Jalrevik.TeldeRa.Activities)pPreviousElement).InsideCondition
+                      , ((Jalrevik.TeldeRa.Activities)pPreviousElement).AndGuid, ((Jalrevik.TeldeRa.ConditionAND)pNextElement).IdSttPetri
+                      , ((Jalrevik.TeldeRa.ConditionAND)pNextElement).IdSubProPetri, ((Jalrevik.TeldeRa.ConditionAND)pNextElement).Id.ToString(),
+                       ((Jalrevik.TeldeRa.Activities)pPreviousElement).Id.ToString(), pOutPut, pStoreParent
                       );
                 }
 
             }
 
-            if (pPreviousElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)
+            if (pPreviousElement is Jalrevik.TeldeRa.ConditionAND)
             {
                 _CondicionId = 1;
 
@@ -222,7 +216,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                 // several states share that GUID, the last match wins.
                 pBusinessProcess.States.State.ToList().ForEach(_Stt =>
                 {
-                    if (_Stt.GUID.ToString() == ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).Id.ToString())
+                    if (_Stt.GUID.ToString() == ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).Id.ToString())
                     {
                         if (_Stt.Conditions != null)
                         {
@@ -241,19 +235,19 @@ namespace Jalrevik.TeldeRa.PetriParser
                     }
                 });
 
-                if (pNextElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)
+                if (pNextElement is Jalrevik.TeldeRa.Activities)
                 {
                     // The AND side supplies the source state, subprocess and activity ids. The
                     // next activity supplies its own id, InsideCondition and AndGuid.
                     SetStateSubProFromConditionANDActivityOutputRelation(
                  ref pBusinessProcess,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).IdSttPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).IdSubProPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).IdActPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).InsideCondition,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).AndGuid,
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).IdSttPetri,
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).IdSubProPetri,
+                 ((Jalrevik.TeldeRa.Activities)pNextElement).IdActPetri,
+                 ((Jalrevik.TeldeRa.Activities)pNextElement).InsideCondition,
+                 ((Jalrevik.TeldeRa.Activities)pNextElement).AndGuid,
                  _CondicionId,pOutPut.Id.ToString(),
-                 (((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).IdActPetri)
+                 (((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).IdActPetri)
                  );
                 }
 
@@ -261,7 +255,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                 // states, and the AND→AND step must see the current condition.
                 pBusinessProcess.States.State.ToList().ForEach(_Stt =>
                 {
-                    if (_Stt.GUID.ToString() == ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).Id.ToString())
+                    if (_Stt.GUID.ToString() == ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).Id.ToString())
                     {
                         if (_Stt.Conditions != null)
                         {
@@ -280,104 +274,104 @@ namespace Jalrevik.TeldeRa.PetriParser
                     }
                 });
 
-                if (pNextElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)
+                if (pNextElement is Jalrevik.TeldeRa.ConditionAND)
                 {
                     // The previous AND's AndGuid is passed twice, in two separate positions, and
                     // each AND contributes its own InsideCondition.
                     SetStateSubProFromConditionANDConditionANDOutputRelation(
                 ref pBusinessProcess,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).IdActPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).IdSttPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).IdSubProPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).IdActPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).AndGuid,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).InsideCondition,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).InsideCondition,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).AndGuid,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).AndGuid
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).IdActPetri,
+                 ((Jalrevik.TeldeRa.ConditionAND)pNextElement).IdSttPetri,
+                 ((Jalrevik.TeldeRa.ConditionAND)pNextElement).IdSubProPetri,
+                 ((Jalrevik.TeldeRa.ConditionAND)pNextElement).IdActPetri,
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).AndGuid,
+                 ((Jalrevik.TeldeRa.ConditionAND)pNextElement).InsideCondition,
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).InsideCondition,
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).AndGuid,
+                 ((Jalrevik.TeldeRa.ConditionAND)pNextElement).AndGuid
                );
                 }
-                if (pNextElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)
+                if (pNextElement is Jalrevik.TeldeRa.ConditionOR)
                 {
                     // The OR→OR handler is reused for AND→OR. The AND supplies the source state,
                     // subprocess, activity id and InOutProperty, and the OR supplies the target
                     // fields.
                     SetStateSubProFromConditionORConditionOROutputRelation(
                 ref pBusinessProcess,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).IdSttPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).IdSubProPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).IdSttPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).IdSubProPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).IdActPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).InsideCondition,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).Id.ToString(),
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).AndGuid,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).IdActPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pPreviousElement).InOutProperty
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).IdSttPetri,
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).IdSubProPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).IdSttPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).IdSubProPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).IdActPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).InsideCondition,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).Id.ToString(),
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).AndGuid,
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).IdActPetri,
+                 ((Jalrevik.TeldeRa.ConditionAND)pPreviousElement).InOutProperty
                );
                 }
             }
-            if (pPreviousElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)
+            if (pPreviousElement is Jalrevik.TeldeRa.ConditionOR)
             {
                 //Se asume que el Estado siempre es creado en el caso que la actividad no lo tenga
                 _CondicionId = 1;
                 // The OR's state is expected to be present with a non-null Conditions.Condition
                 // array. When that array has entries, one of them must have ElementGuid equal to
                 // this output's id, otherwise reading ConditionId fails.
-                if (pBusinessProcess.States.State.ToList().Find(_Stt => _Stt.SttId == ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSttPetri).Conditions.Condition.Length > 0)
+                if (pBusinessProcess.States.State.ToList().Find(_Stt => _Stt.SttId == ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSttPetri).Conditions.Condition.Length > 0)
                 {
-                    _State = pBusinessProcess.States.State.ToList().Find(_Stt => _Stt.SttId == ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSttPetri);
+                    _State = pBusinessProcess.States.State.ToList().Find(_Stt => _Stt.SttId == ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSttPetri);
                     _CondicionId = _State.Conditions.Condition.ToList().Find(_Cond => _Cond.ElementGuid.ToString() == pOutPut.Id.ToString()).ConditionId;
                 }
-                if (pNextElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)
+                if (pNextElement is Jalrevik.TeldeRa.Activities)
                 {
                     SetStateSubProFromConditionORActivityOutputRelation(
                     ref pBusinessProcess,
-                     ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSttPetri,
-                     ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSubProPetri,
-                     ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).IdActPetri,
-                     ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).InsideCondition,
-                     ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.Activities)pNextElement).AndGuid,
+                     ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSttPetri,
+                     ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSubProPetri,
+                     ((Jalrevik.TeldeRa.Activities)pNextElement).IdActPetri,
+                     ((Jalrevik.TeldeRa.Activities)pNextElement).InsideCondition,
+                     ((Jalrevik.TeldeRa.Activities)pNextElement).AndGuid,
                    _CondicionId,pOutPut.Id.ToString()
                      );
                 }
                 // The id is reset to 1 and looked up again so the AND and OR branches start from
                 // the current state, not from a value left by the Activity branch.
                 _CondicionId = 1;
-                if (pBusinessProcess.States.State.ToList().Find(_Stt => _Stt.SttId == ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSttPetri).Conditions.Condition.Length > 0)
+                if (pBusinessProcess.States.State.ToList().Find(_Stt => _Stt.SttId == ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSttPetri).Conditions.Condition.Length > 0)
                 {
-                    _State = pBusinessProcess.States.State.ToList().Find(_Stt => _Stt.SttId == ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSttPetri);
+                    _State = pBusinessProcess.States.State.ToList().Find(_Stt => _Stt.SttId == ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSttPetri);
                     _CondicionId = _State.Conditions.Condition.ToList().Find(_Cond => _Cond.ElementGuid.ToString() == pOutPut.Id.ToString()).ConditionId;
                 }
 
-                if (pNextElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)
+                if (pNextElement is Jalrevik.TeldeRa.ConditionAND)
                 {
                     // OR→AND uses the OR→Activity handler, with the AND's activity id,
                     // InsideCondition and AndGuid taking the place of the activity's.
                     SetStateSubProFromConditionORActivityOutputRelation(
                         ref pBusinessProcess,
-                         ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSttPetri,
-                         ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSubProPetri,
-                         ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).IdActPetri,
-                         ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).InsideCondition,
-                         ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionAND)pNextElement).AndGuid,
+                         ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSttPetri,
+                         ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSubProPetri,
+                         ((Jalrevik.TeldeRa.ConditionAND)pNextElement).IdActPetri,
+                         ((Jalrevik.TeldeRa.ConditionAND)pNextElement).InsideCondition,
+                         ((Jalrevik.TeldeRa.ConditionAND)pNextElement).AndGuid,
                         _CondicionId, pOutPut.Id.ToString()
                         );
                 }
-                if (pNextElement is Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)
+                if (pNextElement is Jalrevik.TeldeRa.ConditionOR)
                 {
                     SetStateSubProFromConditionORConditionOROutputRelation(
                 ref pBusinessProcess,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSttPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdSubProPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).IdSttPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).IdSubProPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).IdActPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).InsideCondition,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).Id.ToString(),
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pNextElement).AndGuid,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).IdActPetri,
-                 ((Neutron.Plugins.Petritopia.TeldeRa.Dsl.ConditionOR)pPreviousElement).InOutProperty
+                 ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSttPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdSubProPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).IdSttPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).IdSubProPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).IdActPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).InsideCondition,
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).Id.ToString(),
+                 ((Jalrevik.TeldeRa.ConditionOR)pNextElement).AndGuid,
+                 ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).IdActPetri,
+                 ((Jalrevik.TeldeRa.ConditionOR)pPreviousElement).InOutProperty
                );
                 }
             }
@@ -473,7 +467,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                             // When several OutputEntity elements exist, the last one enumerated
                             // determines the result. If there are none, or the model fails to
                             // load, string.Empty is returned.
-                            foreach (Neutron.Plugins.Petritopia.TeldeRa.Dsl.OutputEntity tmpOutput in _DesignerModel.Store.ElementDirectory.FindElements<Neutron.Plugins.Petritopia.TeldeRa.Dsl.OutputEntity>(false))
+                            foreach (Jalrevik.TeldeRa.OutputEntity tmpOutput in _DesignerModel.Store.ElementDirectory.FindElements<Jalrevik.TeldeRa.OutputEntity>(false))
                             {
                                 _InsideCondition = tmpOutput.InsideCondition;
                             }

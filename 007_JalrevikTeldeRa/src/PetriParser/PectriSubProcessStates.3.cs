@@ -5,8 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using BPMV4 = global::JALREVIK.BPMSuite.Common.Entities.DVVersion4;
-using BPMV3 = global::JALREVIK.BPMSuite.Common.Entities.DVVersion3;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Shell;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.VisualStudio.Modeling;
+using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 
 namespace Jalrevik.TeldeRa.PetriParser
 {

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Linq;
 using System.Collections.Generic;
 using System.Xml.Serialization; 
-using Jalrevik.TeldeRa.DomainClasses;
 
 namespace Jalrevik.TeldeRa.PetriParser
 {

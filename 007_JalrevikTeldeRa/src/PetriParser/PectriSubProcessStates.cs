@@ -361,7 +361,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                                 _SubProcess.Activities = new SubProcessActivities();
                                 SubProcessActivitiesActivity[] _arrActivities = new SubProcessActivitiesActivity[1];
                                 _arrActivities[0] = new SubProcessActivitiesActivity();
-                                _arrActivities[0].ActId = _ConditionORDSL.AndGuid;
+                                _arrActivities[0].ActId = _lstActivity.Find(_Act => _Act.GUID == _ConditionORDSL.AndGuid).ActId;
                                 _SubProcess.Activities.Activity = _arrActivities;
 
 
@@ -450,7 +450,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                                 _SubProcess.Activities = new SubProcessActivities();
                                 SubProcessActivitiesActivity[] _arrActivities = new SubProcessActivitiesActivity[1];
                                 _arrActivities[0] = new SubProcessActivitiesActivity();
-                                _arrActivities[0].ActId = _ConditionAndDSL.AndGuid;
+                                _arrActivities[0].ActId = _lstActivity.Find(_Act => _Act.GUID == _ConditionAndDSL.AndGuid).ActId;
                                 _SubProcess.Activities.Activity = _arrActivities;
 
 

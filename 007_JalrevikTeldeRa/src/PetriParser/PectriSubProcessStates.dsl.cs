@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
+using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 
 namespace Jalrevik.TeldeRa.PetriParser
 {

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Jalrevik.TeldeRa;
+using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 using Elrevio.LorneZa.Helpers.Compression;
 using System.Linq;
 using System.Xml;

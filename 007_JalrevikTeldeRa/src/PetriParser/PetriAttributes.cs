@@ -5,7 +5,7 @@ namespace Jalrevik.TeldeRa.PetriParser
     using System.Xml;
     using System.Collections.Generic;
     using System.Linq;
-    using Jalrevik.TeldeRa.JalrevikDSL.PSuiteAttributes;
+    using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
     #endregion
 
     /// <summary>

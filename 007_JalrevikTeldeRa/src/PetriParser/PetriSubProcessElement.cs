@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Jalrevik.Services.BPMModeler.Resources;
 using Microsoft.VisualStudio.Modeling;
 using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 using JALREVIK.BPMSuite.Common.Entities.DesignerProfiles;
@@ -80,7 +79,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                         // Loading runs inside the open transaction, which is committed only after
                         // the merge below. An exception before the commit disposes the transaction
                         // uncommitted, so the loading store's changes roll back.
-                        _appContext = TeldeRaSerializationHelper.Instance.LoadModelAndDiagram(loadingStore, _fileFullPathPetri, _fileDiagramPetri);
+                        _appContext = TeldeRaSerializationHelper.Instance.LoadModelAndDiagram(loadingStore, _fileFullPathPetri, _fileDiagramPetri, null, null);
 
                         // If the model or store fails to load, the merge and the bitmap are both
                         // skipped, but the transaction is still committed.
@@ -453,7 +452,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                                         using (Transaction _transaction = _loadingStore.TransactionManager.BeginTransaction("a"))
                                         {
 
-                                            _appContextPetri = TeldeRaSerializationHelper.Instance.LoadModelAndDiagram(_loadingStore, _fileFullPathPetriUI, _fileDiagramPetriUI);
+                                            _appContextPetri = TeldeRaSerializationHelper.Instance.LoadModelAndDiagram(_loadingStore, _fileFullPathPetriUI, _fileDiagramPetriUI, null, null);
 
                                             if (_appContextPetri != null && _appContextPetri.Store != null)
                                             {

@@ -713,8 +713,8 @@ namespace BusinessRules
             // flag is cleared first so the close does not ask to discard changes.
             if (bResult)
             {
-                DialogResult = DialogResult.OK;
                 m_bChanges = false;
+                DialogResult = DialogResult.OK;
                 this.Close();
             }
 
@@ -1355,8 +1355,8 @@ namespace BusinessRules
                 // One code from the encoder is shared by every condition written in this save. The
                 // same code is sent as the rule key to BR_Brules_AddResult, which ties the
                 // conditions and the result together.
-                objTipo = Type.GetTypeFromProgID("JALREVIKDataEncode60.Encode");
-                objEncoder = Activator.CreateInstance(objTipo);
+                objEncoder = Microsoft.VisualBasic.Interaction.CreateObject("JALREVIKDataEncode60.Encode");
+                objTipo = objEncoder.GetType();
                 szCode = objTipo.InvokeMember("Encrypt", BindingFlags.InvokeMethod, null, objEncoder, arrArgumentos).ToString();
 
                 // Orden starts at 1 and advances only for rows actually sent. With three grid rows

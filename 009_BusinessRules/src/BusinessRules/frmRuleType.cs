@@ -157,10 +157,10 @@ namespace BusinessRules
 
                     string strRet = result.Result;
 
-                    DialogResult = DialogResult.OK;
                     // This is reset before Close so that FormClosing does not ask to discard
                     // changes that were just saved.
                     m_bChanges = false;
+                    DialogResult = DialogResult.OK;
                     Close();
                 }      
             }

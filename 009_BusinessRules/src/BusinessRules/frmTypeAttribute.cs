@@ -54,7 +54,7 @@ namespace BusinessRules
         private DataSet oDS = new DataSet();
         private TeldeVex.InvokeRequest oRequest;
         private TextBox txtCode;
-        private static TeldeVex.PBRESIClient m_oClient;
+        private TeldeVex.PBRESIClient m_oClient;
         private System.Resources.ResourceManager m_oResmng;
         private bool m_bChanges = false;
         private DataTable m_odtValues = null;
@@ -552,8 +552,8 @@ namespace BusinessRules
             }
             // The result is set to OK and the dialog closes even when the save threw, because this
             // runs after the catch. Clearing m_bChanges first keeps FormClosing from asking again.
-            DialogResult = DialogResult.OK;
             m_bChanges = false;
+            DialogResult = DialogResult.OK;
             Close();
         }
 

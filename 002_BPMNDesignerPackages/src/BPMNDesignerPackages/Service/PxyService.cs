@@ -24,10 +24,14 @@ using BPMNDesignerPackages.ServersExplorer;
 using BPMNDesignerPackages.TeldeVex;
 using JALREVIK.BPMSuite.DigitalGate.SiteHelper;
 using System.Threading;
+using Thread = System.Threading.Thread;
+using InvokeRequest = BriteNex.TeldeVex.InvokeRequest;
+using InvokeResponse = BriteNex.TeldeVex.InvokeResponse;
 using System.Globalization;
 
 namespace BPMNDesignerPackages.Service
 {
+    using BusinessRules = JALREVIK.BPMSuite.Common.Entities.DesignerBusinessRules.BusinessRules;
     public class PxyService
     {
 

@@ -5,7 +5,7 @@ using Microsoft.VisualStudio.Modeling;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.Shell.Interop;
 using EnvDTE;
-using BPMNDesignerPackages.Tabprofiles;
+using BPMNDesignerPackages.TabProfiles;
 using BPMNDesignerPackages.Properties;
 using System.Threading;
 using System.Globalization;

@@ -1,5 +1,6 @@
 namespace BPMNDesignerPackages.TeldeVex {
     using System;
+    using BriteNex.TeldeVex;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]

@@ -10,6 +10,7 @@ using Microsoft.VisualStudio.Shell;
 
 using Jalrevik.TeldeRa;
 using Jalrevik.TeldeRa.PetriParser;
+using ActivityType = Jalrevik.TeldeRa.ActivityType;
 
 namespace TeldeRa.Parser
 {

@@ -151,11 +151,15 @@ namespace Elrevio.Jalrevik.GeneracionDoc
                 ProcesarSubProcesos(procesoPadre, fileNames, ref iCountProcesos);
 
                 //Propiedades del Proceso
-                ProcesarPropiedadesProceso().SaveAs(Path.Combine(mszRutaCarpetaTemp, TEMPLATE_PROPIEDADES_PROCESO));
-                // Key 0 is free only because iCountProcesos was bumped to 1 right after the global
-                // template was filled, so this part sorts ahead of all component parts in the
-                // merge.
-                fileNames.Add(0, Path.Combine(mszRutaCarpetaTemp, TEMPLATE_PROPIEDADES_PROCESO));
+                DocX oDocXPropiedades = ProcesarPropiedadesProceso();
+                if (oDocXPropiedades != null)
+                {
+                    oDocXPropiedades.SaveAs(Path.Combine(mszRutaCarpetaTemp, TEMPLATE_PROPIEDADES_PROCESO));
+                    // Key 0 is free only because iCountProcesos was bumped to 1 right after the global
+                    // template was filled, so this part sorts ahead of all component parts in the
+                    // merge.
+                    fileNames.Add(0, Path.Combine(mszRutaCarpetaTemp, TEMPLATE_PROPIEDADES_PROCESO));
+                }
 
                 //Atributos/Perfiles del proceso
                 ProcesarAtributosPerfilesProceso(procesoPadre).SaveAs(Path.Combine(mszRutaCarpetaTemp, string.Format("{0}", TEMPLATE_ATRIBUTOS_PERFILES)));
@@ -415,8 +419,8 @@ namespace Elrevio.Jalrevik.GeneracionDoc
         }
 
         /// <summary>
-        /// Returns null when the root has no "pBPScheme" attribute; the caller then calls SaveAs on
-        /// it at once.
+        /// Returns null when the root has no "pBPScheme" attribute; the caller then leaves the
+        /// properties part out.
         /// </summary>
         private DocX ProcesarPropiedadesProceso()
         {

@@ -327,9 +327,8 @@ namespace Elrevio.Jalrevik.GeneracionDoc
             using (WordprocessingDocument wordprocessingDocument = WordprocessingDocument.Open(document, true))
             {
                 MainDocumentPart mainPart = wordprocessingDocument.MainDocumentPart;
-                // The part is declared as JPEG, but the stream fed to it below is written in BMP
-                // format.
-                ImagePart imagePart = mainPart.AddImagePart(ImagePartType.Jpeg);
+                // The stream fed to the part below is written in BMP format.
+                ImagePart imagePart = mainPart.AddImagePart(ImagePartType.Bmp);
 
                 //Setear dimensiones
                 int lWidth = 0;

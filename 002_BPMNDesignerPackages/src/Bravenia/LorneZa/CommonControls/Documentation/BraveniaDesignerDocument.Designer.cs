@@ -299,7 +299,7 @@ namespace Bravenia.LorneZa.CommonControls.Documentation
            this.rtxtdocumentationENG.ErrorFont = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Underline);
            this.rtxtdocumentationENG.ErrorFontColor = System.Drawing.Color.Red;
            this.rtxtdocumentationENG.IgnoreUpperCase = false;
-           this.rtxtdocumentationENG.LanguajeCorrector = Bravenia.TalviVan.CommonControls.Corrector.BraveniaTextCorrector.LanguajeDictionary.Espanol;
+           this.rtxtdocumentationENG.LanguajeCorrector = Bravenia.TalviVan.CommonControls.Corrector.BraveniaTextCorrector.LanguajeDictionary.Spanish;
            this.rtxtdocumentationENG.Name = "rtxtdocumentationENG";
            this.rtxtdocumentationENG.NormalFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
            this.rtxtdocumentationENG.NormalFontColor = System.Drawing.SystemColors.WindowText;
@@ -312,7 +312,7 @@ namespace Bravenia.LorneZa.CommonControls.Documentation
            this.rtxtDocumentation.ErrorFont = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Underline);
            this.rtxtDocumentation.ErrorFontColor = System.Drawing.Color.Red;
            this.rtxtDocumentation.IgnoreUpperCase = false;
-           this.rtxtDocumentation.LanguajeCorrector = Bravenia.TalviVan.CommonControls.Corrector.BraveniaTextCorrector.LanguajeDictionary.Espanol;
+           this.rtxtDocumentation.LanguajeCorrector = Bravenia.TalviVan.CommonControls.Corrector.BraveniaTextCorrector.LanguajeDictionary.Spanish;
            this.rtxtDocumentation.Name = "rtxtDocumentation";
            this.rtxtDocumentation.NormalFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
            this.rtxtDocumentation.NormalFontColor = System.Drawing.SystemColors.WindowText;

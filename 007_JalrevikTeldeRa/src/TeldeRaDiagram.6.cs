@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Validation;
+using Jalrevik.TeldeRa.PetriParser;
+using BPMNDesignerPackages.Service;
+using TeldeRa.Parser;
+
+namespace Jalrevik.TeldeRa
+{
+    public partial class TeldeRaDiagram
+    {
+        /// <summary>
+        /// Writes in each element the links it starts (NextId) and ends (PreviousId), as
+        /// "Kind|IdActPetri|Guid" entries joined by '^'.
+        /// </summary>
+        private void SetNextAndPreviousIds()
+        {
+            foreach (ElementLink oLink in this.Store.ElementDirectory.FindElements<ElementLink>(true))
+            {
+                if (oLink.GetDomainRelationship().IsEmbedding)
+                    continue;
+                ModelElement oSource = DomainRoleInfo.GetSourceRolePlayer(oLink);
+                ModelElement oTarget = DomainRoleInfo.GetTargetRolePlayer(oLink);
+                AddLinkId(oSource, true, GetLinkId(oTarget));
+                AddLinkId(oTarget, false, GetLinkId(oSource));
+            }
+        }
+
+        private static string GetLinkId(ModelElement pElement)
+        {
+            int iIdActPetri = pElement is DesignerBPMNElement ? ((DesignerBPMNElement)pElement).IdActPetri : pElement is EndEvent ? ((EndEvent)pElement).IdActPetri : 0;
+            return pElement.GetType().Name + "|" + iIdActPetri + "|" + pElement.Id.ToString();
+        }
+
+        private static void AddLinkId(ModelElement pElement, bool pbNext, string pszLinkId)
+        {
+            DesignerBPMNElement oElement = pElement as DesignerBPMNElement;
+            EndEvent oEndEvent = pElement as EndEvent;
+            if (oElement != null && pbNext)
+                oElement.NextId = string.IsNullOrEmpty(oElement.NextId) ? pszLinkId : oElement.NextId + "^" + pszLinkId;
+            else if (oElement != null)
+                oElement.PreviousId = string.IsNullOrEmpty(oElement.PreviousId) ? pszLinkId : oElement.PreviousId + "^" + pszLinkId;
+            else if (oEndEvent != null && pbNext)
+                oEndEvent.NextId = string.IsNullOrEmpty(oEndEvent.NextId) ? pszLinkId : oEndEvent.NextId + "^" + pszLinkId;
+            else if (oEndEvent != null)
+                oEndEvent.PreviousId = string.IsNullOrEmpty(oEndEvent.PreviousId) ? pszLinkId : oEndEvent.PreviousId + "^" + pszLinkId;
+        }
+
+        /// <summary>
+        /// The sections of the previous definition that the parser does not build (the process
+        /// Properties with its Synchronize servers, ReportsFilter, Panels ...) are kept in the new one.
+        /// </summary>
+        private static string KeepSchemeSections(string pszOldScheme, string pszNewScheme)
+        {
+            XmlDocument oOldScheme = new XmlDocument();
+            oOldScheme.LoadXml(pszOldScheme);
+            XmlDocument oNewScheme = new XmlDocument();
+            oNewScheme.LoadXml(pszNewScheme);
+            XmlNode oOldProperties = oOldScheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess/Properties");
+            XmlNode oNewProcess = oNewScheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess");
+            if (oOldProperties != null && oNewProcess != null)
+                oNewProcess.PrependChild(oNewScheme.ImportNode(oOldProperties, true));
+            foreach (XmlNode oSection in oOldScheme.SelectNodes("/BPDefinition/*"))
+            {
+                if (oNewScheme.DocumentElement.SelectSingleNode(oSection.Name) == null)
+                    oNewScheme.DocumentElement.AppendChild(oNewScheme.ImportNode(oSection, true));
+            }
+            return oNewScheme.OuterXml;
+        }
+
+        /// <summary>
+        /// On save (and when asked from a menu) refreshes the model from the designer (ids, profiles,
+        /// attributes, NextId/PreviousId links, AndGuid/InsideCondition marks from each start) and
+        /// builds the engine definition of the process: the Petri activities, states and
+        /// subprocesses, profiles, attributes and the graph net, written to the model's PBPScheme;
+        /// the start links go to StartLinksSubPro.
+        /// A model marked SaveWithOutParser is saved as it is.
+        /// </summary>
+        [ValidationMethod(ValidationCategories.Save | ValidationCategories.Menu)]
+        internal void SaveStore(ValidationContext context)
+        {
+            DesignerModel oModel = this.ModelElement as DesignerModel;
+            if (oModel == null || oModel.SaveWithOutParser)
+                return;
+
+            ClearRelationshiop();
+            using (Transaction oTransaction = this.Store.TransactionManager.BeginTransaction("SaveStore relations"))
+            {
+                ISrvDesigner oSrvDesigner = Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(SSrvDesigner)) as ISrvDesigner;
+                oModel.Participants = oSrvDesigner.GetAllProfilesFormated();
+                oModel.Attributes = oSrvDesigner.GetAllAttributesFormated();
+                SetNextAndPreviousIds();
+                oTransaction.Commit();
+            }
+            m_szElementsModif = new string[0];
+            foreach (ModelElement oStart in this.Store.ElementDirectory.FindElements<StartEvent>().Cast<ModelElement>().Concat(this.Store.ElementDirectory.FindElements<InputEntity>()))
+            {
+                DesignerBPMNElement oStartElement = (DesignerBPMNElement)oStart;
+                if (!string.IsNullOrEmpty(oStartElement.NextId))
+                    ModificarPropiedadesCondicion(oStartElement.NextId, "0", "");
+            }
+
+            using (Transaction oTransaction = this.Store.TransactionManager.BeginTransaction("SaveStore"))
+            {
+                try
+                {
+                    BusinessProcess oBusinessProcess = new BusinessProcess();
+                    oBusinessProcess.Activities = new BusinessProcessActivities();
+                    oBusinessProcess.Activities.Activity = PetriActivities.GetActivitiesNodesFromDSL(this.Store);
+                    oBusinessProcess.States = new BusinessProcessStates();
+                    oBusinessProcess.States.State = new State[0];
+                    oBusinessProcess.SubProcesses = new BusinessProcessSubProcesses();
+                    oBusinessProcess.SubProcesses.SubProcess = new SubProcess[0];
+
+                    List<State> lstStates = PectriSubProcessStates.GetSubprocessStatesNodesFromORDSL(this.Store, ref oBusinessProcess).ToList();
+                    if (oBusinessProcess.States.State != null)
+                        lstStates.InsertRange(0, oBusinessProcess.States.State);
+                    oBusinessProcess.States.State = lstStates.ToArray();
+
+                    PectriSubProcessStates.GetSubprocessStatesNodesFromANDDSL(this.Store, ref oBusinessProcess, DesignerBPMNElement.GetIdLastElementWithOutSaveinModel(oModel));
+                    string strStartLinkInfo;
+                    PectriSubProcessStates.GetSubprocessSatesNodesFromDSLByRelation(this.Store, ref oBusinessProcess, out strStartLinkInfo);
+                    int iLastIdElement;
+                    PetriActivities.GetActivityNodeByConditionRelation(this.Store, ref oBusinessProcess, DesignerBPMNElement.GetIdLastElement(oModel), out iLastIdElement);
+                    PectriSubProcessStates.AddActivitiesStateInSubProcessAND(this.Store, ref oBusinessProcess);
+                    if (this.Store.ElementDirectory.FindElements<Subprocess>().Count > 0)
+                        PetriSubProcessElement.GetElementsFromSubprocessElement(this.Store, ref oBusinessProcess);
+                    PetriSubProcessElement.FixSubProcess(ref oBusinessProcess);
+
+                    oBusinessProcess.Profiles = new BusinessProcessProfiles();
+                    oBusinessProcess.Profiles.Profile = PetriProfiles.GetPetriProfilesFromDSL(oModel.Participants, ref oBusinessProcess);
+                    oBusinessProcess.Attributes = new BusinessProcessAttributes();
+                    oBusinessProcess.Attributes.Attribute = PetriAttributes.GetPetriAttributesFromDSL(oModel.Attributes, ref oBusinessProcess);
+
+                    BPDefinition oDefinition = new BPDefinition();
+                    oDefinition.JalrevikBPEngine = new BPDefinitionJalrevikBPEngine();
+                    oDefinition.JalrevikBPEngine.BusinessProcess = oBusinessProcess;
+                    JalrevikBPGraphParser oGraphParser = new JalrevikBPGraphParser(this.Store, this, oBusinessProcess);
+                    oDefinition.JalrevikBPGraph = new JalrevikBPGraph();
+                    oDefinition.JalrevikBPGraph.Nets = new JalrevikBPGraphNets();
+                    oDefinition.JalrevikBPGraph.Nets.Net = new Net[] { oGraphParser.CreateNet(oModel.Name, 1) };
+                    oDefinition.JalrevikBPGraph.LastNetId = 1;
+
+                    string strScheme = PectriCommon.SerializeToXMLString(oDefinition);
+                    foreach (string strUnwanted in PectriCommon.GetUnwantedTagsAndAttributes())
+                        strScheme = strScheme.Replace(strUnwanted, string.Empty);
+
+                    if (!string.IsNullOrEmpty(oModel.PBPScheme))
+                        strScheme = KeepSchemeSections(oModel.PBPScheme, strScheme);
+
+                    oModel.PBPScheme = strScheme;
+                    oModel.StartLinksSubPro = strStartLinkInfo;
+                    oModel.HasStartLink = !string.IsNullOrEmpty(strStartLinkInfo);
+                    oTransaction.Commit();
+                }
+                catch (Exception ex)
+                {
+                    context.LogError(ex.Message, "SaveStore", oModel);
+                }
+            }
+        }
+    }
+}
