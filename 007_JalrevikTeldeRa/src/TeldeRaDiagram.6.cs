@@ -40,13 +40,20 @@ namespace Jalrevik.TeldeRa
             DesignerBPMNElement oElement = pElement as DesignerBPMNElement;
             EndEvent oEndEvent = pElement as EndEvent;
             if (oElement != null && pbNext)
-                oElement.NextId = string.IsNullOrEmpty(oElement.NextId) ? pszLinkId : oElement.NextId + "^" + pszLinkId;
+                oElement.NextId = JoinLinkId(oElement.NextId, pszLinkId);
             else if (oElement != null)
-                oElement.PreviousId = string.IsNullOrEmpty(oElement.PreviousId) ? pszLinkId : oElement.PreviousId + "^" + pszLinkId;
+                oElement.PreviousId = JoinLinkId(oElement.PreviousId, pszLinkId);
             else if (oEndEvent != null && pbNext)
-                oEndEvent.NextId = string.IsNullOrEmpty(oEndEvent.NextId) ? pszLinkId : oEndEvent.NextId + "^" + pszLinkId;
+                oEndEvent.NextId = JoinLinkId(oEndEvent.NextId, pszLinkId);
             else if (oEndEvent != null)
-                oEndEvent.PreviousId = string.IsNullOrEmpty(oEndEvent.PreviousId) ? pszLinkId : oEndEvent.PreviousId + "^" + pszLinkId;
+                oEndEvent.PreviousId = JoinLinkId(oEndEvent.PreviousId, pszLinkId);
+        }
+
+        private static string JoinLinkId(string pszLinkIds, string pszLinkId)
+        {
+            if (string.IsNullOrEmpty(pszLinkIds))
+                return pszLinkId;
+            return pszLinkIds.Split('^').Contains(pszLinkId) ? pszLinkIds : pszLinkIds + "^" + pszLinkId;
         }
 
         /// <summary>
@@ -141,8 +148,16 @@ namespace Jalrevik.TeldeRa
                     JalrevikBPGraphParser oGraphParser = new JalrevikBPGraphParser(this.Store, this, oBusinessProcess);
                     oDefinition.JalrevikBPGraph = new JalrevikBPGraph();
                     oDefinition.JalrevikBPGraph.Nets = new JalrevikBPGraphNets();
-                    oDefinition.JalrevikBPGraph.Nets.Net = new Net[] { oGraphParser.CreateNet(oModel.Name, 1) };
-                    oDefinition.JalrevikBPGraph.LastNetId = 1;
+                    Net oNet = oGraphParser.CreateNet(oModel.Name, 1);
+                    oNet.Entities = oGraphParser.GetEntities();
+                    oNet.LastEntityId = oGraphParser.LastIndexIdentity;
+                    List<Net> lstNets = new List<Net> { oNet };
+                    int iLastNetId = 1;
+                    int iLastIndex = oGraphParser.LastIndexIdentity;
+                    if (oGraphParser.listSubprocessInfo.Count > 0)
+                        new BPGraphSubprocessHelper().RegisterSubprocess(this.Store, oBusinessProcess, oGraphParser.listSubprocessInfo, lstNets, 1, ref iLastNetId, ref iLastIndex);
+                    oDefinition.JalrevikBPGraph.Nets.Net = lstNets.ToArray();
+                    oDefinition.JalrevikBPGraph.LastNetId = iLastNetId;
 
                     string strScheme = PectriCommon.SerializeToXMLString(oDefinition);
                     foreach (string strUnwanted in PectriCommon.GetUnwantedTagsAndAttributes())

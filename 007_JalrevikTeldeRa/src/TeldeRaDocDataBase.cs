@@ -42,6 +42,7 @@ namespace Jalrevik.TeldeRa
 		{
 			SerializationResult serializationResult = new SerializationResult();
 			DesignerModel modelRoot = null;
+			TeldeRaDomainModel.EnableDiagramRules(this.Store);
 			using (Transaction transaction = this.Store.TransactionManager.BeginTransaction("Load model from " + fileName, true))
 			{
 				modelRoot = TeldeRaSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store.DefaultPartition, fileName, this.Store.DefaultPartition, fileName + ".diagram", null, null);

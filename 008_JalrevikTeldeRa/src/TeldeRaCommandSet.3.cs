@@ -297,9 +297,9 @@ namespace Jalrevik.TeldeRa
             foreach (var oDocumentData in documents)
             {
                 // The path is made relative to the solution folder. For a document directly in
-                // that folder GetDirectoryName returns "\", which is turned into an empty string.
+                // that folder GetDirectoryName returns the directory separator, which is turned into an empty string.
                 string szPath = System.IO.Path.GetDirectoryName(oDocumentData.FileName.Replace(szSolutionPath, ""));
-                szPath = (szPath != "\\" ? szPath : string.Empty);
+                szPath = (szPath != Path.DirectorySeparatorChar.ToString() ? szPath : string.Empty);
 
                 // Only a document at the solution root supplies the name. The first one found ends
                 // the search, even when its model name is empty, in which case the default is
@@ -375,7 +375,7 @@ namespace Jalrevik.TeldeRa
                     try
                     {
                         string sPath = System.IO.Path.GetDirectoryName(documentData.FileName.Replace(szSolutionPath, ""));
-                        sPath = (sPath != "\\" ? sPath : string.Empty);
+                        sPath = (sPath != Path.DirectorySeparatorChar.ToString() ? sPath : string.Empty);
 
                         bool bNoPath = string.IsNullOrEmpty(sPath);
 

@@ -1,5 +1,6 @@
-// Stand-in for the COM encoder JALREVIKDataEncode60.Encode (ProgId "JALREVIKDataEncode60.Encode"): Encrypt with AES, a fresh IV each call.
+// Stand-in for the COM encoder JALREVIKDataEncode60.Encode (ProgId "JALREVIKDataEncode60.Encode"): AES, a fresh IV each Encrypt, kept before the cipher text.
 using System;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
@@ -24,6 +25,17 @@ namespace JALREVIKDataEncode60
                 aes.IV.CopyTo(result, 0);
                 cipher.CopyTo(result, aes.IV.Length);
                 return Convert.ToBase64String(result);
+            }
+        }
+
+        public string Decrypt(string text)
+        {
+            byte[] data = Convert.FromBase64String(text);
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = Key;
+                aes.IV = data.Take(16).ToArray();
+                return Encoding.UTF8.GetString(aes.CreateDecryptor().TransformFinalBlock(data, 16, data.Length - 16));
             }
         }
     }

@@ -98,8 +98,8 @@ namespace Microsoft.VisualStudio.Modeling
             return serializers[domainClassId] = (DomainClassXmlSerializer)Activator.CreateInstance(t, true);
         }
         internal IEnumerable<DomainClassXmlSerializer> Serializers => types.Keys.Concat(serializers.Keys).Distinct().ToList().Select(GetSerializer);
-        internal DomainClassXmlSerializer FindByTag(string tag) => serializers.Values.FirstOrDefault(s => s.XmlTagName == tag);
-        internal DomainClassXmlSerializer FindByMonikerTag(string tag) => string.IsNullOrEmpty(tag) ? null : serializers.Values.FirstOrDefault(s => s.MonikerTagName == tag);
+        internal DomainClassXmlSerializer FindByTag(string tag) => Serializers.FirstOrDefault(s => s.XmlTagName == tag);
+        internal DomainClassXmlSerializer FindByMonikerTag(string tag) => string.IsNullOrEmpty(tag) ? null : Serializers.FirstOrDefault(s => s.MonikerTagName == tag);
     }
 
     public abstract class DomainClassXmlSerializer

@@ -215,7 +215,7 @@ namespace Microsoft.VisualStudio.Modeling
         {
             if (!IsActive) throw new InvalidOperationException("The transaction is not active.");
             if (manager.CurrentTransaction != this) throw new InvalidOperationException("A nested transaction is still active.");
-            if (IsSerializing && (Parent == null || !Parent.IsSerializing)) SimpleMonikerResolver.ResolveAll(Store);
+            if (IsSerializing) SimpleMonikerResolver.ResolveAll(Store);
             if (Parent == null)
             {
                 while (PendingRules.Count > 0)

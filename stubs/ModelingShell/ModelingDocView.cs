@@ -92,7 +92,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         }
     }
 
-    internal class DiagramSurface : Control
+    internal class DiagramSurface : ScrollableControl
     {
         private const float Dpi = 96f;
         private readonly DiagramDocView docView;
@@ -108,6 +108,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             DoubleBuffered = true;
             AllowDrop = true;
             BackColor = Color.White;
+            AutoScroll = true;
             View = new DiagramView { Control = this };
         }
 
@@ -123,9 +124,15 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             View.Toolbox = docView.Service(typeof(IToolboxService)) as IToolboxService;
             View.Selection.Clear();
             diagram.Associate(View);
-            diagram.ShapeInvalidated += (s, e) => Invalidate();
-            diagram.Store.TransactionManager.TransactionCommitted += (s, e) => Invalidate();
+            diagram.ShapeInvalidated += (s, e) => Repaint();
+            diagram.Store.TransactionManager.TransactionCommitted += (s, e) => Repaint();
             Invalidate();
+        }
+
+        private void Repaint()
+        {
+            if (!painting)
+                Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -139,6 +146,9 @@ namespace Microsoft.VisualStudio.Modeling.Shell
                 origin = new PointD(Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.X).DefaultIfEmpty(0).Min()), Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.Y).DefaultIfEmpty(0).Min()));
                 picture?.Dispose();
                 picture = diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize);
+                if (AutoScrollMinSize != picture.Size)
+                    AutoScrollMinSize = picture.Size;
+                e.Graphics.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
                 e.Graphics.DrawImage(picture, 0, 0, picture.Width, picture.Height);
                 using (Pen pen = new Pen(Color.RoyalBlue, 2) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash })
                     foreach (DiagramItem item in View.Selection.Where(i => i.Shape != null && !(i.Shape is Diagram)))
@@ -157,7 +167,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 
         private PointD ToDiagram(Point point)
         {
-            return new PointD(point.X / Dpi + origin.X, point.Y / Dpi + origin.Y);
+            return new PointD((point.X - AutoScrollPosition.X) / Dpi + origin.X, (point.Y - AutoScrollPosition.Y) / Dpi + origin.Y);
         }
 
         private DiagramItem HitTest(PointD point)
@@ -199,7 +209,10 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             else if (Client.ActiveMouseAction is ConnectAction)
                 ((ConnectAction)Client.ActiveMouseAction).MouseDown(item.Shape);
             else if (SelectedTool?.Prototype != null)
+            {
+                item.Shape.OnDragOver(new DiagramDragEventArgs(Client, item, point, new DataObject(SelectedTool)));
                 Drop(SelectedTool, item, point);
+            }
             else if (e.Clicks == 2)
                 item.Shape.OnDoubleClick(new DiagramPointEventArgs(Client, item, point));
             else

@@ -19,7 +19,7 @@ namespace TeldeVex
         {
             m_szFile = pszDataFile;
             m_oData = new DataSet("TeldeVex");
-            foreach (string[] t in Schema)
+            foreach (string[] t in Schema.Concat(DesignerSchema))
             {
                 DataTable oTable = m_oData.Tables.Add(t[0]);
                 foreach (string c in t.Skip(1)) Column(oTable, c);
@@ -48,7 +48,6 @@ namespace TeldeVex
             if (!string.IsNullOrEmpty(pszParams))
                 foreach (XElement e in XElement.Parse(pszParams).Elements("Param"))
                     p[(string)e.Attribute("Name")] = e.Value;
-            System.IO.File.AppendAllText("/tmp/svc.log", DateTime.Now.ToString("HH:mm:ss.fff ") + pszMethod + "\n");
             string szResult = Rules(pszMethod, p) ?? Designer(pszMethod, p);
             if (szResult == null) throw new FaultException("Unknown method " + pszMethod);
             m_oData.WriteXml(m_szFile, XmlWriteMode.WriteSchema);
@@ -87,7 +86,7 @@ namespace TeldeVex
                 case "ValuesInterface|Add": return Save(oValues, "Code", "0", int.Parse(p["AttrId"]), p["Value"], true);
                 case "ValuesInterface|Update": return Save(oValues, "Code", p["Codigo"], int.Parse(p["CodigoAttr"]), p["Value"], bool.Parse(p["Enabled"]));
                 case "BusinessRulesInterface|BR_Brules_GetAll": return RulesReply(oRules, oTypes, null);
-                case "BusinessRulesInterface|BR_Brules_GetAll_Enabled": return RulesReply(oRules, oTypes, r => (bool)r["Enabled"]);
+                case "BusinessRulesInterface|BR_Brules_GetAll_Enabled": return Reply(oRules, r => (bool)r["Enabled"]);
                 case "BusinessRulesInterface|BR_Brules_GetById": return RulesReply(oRules, oTypes, r => Eq(r["code"], p["RuleId"]));
                 case "BusinessRulesInterface|SearchByName": return Any(oRules, r => Same(r["Name"], p["Name"]));
                 case "BusinessRulesInterface|BR_Brules_GetLastId": return Last(oRules, "code");

@@ -33,8 +33,7 @@ namespace Microsoft.VisualStudio.Shell
         public int SetSite(IOleServiceProvider psp)
         {
             site = psp as IServiceProvider;
-            if (globalProvider == null)
-                globalProvider = site;
+            globalProvider = site;
             Initialize();
             return VSConstants.S_OK;
         }

@@ -2,6 +2,8 @@
 using System;
 using System.Windows.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BPMNDesigner.Tests")]
+
 namespace VisualStudioHost
 {
     internal static class Program

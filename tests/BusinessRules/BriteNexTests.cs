@@ -1,10 +1,12 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Resources;
 using System.ServiceModel;
+using System.Threading;
 using System.Windows.Forms;
 using BusinessRules;
 using TeldeVex;
@@ -17,12 +19,19 @@ namespace BPMNDesigner.Tests.BusinessRules
     /// a fresh data file started from its seed (rule types General, Riesgo; attributes Importe,
     /// Pais with ES and AR; rule ImporteAlto of type Riesgo).
     /// </summary>
+    [CollectionDefinition("BriteNex forms", DisableParallelization = true)]
+    public class BriteNexForms
+    {
+    }
+
+    [Collection("BriteNex forms")]
     public class BriteNexTests : IDisposable
     {
         private readonly ServiceHost m_oHost;
         private readonly string m_szData = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
         private readonly frmConfigurations m_oMain;
         private readonly Ui m_oUi = new Ui();
+        private readonly CultureInfo m_oCulture = Thread.CurrentThread.CurrentCulture, m_oUICulture = Thread.CurrentThread.CurrentUICulture;
         private readonly ResourceManager m_oSpa = new ResourceManager("BriteNex.Properties.ResourcesSPA", typeof(frmConfigurations).Assembly);
 
         public BriteNexTests()
@@ -43,6 +52,8 @@ namespace BPMNDesigner.Tests.BusinessRules
             m_oMain.Dispose();
             m_oHost.Close();
             File.Delete(m_szData);
+            Thread.CurrentThread.CurrentCulture = m_oCulture;
+            Thread.CurrentThread.CurrentUICulture = m_oUICulture;
         }
 
         private string Spa(string pszKey)
@@ -87,7 +98,6 @@ namespace BPMNDesigner.Tests.BusinessRules
             });
             m_oUi.Answer(DialogResult.OK);
             Ui.Click(m_oMain, "btnNewRule");
-            File.WriteAllText("/tmp/dbg.txt", string.Join("|", m_oUi.Messages) + "\n" + m_oUi.Failure + "\n" + m_oUi.Pending + "\n" + File.ReadAllText(m_szData));
             Assert.Equal("Dos condiciones", Row("dgrRules", "Prueba").Cells["Description"].Value);
             Assert.Equal("General", Row("dgrRules", "Prueba").Cells["Type_Name"].Value);
 
@@ -127,7 +137,9 @@ namespace BPMNDesigner.Tests.BusinessRules
                 Ui.Click(f, "btnSave_RuleType");
             });
             m_oUi.Answer(DialogResult.OK);
+            File.WriteAllText("/tmp/dbg3.txt", "visible=" + m_oMain.Visible + " rows=" + Ui.Get<DataGridView>(m_oMain, "grdTypesRules").Rows.Count + " rules=" + Ui.Get<DataGridView>(m_oMain, "dgrRules").Rows.Count + " btn=" + Ui.Get<ToolStripButton>(m_oMain, "btnNewRuleType").Enabled + " data=" + File.Exists(m_szData) + " ctx=" + SynchronizationContext.Current + " thread=" + Thread.CurrentThread.ManagedThreadId + " apt=" + Thread.CurrentThread.GetApartmentState());
             Ui.Click(m_oMain, "btnNewRuleType");
+            File.AppendAllText("/tmp/dbg3.txt", "\nmsgs=" + string.Join("|", m_oUi.Messages) + " pending=" + m_oUi.Pending + " fail=" + m_oUi.Failure);
             Assert.Equal("Nueva", Row("grdTypesRules", "Credito").Cells["Description"].Value);
 
             m_oUi.On<frmRuleType>(f =>

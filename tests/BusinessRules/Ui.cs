@@ -45,7 +45,7 @@ namespace BPMNDesigner.Tests.BusinessRules
 
         private void Tick(object sender, EventArgs e)
         {
-            Form oTop = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+            Form oTop = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.InvokeRequired);
             if (m_bPosted || oTop == null) return;
             if (m_oSteps.Count > 0 && m_oSteps.Peek().Key(oTop))
             {

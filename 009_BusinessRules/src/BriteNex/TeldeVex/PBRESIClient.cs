@@ -149,7 +149,15 @@ namespace BriteNex.TeldeVex
 		}
 		
 		public RequestResponseBase Invoke(RequestResponseBase request) {
-			return base.Channel.Invoke(request);
+			// Mono's HTTP client resumes on the caller's SynchronizationContext: a UI thread blocked in this call would wait for itself.
+			System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+			System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+			try {
+				return base.Channel.Invoke(request);
+			}
+			finally {
+				System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+			}
 		}
 	}
 

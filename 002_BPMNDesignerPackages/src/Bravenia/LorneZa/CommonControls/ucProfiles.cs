@@ -293,10 +293,15 @@ namespace Bravenia.LorneZa.CommonControls
             foreach (ProfilesProfile oProfile in pProfiles.Items)
             {
                 TreeNode oNode = new TreeNode(oProfile.ProfId) { Tag = oProfile };
-                if (!string.IsNullOrEmpty(oProfile.ProfXmlDefinition))
+                string szDefinition = (oProfile.ProfXmlDefinition ?? "").Trim();
+                if (szDefinition.StartsWith("<![CDATA[") && szDefinition.EndsWith("]]>"))
+                {
+                    szDefinition = szDefinition.Substring(9, szDefinition.Length - 12);
+                }
+                if (szDefinition != "")
                 {
                     XmlDocument oXmlMenu = new XmlDocument();
-                    oXmlMenu.LoadXml(oProfile.ProfXmlDefinition);
+                    oXmlMenu.LoadXml(szDefinition);
                     FillMenuItems(oNode.Nodes, oXmlMenu.DocumentElement);
                 }
                 this.tvProfiles.Nodes.Add(oNode);

@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using Jalrevik.TeldeRa;
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
+using Xunit;
+
+namespace BPMNDesigner.Tests.Designer
+{
+    public class OpenSaveTests
+    {
+        private static string[] Snapshot(Store store)
+        {
+            return store.ElementDirectory.FindElements<ModelElement>(true).Select(e =>
+                e.GetType().Name + " " + e.Id
+                + string.Concat(e.GetDomainClass().AllDomainProperties.Select(p => " " + p.Name + "=" + p.GetValue(e)))
+                + (e is ElementLink ? " " + DomainRoleInfo.GetSourceRolePlayer((ElementLink)e).Id + "->" + DomainRoleInfo.GetTargetRolePlayer((ElementLink)e).Id : "")
+                + (e is PresentationElement ? " of " + ((PresentationElement)e).ModelElement?.Id : "")
+                + (e is NodeShape ? " at " + ((NodeShape)e).AbsoluteBounds : ""))
+                .OrderBy(s => s).ToArray();
+        }
+
+        [Fact]
+        public void EditorFactoryOpensTheProcessAndSaveWritesBothFilesThatLoadTheSame()
+        {
+            string path = DesignerHost.CopyProcess();
+            File.Delete(path + ".diagram");
+            File.Copy(DesignerHost.DataFile("Proceso.pbpx.diagram"), path + ".diagram");
+            string[] saved;
+            using (DesignerHost host = new DesignerHost())
+            {
+                TeldeRaDocData docData = host.Open(path);
+                Store store = docData.Store;
+                Assert.Equal(new[] { "Comprar", "Registrar pedido" }, store.ElementDirectory.FindElements<Activities>().Select(a => a.Name).OrderBy(n => n));
+                Assert.Single(store.ElementDirectory.FindElements<ConditionOR>());
+                Assert.Single(store.ElementDirectory.FindElements<ConditionAND>());
+                Assert.Equal("Revision", store.ElementDirectory.FindElements<Subprocess>().Single().Name);
+                Assert.Equal(new[] { "Enlace", "Fin" }, store.ElementDirectory.FindElements<EndEvent>().Select(e => e.Name).OrderBy(n => n));
+                Assert.Single(store.ElementDirectory.FindElements<EventIntermediateRULE>());
+                Assert.Equal(8, store.ElementDirectory.FindElements<BinaryLinkShape>().Count);
+                Assert.Same(docData.RootElement, DesignerHost.DiagramOf(docData).ModelElement);
+                foreach (ModelElement element in store.ElementDirectory.FindElements<ModelElement>(true).Where(e => !(e is PresentationElement) && !(e is ElementLink && ((ElementLink)e).GetDomainRelationship().IsEmbedding)))
+                    Assert.True(element.GetType().Namespace != "Jalrevik.TeldeRa" || PresentationViewsSubject.GetPresentation(element).Count == 1, element.GetType().Name);
+                File.Delete(path);
+                File.Delete(path + ".diagram");
+                host.Host.DocumentTable.Find(path).Save();
+                saved = Snapshot(store);
+            }
+            using (DesignerHost host = new DesignerHost())
+                Assert.Equal(saved, Snapshot(host.Open(path).Store));
+        }
+    }
+}
