@@ -293,7 +293,7 @@ namespace Jalrevik.TeldeRa
             {
                 string strFullPath = oItem.get_FileNames(1);
                 if (!string.IsNullOrEmpty(strFullPath) && string.Equals(Path.GetExtension(strFullPath), ".pbpx", StringComparison.OrdinalIgnoreCase)
-                    && string.Equals(Path.Combine(Path.GetDirectoryName(strFullPath), Path.GetFileNameWithoutExtension(strFullPath)).Replace('\\', '/'), pstrFileNameWithoutExtension.Replace('\\', '/'), StringComparison.OrdinalIgnoreCase))
+                    && string.Equals(Path.GetFullPath(Path.Combine(Path.GetDirectoryName(strFullPath), Path.GetFileNameWithoutExtension(strFullPath)).Replace('\\', '/')), Path.GetFullPath(pstrFileNameWithoutExtension.Replace('\\', '/')), StringComparison.OrdinalIgnoreCase))
                 {
                     oItem.Open(EnvDTE.Constants.vsViewKindPrimary).Activate();
                     return;

@@ -313,6 +313,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
                     transaction.Commit();
                 }
                 View.Selection.Set(new DiagramItem(shape));
+                Client.InvokeDragDropTarget = shape;
             }
             View.Toolbox?.SelectedToolboxItemUsed();
             Invalidate();

@@ -31,7 +31,7 @@ namespace TeldeVex
         public static ServiceHost Open(string pszAddress, string pszDataFile, string pszSeedFile)
         {
             ServiceHost oHost = new ServiceHost(new TeldeVexService(pszDataFile, pszSeedFile), new Uri(pszAddress));
-            oHost.AddServiceEndpoint(typeof(IPBRESI), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, "");
+            oHost.AddServiceEndpoint(typeof(IPBRESI), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max }, "");
             oHost.Open();
             return oHost;
         }

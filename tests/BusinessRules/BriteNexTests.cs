@@ -137,9 +137,7 @@ namespace BPMNDesigner.Tests.BusinessRules
                 Ui.Click(f, "btnSave_RuleType");
             });
             m_oUi.Answer(DialogResult.OK);
-            File.WriteAllText("/tmp/dbg3.txt", "visible=" + m_oMain.Visible + " rows=" + Ui.Get<DataGridView>(m_oMain, "grdTypesRules").Rows.Count + " rules=" + Ui.Get<DataGridView>(m_oMain, "dgrRules").Rows.Count + " btn=" + Ui.Get<ToolStripButton>(m_oMain, "btnNewRuleType").Enabled + " data=" + File.Exists(m_szData) + " ctx=" + SynchronizationContext.Current + " thread=" + Thread.CurrentThread.ManagedThreadId + " apt=" + Thread.CurrentThread.GetApartmentState());
             Ui.Click(m_oMain, "btnNewRuleType");
-            File.AppendAllText("/tmp/dbg3.txt", "\nmsgs=" + string.Join("|", m_oUi.Messages) + " pending=" + m_oUi.Pending + " fail=" + m_oUi.Failure);
             Assert.Equal("Nueva", Row("grdTypesRules", "Credito").Cells["Description"].Value);
 
             m_oUi.On<frmRuleType>(f =>

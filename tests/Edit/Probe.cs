@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Windows.Forms;
 using BPMNDesigner.Tests.Designer;
 using Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling;
@@ -22,13 +25,23 @@ namespace BPMNDesigner.Tests.Edit
             Directory.CreateDirectory(folder);
             string path = Path.Combine(folder, "P.pbpx");
             File.WriteAllText(path, "");
+            Watch.Start();
             using (DesignerHost host = new DesignerHost())
             {
+                host.Form.Show();
                 TeldeRaDocData doc = host.Open(path);
+                Application.DoEvents();
                 TeldeRaDiagram diagram = DesignerHost.DiagramOf(doc);
+                Control surface = host.Host.Frames.Single(f => f.HostDocument != null).Control;
+                foreach (ToolboxItem t in host.Form.ToolboxList.Items) output.WriteLine("tool " + t.DisplayName);
+                foreach (string tool in new[] { "Activity", "OR" })
+                {
+                host.Form.ToolboxList.SelectedItem = host.Form.ToolboxList.Items.Cast<ToolboxItem>().First(t => t.DisplayName.Contains(tool));
+                Ui.Click(surface, new Point(200, 60));
+                surface.Refresh(); Application.DoEvents();
+                }
                 foreach (ShapeElement s in diagram.AllShapes) output.WriteLine(s.GetType().Name + " " + s.AbsoluteBounds);
-                diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize);
-                foreach (var f in host.Host.Frames) output.WriteLine("frame " + f.Caption);
+                foreach (DesignerBPMNElement el in doc.Store.ElementDirectory.FindElements<DesignerBPMNElement>()) output.WriteLine(el.GetType().Name + " " + el.Name + " " + el.Identity + " " + el.IdActPetri+ " " + el.IdSttPetri);
             }
         }
     }

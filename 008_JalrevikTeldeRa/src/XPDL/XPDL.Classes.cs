@@ -1475,8 +1475,13 @@ namespace Jalrevik.TeldeRa.XPDL {
         
         private RouteGatewayType gatewayTypeField;
         
+        public Route() {
+            this.gatewayTypeField = RouteGatewayType.Exclusive;
+        }
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(RouteGatewayType.Exclusive)]
         public RouteGatewayType GatewayType {
             get {
                 return this.gatewayTypeField;

@@ -36,14 +36,12 @@ namespace BusinessRules
         private InvokeRequest oRequest = new InvokeRequest();
 
         /// <summary>
-        /// The language argument is overwritten by an empty string, so this constructor always
-        /// picks English and en-US; the culture is chosen again in the Load handler from
-        /// m_szLanguage.
+        /// An empty language argument picks English and en-US; the culture is chosen again in the
+        /// Load handler from m_szLanguage.
         /// </summary>
         public frmConfigurations(string pszLanguageID)
         {
             m_szLanguage = pszLanguageID;
-            m_szLanguage = "";
             if (m_szLanguage.Trim() == string.Empty)
                 m_szLanguage = "English";
             switch (m_szLanguage.Trim().ToUpper())
