@@ -886,7 +886,7 @@ namespace Jalrevik.TeldeRa
 			if (!serializationContext.Result.Failed)
 			{
 				string propertyValue = instanceOfDesignerBPMNElement.InsideCondition;
-				if (!serializationContext.Result.Failed && !string.IsNullOrEmpty(propertyValue))
+				if (!serializationContext.Result.Failed && propertyValue != null && propertyValue != " ")
 				{
 					writer.WriteAttributeString("insideCondition", propertyValue);
 				}
@@ -899,7 +899,7 @@ namespace Jalrevik.TeldeRa
 			if (!serializationContext.Result.Failed)
 			{
 				string propertyValue = instanceOfDesignerBPMNElement.AndGuid;
-				if (!serializationContext.Result.Failed && !string.IsNullOrEmpty(propertyValue))
+				if (!serializationContext.Result.Failed && propertyValue != null && propertyValue != "0")
 				{
 					writer.WriteAttributeString("andGuid", propertyValue);
 				}
@@ -925,7 +925,7 @@ namespace Jalrevik.TeldeRa
 			if (!serializationContext.Result.Failed)
 			{
 				string propertyValue = instanceOfDesignerBPMNElement.Ciclo;
-				if (!serializationContext.Result.Failed && !string.IsNullOrEmpty(propertyValue))
+				if (!serializationContext.Result.Failed && propertyValue != null && propertyValue != "0")
 				{
 					writer.WriteAttributeString("ciclo", propertyValue);
 				}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Validation;
 using Jalrevik.TeldeRa.PetriParser;
 using BPMNDesignerPackages.Service;
@@ -14,25 +15,32 @@ namespace Jalrevik.TeldeRa
     {
         /// <summary>
         /// Writes in each element the links it starts (NextId) and ends (PreviousId), as
-        /// "Kind|IdActPetri|Guid" entries joined by '^'.
+        /// "Kind|IdActPetri|Guid|LinkIdSttPetri|IdSttPetri|IdActPetri" entries joined by '^'
+        /// (the graph parser reads a condition's id from the last field). A link without its
+        /// Petri state id gets the next one, as ClearRelationshiop does for the elements.
         /// </summary>
         private void SetNextAndPreviousIds()
         {
             foreach (ElementLink oLink in this.Store.ElementDirectory.FindElements<ElementLink>(true))
             {
-                if (oLink.GetDomainRelationship().IsEmbedding)
-                    continue;
                 ModelElement oSource = DomainRoleInfo.GetSourceRolePlayer(oLink);
                 ModelElement oTarget = DomainRoleInfo.GetTargetRolePlayer(oLink);
-                AddLinkId(oSource, true, GetLinkId(oTarget));
-                AddLinkId(oTarget, false, GetLinkId(oSource));
+                if (oLink.GetDomainRelationship().IsEmbedding || oSource is PresentationElement || oTarget is PresentationElement)
+                    continue;
+                DomainPropertyInfo oIdSttPetri = oLink.GetDomainClass().FindDomainProperty("IdSttPetri", true);
+                if (oIdSttPetri != null && (int)oIdSttPetri.GetValue(oLink) == 0)
+                    oIdSttPetri.SetValue(oLink, DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ModelElement));
+                string szLinkId = oIdSttPetri != null ? oIdSttPetri.GetValue(oLink).ToString() : "0";
+                AddLinkId(oSource, true, GetLinkId(oTarget, szLinkId));
+                AddLinkId(oTarget, false, GetLinkId(oSource, szLinkId));
             }
         }
 
-        private static string GetLinkId(ModelElement pElement)
+        private static string GetLinkId(ModelElement pElement, string pszLinkId)
         {
             int iIdActPetri = pElement is DesignerBPMNElement ? ((DesignerBPMNElement)pElement).IdActPetri : pElement is EndEvent ? ((EndEvent)pElement).IdActPetri : 0;
-            return pElement.GetType().Name + "|" + iIdActPetri + "|" + pElement.Id.ToString();
+            int iIdSttPetri = pElement is DesignerBPMNElement ? ((DesignerBPMNElement)pElement).IdSttPetri : pElement is EndEvent ? ((EndEvent)pElement).IdSttPetri : 0;
+            return string.Join("|", pElement.GetType().Name, iIdActPetri, pElement.Id, pszLinkId, iIdSttPetri, iIdActPetri);
         }
 
         private static void AddLinkId(ModelElement pElement, bool pbNext, string pszLinkId)

@@ -104,7 +104,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         public DiagramClientView(DiagramView view) { DiagramView = view; }
         public DiagramView DiagramView { get; }
         public Diagram Diagram => DiagramView.Diagram;
-        public Cursor Cursor { get; set; } = Cursors.Arrow;
+        public ViewCursor Cursor { get; set; } = Cursors.Arrow;
         public ShapeElement InvokeDragDropTarget { get; set; }
         public float DpiX { get; set; } = 96f;
         public float DpiY { get; set; } = 96f;
@@ -139,6 +139,16 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
                 if (o is System.ComponentModel.ToolboxItemFilterAttribute f && f.FilterString == filterString) return true;
             return false;
         }
+    }
+
+    /// <summary>The view's cursor; its text is the one .NET gives a Cursor ("[Cursor: SizeAll]"), which the shapes compare.</summary>
+    public sealed class ViewCursor
+    {
+        private readonly Cursor cursor;
+        private ViewCursor(Cursor cursor) { this.cursor = cursor; }
+        public static implicit operator ViewCursor(Cursor cursor) => cursor == null ? null : new ViewCursor(cursor);
+        public static implicit operator Cursor(ViewCursor cursor) => cursor?.cursor;
+        public override string ToString() => cursor.ToString().Replace("[Cursor:", "[Cursor: ").Replace(":  ", ": ");
     }
 
     public abstract class MouseAction : IDisposable

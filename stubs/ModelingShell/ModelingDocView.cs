@@ -230,6 +230,8 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             if (View.Diagram == null)
                 return;
             PointD point = ToDiagram(e.Location);
+            ShapeElement over = HitTest(point).Shape;
+            Client.Cursor = over is Diagram || over is SwimlaneShape || !over.CanMove ? Cursors.Arrow : Cursors.SizeAll;
             if (Client.ActiveMouseAction != null)
                 Cursor = Client.ActiveMouseAction.GetCursor(Cursor, Client, point);
             if (dragged != null && e.Button == MouseButtons.Left && !dragged.IsDeleted)

@@ -115,7 +115,8 @@ namespace VisualStudioHost
             while (ex is TargetInvocationException && ex.InnerException != null)
                 ex = ex.InnerException;
             Console.Error.WriteLine(ex);
-            MessageBox.Show(ex.Message, "Business Process Designer BPMN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (Application.MessageLoop)
+                MessageBox.Show(ex.Message, "Business Process Designer BPMN", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void LoadPackages()

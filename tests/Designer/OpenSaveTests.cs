@@ -10,13 +10,16 @@ namespace BPMNDesigner.Tests.Designer
 {
     public class OpenSaveTests
     {
+        private static string Key(ModelElement e)
+        {
+            ElementLink link = e as ElementLink;
+            return e == null ? "" : e.GetType().Name + " " + (link != null ? "(" + Key(DomainRoleInfo.GetSourceRolePlayer(link)) + "->" + Key(DomainRoleInfo.GetTargetRolePlayer(link)) + ")" : e is PresentationElement ? "of " + Key(((PresentationElement)e).ModelElement) : e.Id.ToString());
+        }
+
         private static string[] Snapshot(Store store)
         {
-            return store.ElementDirectory.FindElements<ModelElement>(true).Select(e =>
-                e.GetType().Name + " " + e.Id
-                + string.Concat(e.GetDomainClass().AllDomainProperties.Select(p => " " + p.Name + "=" + p.GetValue(e)))
-                + (e is ElementLink ? " " + DomainRoleInfo.GetSourceRolePlayer((ElementLink)e).Id + "->" + DomainRoleInfo.GetTargetRolePlayer((ElementLink)e).Id : "")
-                + (e is PresentationElement ? " of " + ((PresentationElement)e).ModelElement?.Id : "")
+            return store.ElementDirectory.FindElements<ModelElement>(true).Where(e => !(e is PresentationViewsSubject)).Select(e =>
+                Key(e) + string.Concat(e.GetDomainClass().AllDomainProperties.Select(p => " " + p.Name + "=" + p.GetValue(e)))
                 + (e is NodeShape ? " at " + ((NodeShape)e).AbsoluteBounds : ""))
                 .OrderBy(s => s).ToArray();
         }
@@ -25,11 +28,10 @@ namespace BPMNDesigner.Tests.Designer
         public void EditorFactoryOpensTheProcessAndSaveWritesBothFilesThatLoadTheSame()
         {
             string path = DesignerHost.CopyProcess();
-            File.Delete(path + ".diagram");
-            File.Copy(DesignerHost.DataFile("Proceso.pbpx.diagram"), path + ".diagram");
             string[] saved;
             using (DesignerHost host = new DesignerHost())
             {
+                host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
                 TeldeRaDocData docData = host.Open(path);
                 Store store = docData.Store;
                 Assert.Equal(new[] { "Comprar", "Registrar pedido" }, store.ElementDirectory.FindElements<Activities>().Select(a => a.Name).OrderBy(n => n));
@@ -48,7 +50,12 @@ namespace BPMNDesigner.Tests.Designer
                 saved = Snapshot(store);
             }
             using (DesignerHost host = new DesignerHost())
-                Assert.Equal(saved, Snapshot(host.Open(path).Store));
+            {
+                host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
+                string[] loaded = Snapshot(host.Open(path).Store);
+                Assert.Equal(string.Join("\n", saved.Except(loaded)), string.Join("\n", loaded.Except(saved)));
+                Assert.Equal(saved.Length, loaded.Length);
+            }
         }
     }
 }

@@ -68,6 +68,23 @@ namespace BPMNDesigner.Tests.Edit
             timer.Start();
         }
 
+        /// <summary>The input that follows the label <paramref name="label"/> in a dialog.</summary>
+        public static T Field<T>(Control parent, string label) where T : Control
+        {
+            Control text = All(parent).First(c => c is Label && c.Text == label);
+            return (T)text.Parent.Controls[text.Parent.Controls.GetChildIndex(text) + 1];
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in All(child))
+                    yield return inner;
+            }
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();

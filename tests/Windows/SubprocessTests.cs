@@ -26,7 +26,11 @@ namespace BPMNDesigner.Tests.Windows
         {
             Store store = new Store(typeof(CoreDesignSurfaceDomainModel), typeof(TeldeRaDomainModel));
             using (Transaction tx = store.TransactionManager.BeginTransaction("load", true))
-                return TeldeRaSerializationHelper.Instance.LoadModel(store, path, null, null);
+            {
+                DesignerModel model = TeldeRaSerializationHelper.Instance.LoadModel(store, path, null, null);
+                tx.Commit();
+                return model;
+            }
         }
 
         [Fact]
@@ -72,7 +76,7 @@ namespace BPMNDesigner.Tests.Windows
                 Assert.Equal("Revisar", Load(renamed).Name);
 
                 ShapeElement shape = PresentationViewsSubject.GetPresentation(subprocess).OfType<SubprocessShape>().Single();
-                Answer("Sí");
+                Answer(DialogResult.Yes);
                 using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
                 {
                     shape.Delete();
@@ -84,15 +88,15 @@ namespace BPMNDesigner.Tests.Windows
             }
         }
 
-        /// <summary>Answers the next modal message box by clicking its button with the given text.</summary>
-        internal static void Answer(string button)
+        /// <summary>Answers the next modal dialog by clicking its button that gives the result.</summary>
+        internal static void Answer(DialogResult result)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    Button target = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
+                    Button target = form.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == result || b.Text.Replace("&", "") == result.ToString());
                     if (target != null && form.Modal)
                     {
                         timer.Dispose();

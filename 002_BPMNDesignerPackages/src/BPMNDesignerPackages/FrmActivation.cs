@@ -687,7 +687,7 @@ namespace BPMNDesignerPackages
                         int index = str3.IndexOf(text) + text.Length;
                         args[0] = str3.Substring(0, index);
                     }
-                    Type type = Type.GetTypeFromProgID("JALREVIKDataEncode60.Encode");
+                    Type type = Microsoft.VisualBasic.Interaction.CreateObject("JALREVIKDataEncode60.Encode").GetType();
                     object target = Activator.CreateInstance(type);
                     parameters[1] = type.InvokeMember("Encrypt", BindingFlags.InvokeMethod, null, target, args).ToString();
                     document = null;
@@ -709,7 +709,7 @@ namespace BPMNDesignerPackages
                     parameters[4] = this.txtUsrId.Text;
                     errorDescription = this.m_oResources.GetString("zErrorEncrPwd");
                     args[0] = this.txtUsrPwd.Text;
-                    type = Type.GetTypeFromProgID("JALREVIKDataEncode60.Encode");
+                    type = Microsoft.VisualBasic.Interaction.CreateObject("JALREVIKDataEncode60.Encode").GetType();
                     target = Activator.CreateInstance(type);
                     parameters[5] = type.InvokeMember("Encrypt", BindingFlags.InvokeMethod, null, target, args).ToString();
                     parameters[6] = "Designer";
@@ -721,7 +721,7 @@ namespace BPMNDesignerPackages
                     errorDescription = this.m_oResources.GetString("zErrorCallWS");
                     object obj2 = proxy.CallWebService(document.ChildNodes[1].SelectSingleNode("//WebServiceActivation/SOAPUrl").InnerText, "Service", "JalrevikActivation", parameters);
                     args[0] = obj2.ToString();
-                    type = Type.GetTypeFromProgID("JALREVIKDataEncode60.Encode");
+                    type = Microsoft.VisualBasic.Interaction.CreateObject("JALREVIKDataEncode60.Encode").GetType();
                     target = Activator.CreateInstance(type);
                     errorDescription = this.m_oResources.GetString("zErrorReadResult");
                     string str4 = type.InvokeMember("Decrypt", BindingFlags.InvokeMethod, null, target, args).ToString();
@@ -840,7 +840,7 @@ namespace BPMNDesignerPackages
                         int index = str3.IndexOf(text) + text.Length;
                         args[0] = str3.Substring(0, index);
                     }
-                    Type type = Type.GetTypeFromProgID("JALREVIKDataEncode60.Encode");
+                    Type type = Microsoft.VisualBasic.Interaction.CreateObject("JALREVIKDataEncode60.Encode").GetType();
                     obj2 = Activator.CreateInstance(type);
                     str = str + "<strBinFile>" + type.InvokeMember("Encrypt", BindingFlags.InvokeMethod, null, obj2, args).ToString() + "</strBinFile>";
                     if (this.rbtActivacion.Checked)

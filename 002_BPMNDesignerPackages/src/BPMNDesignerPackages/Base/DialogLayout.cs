@@ -22,6 +22,7 @@ namespace BPMNDesignerPackages.Base
             pForm.AutoSize = true;
             pForm.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.panel = new TableLayoutPanel() { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Fill, Padding = new Padding(8) };
+            pForm.Controls.Clear();
             pForm.Controls.Add(this.panel);
         }
 

@@ -12,15 +12,27 @@ namespace BPMNDesignerPackages.TeldeVex {
         }
 
         public RequestResponseBase Invoke(RequestResponseBase request) {
-            return base.Channel.Invoke(request);
+            return Call(() => base.Channel.Invoke(request));
         }
 
         public InvokeResponse Invoke(InvokeRequest request) {
-            return (InvokeResponse)base.Channel.Invoke(request);
+            return (InvokeResponse)Call(() => base.Channel.Invoke(request));
         }
 
         public BusinessProcessBPMNAddResponse BusinessProcessBPMNAdd(BusinessProcessBPMNAddRequest request) {
-            return base.Channel.BusinessProcessBPMNAdd(request);
+            return Call(() => base.Channel.BusinessProcessBPMNAdd(request));
+        }
+
+        // Mono's HTTP client resumes on the caller's SynchronizationContext: a UI thread blocked in a call would wait for itself.
+        private static T Call<T>(System.Func<T> call) {
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try {
+                return call();
+            }
+            finally {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
     }
 }

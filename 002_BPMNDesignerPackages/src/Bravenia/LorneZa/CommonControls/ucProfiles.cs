@@ -96,7 +96,8 @@ namespace Bravenia.LorneZa.CommonControls
                 if (oNode.Text.ToLower() == pszName.ToLower()) return false;
             }
             ProfilesProfile oProfile = new ProfilesProfile() { ProfId = pszName, Documentation = NewDocumentation(pszName) };
-            this.tvProfiles.Nodes.Add(new TreeNode(pszName) { Tag = oProfile });
+            this.tvProfiles.SelectedNode = this.tvProfiles.Nodes.Add(pszName);
+            this.tvProfiles.SelectedNode.Tag = oProfile;
             this.HasChange = 1;
             return true;
         }

@@ -1,0 +1,38 @@
+using System.IO;
+using System.Linq;
+using System.Xml;
+using Jalrevik.TeldeRa;
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Validation;
+using Xunit;
+
+namespace BPMNDesigner.Tests.Designer
+{
+    public class SaveStoreTests
+    {
+        [Fact]
+        public void SavingTheProcessWritesTheEngineDefinitionIntoPBPScheme()
+        {
+            using (DesignerHost host = new DesignerHost())
+            {
+                string path = DesignerHost.CopyProcess();
+                host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
+                TeldeRaDocData docData = host.Open(path);
+                Store store = docData.Store;
+                Assert.True(new ValidationController().Validate(store, ValidationCategories.Save));
+                XmlDocument scheme = new XmlDocument();
+                scheme.LoadXml(((DesignerModel)docData.RootElement).PBPScheme);
+                XmlNode process = scheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess");
+                foreach (Activities activity in store.ElementDirectory.FindElements<Activities>())
+                    Assert.NotNull(process.SelectSingleNode("Activities/Activity[ActId='" + activity.IdActPetri + "']"));
+                ConditionOR or = store.ElementDirectory.FindElements<ConditionOR>().Single();
+                Assert.NotNull(process.SelectSingleNode("States/State[SttId='" + or.IdSttPetri + "']"));
+                Activities buy = store.ElementDirectory.FindElements<Activities>().Single(a => a.Name == "Comprar");
+                Assert.Equal(or.IdSttPetri.ToString(), process.SelectSingleNode("Activities/Activity[ActId='" + buy.IdActPetri + "']/PreStates/State/SttId").InnerText);
+                XmlNode net = scheme.SelectSingleNode("/BPDefinition/JalrevikBPGraph/Nets/Net");
+                Assert.Equal(store.ElementDirectory.FindElements<ElementLink>().Count(l => l is ConditionsReferencesActivities || l is ActivitiesReferencesConditions || l is StartEventReferencesActivities || l is ConditionsReferencesEndEvents || l is ConditionsReferencesSubproConditions || l is SubprocessReferencesConditions),
+                    net.SelectNodes("Entities/Entity/OutLinks/Link").Count);
+            }
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Drawing;
+using System.Drawing.Design;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BPMNDesigner.Tests.Designer;
+using Jalrevik.TeldeRa;
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
+
+namespace BPMNDesigner.Tests.Edit
+{
+    /// <summary>The host stand-in showing the test process (tests/Designer/Data/Proceso.pbpx) in its diagram view, driven with the mouse.</summary>
+    internal sealed class EditSession : IDisposable
+    {
+        public EditSession()
+        {
+            Host = new DesignerHost();
+            Host.Form.Show();
+            string path = DesignerHost.CopyProcess();
+            Host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
+            DocData = Host.Open(path);
+            Surface = Host.Host.Frames.Single(f => f.HostDocument != null).Control;
+            Application.DoEvents();
+        }
+
+        public DesignerHost Host { get; }
+
+        public TeldeRaDocData DocData { get; }
+
+        public Store Store => DocData.Store;
+
+        public Control Surface { get; }
+
+        public TeldeRaDiagram Diagram => DesignerHost.DiagramOf(DocData);
+
+        public T Element<T>(string name) where T : ModelElement
+        {
+            return Store.ElementDirectory.FindElements<T>().Single(e => (string)e.GetType().GetProperty("Name").GetValue(e) == name);
+        }
+
+        public ShapeElement ShapeOf(ModelElement element)
+        {
+            return PresentationViewsSubject.GetPresentation(element).OfType<ShapeElement>().First();
+        }
+
+        public Point PixelOf(ShapeElement shape)
+        {
+            RectangleD bounds = shape.AbsoluteBounds;
+            return new Point((int)((bounds.X + bounds.Width / 2) * 96), (int)((bounds.Y + bounds.Height / 2) * 96));
+        }
+
+        public void Click(ModelElement element, bool twice = false)
+        {
+            Ui.Click(Surface, PixelOf(ShapeOf(element)), twice);
+            Surface.Refresh();
+        }
+
+        public void SelectTool(string displayName)
+        {
+            ListBox toolbox = Host.Form.ToolboxList;
+            toolbox.SelectedIndex = toolbox.Items.Cast<ToolboxItem>().ToList().FindIndex(t => t.DisplayName == displayName);
+        }
+
+        public void Dispose()
+        {
+            Host.Dispose();
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using BPMNDesigner.Tests.Designer;
+using BPMNDesignerPackages.TabAttributes;
+using BPMNDesignerPackages.TabDocumentation;
+using Bravenia.LorneZa.CommonControls;
+using Bravenia.TalviVan.CommonControls.Corrector;
+using Jalrevik.TeldeRa;
+using Microsoft.VisualStudio.Modeling.Diagrams;
+using Xunit;
+
+namespace BPMNDesigner.Tests.Windows
+{
+    public class ToolWindowTests
+    {
+        internal static void Click(TeldeRaDiagram diagram, ShapeElement shape)
+        {
+            DiagramClientView view = diagram.ActiveDiagramView.DiagramClientView;
+            view.Cursor = Cursors.SizeAll;
+            shape.OnClick(new DiagramPointEventArgs(view, new DiagramItem(shape), shape.AbsoluteBounds.Center));
+        }
+
+        /// <summary>Fills the next modal dialog of type T when it shows.</summary>
+        private static void Fill<T>(Action<T> fill) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                fill(form);
+            };
+            timer.Start();
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        private static void Press(Control parent, string name) => parent.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == name).PerformClick();
+
+        [Fact]
+        public void AttributesStartWithTheSixDefaultsAndAreAddedEditedAndDeleted()
+        {
+            using (DesignerHost host = new DesignerHost())
+            {
+                ShapeElement first, second, input;
+                TeldeRaDiagram diagram = CommandSetTests.Draw(host, out first, out second, out input);
+                diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize).Dispose();
+                ucAttributes attributes = ((WinAttributes)host.Host.Dte.Windows.Item("Atributos").Object).BraveniaDesignerAttributes;
+                Assert.Equal(new[] { "OrgId", "PrfAssigned", "PrfNextAssigned", "UoId", "UsrId", "UsrIdOrgChart" }, attributes.GetAllAttributes().Items.Select(a => a.Id));
+
+                Fill<frmAttributesProperties>(f =>
+                {
+                    Find<TextBox>(f, "txtIdAttribute").Text = "Importe";
+                    Find<TextBox>(f, "txtDescriptionES").Text = "Importe del pedido";
+                    Find<Button>(f, "btnOk").PerformClick();
+                });
+                Press(attributes, "btnAddAttribute");
+                Assert.Equal("Importe del pedido", attributes.GetAllAttributes().Items.Last().Description.Languages.Single(l => l.IdLanguage == "Spanish").Description);
+
+                DataGridView grid = Find<DataGridView>(attributes, "grdAttributes");
+                grid.CurrentCell = grid.Rows[6].Cells[0];
+                Fill<frmAttributesProperties>(f =>
+                {
+                    Find<TextBox>(f, "txtDescriptionES").Text = "Importe total";
+                    Find<Button>(f, "btnOk").PerformClick();
+                });
+                Press(attributes, "btnEditAttribute");
+                Assert.Equal("Importe total", attributes.GetAllAttributes().Items.Last().Description.Languages.Single(l => l.IdLanguage == "Spanish").Description);
+
+                SubprocessTests.Answer(DialogResult.Yes);
+                Press(attributes, "btnDeleteAttribute");
+                Assert.Equal(6, attributes.GetCantAttributes());
+            }
+        }
+
+        [Fact]
+        public void DocumentationKeepsTheSpanishAndEnglishTextOfEachElement()
+        {
+            using (DesignerHost host = new DesignerHost())
+            {
+                ShapeElement first, second, input;
+                TeldeRaDiagram diagram = CommandSetTests.Draw(host, out first, out second, out input);
+                Control editor = ((WinDocumentation)host.Host.Dte.Windows.Item("Documentación").Object).BraveniaDesignerDocument;
+                Click(diagram, first);
+                ((BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single()).SetNormalText("Registrar el pedido");
+                ((BraveniaTextCorrector)editor.Controls.Find("rtxtdocumentationENG", true).Single()).SetNormalText("Register the order");
+                Click(diagram, second);
+                string documentation = ((Activities)first.ModelElement).Documentation;
+                Assert.Matches("^<Description><Languages><Language>.*Spanish.*Registrar el pedido.*</Language><Language>.*English.*Register the order.*</Language></Languages></Description>$", documentation.Replace("\r", "").Replace("\n", "").Replace("\t", ""));
+                Click(diagram, first);
+                Assert.Contains("Registrar el pedido", ((BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single()).GetText());
+            }
+        }
+    }
+}
