@@ -65,6 +65,23 @@ namespace Jalrevik.TeldeRa
         }
 
         /// <summary>
+        /// The business rules set on the activities' rule events, as "BrlId^SttId|" entries (read
+        /// by frmSync): the rule's Id from the event's dispatcher and the activity's Petri state.
+        /// </summary>
+        private string GetBusinessRuleStates()
+        {
+            string szStates = string.Empty;
+            foreach (EventIntermediateRULE oEvent in this.Store.ElementDirectory.FindElements<EventIntermediateRULE>())
+            {
+                if (oEvent.Activities == null || string.IsNullOrEmpty(oEvent.EventDefinition))
+                    continue;
+                foreach (System.Text.RegularExpressions.Match oRule in System.Text.RegularExpressions.Regex.Matches(oEvent.EventDefinition, "<BusinessRule><Id>([^<]+)</Id>"))
+                    szStates += oRule.Groups[1].Value + "^" + oEvent.Activities.IdSttPetri + "|";
+            }
+            return szStates;
+        }
+
+        /// <summary>
         /// The sections of the previous definition that the parser does not build (the process
         /// Properties with its Synchronize servers, ReportsFilter, Panels ...) are kept in the new one.
         /// </summary>
@@ -91,7 +108,7 @@ namespace Jalrevik.TeldeRa
         /// attributes, NextId/PreviousId links, AndGuid/InsideCondition marks from each start) and
         /// builds the engine definition of the process: the Petri activities, states and
         /// subprocesses, profiles, attributes and the graph net, written to the model's PBPScheme;
-        /// the start links go to StartLinksSubPro.
+        /// the start links go to StartLinksSubPro and the business rule states to BRulesStates.
         /// A model marked SaveWithOutParser is saved as it is.
         /// </summary>
         [ValidationMethod(ValidationCategories.Save | ValidationCategories.Menu)]
@@ -176,6 +193,7 @@ namespace Jalrevik.TeldeRa
 
                     oModel.PBPScheme = strScheme;
                     oModel.StartLinksSubPro = strStartLinkInfo;
+                    oModel.BRulesStates = GetBusinessRuleStates();
                     oModel.HasStartLink = !string.IsNullOrEmpty(strStartLinkInfo);
                     oTransaction.Commit();
                 }

@@ -15,7 +15,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         public CoreDesignSurfaceDomainModel(Store store) : base(store, DomainModelId) { }
         protected override Type[] GetGeneratedDomainModelTypes() => new[]
         {
-            typeof(PresentationElement), typeof(ShapeElement), typeof(NodeShape), typeof(ImageShape), typeof(SwimlaneShape), typeof(Port),
+            typeof(PresentationElement), typeof(ShapeElement), typeof(NodeShape), typeof(ImageShape), typeof(SwimlaneShape), typeof(Port), typeof(DecoratorHostShape),
             typeof(LinkShape), typeof(BinaryLinkShape), typeof(Diagram), typeof(PresentationViewsSubject),
             typeof(ParentShapeContainsNestedChildShapes), typeof(ParentShapeHasRelativeChildShapes), typeof(LinkConnectsToNode)
         };
@@ -172,7 +172,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
                 writer.WriteEndElement();
             }
             WriteChildren(serializationContext, "nestedChildShapes", shape.NestedChildShapes.OrderBy(s => s is LinkShape ? 1 : 0), writer);
-            WriteChildren(serializationContext, "relativeChildShapes", shape.RelativeChildShapes, writer);
+            WriteChildren(serializationContext, "relativeChildShapes", shape.RelativeChildShapes.Where(c => !(c is DecoratorHostShape)), writer);
         }
 
         private static void WriteChildren(SerializationContext context, string tag, IEnumerable<ShapeElement> children, XmlWriter writer)

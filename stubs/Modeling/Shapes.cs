@@ -363,10 +363,19 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     }
 
     [DomainObjectId("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a000a")]
-    public abstract class DecoratorHostShape : NodeShape
+    public class DecoratorHostShape : NodeShape
     {
         public static new readonly Guid DomainClassId = new Guid("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a000a");
-        protected DecoratorHostShape(Partition partition, PropertyAssignment[] propertyAssignments) : base(partition, propertyAssignments) { }
+        public DecoratorHostShape(Partition partition, params PropertyAssignment[] propertyAssignments) : base(partition, propertyAssignments) { }
+        internal Decorator Decorator { get; set; }
+        public override bool CanMove => false;
+        internal override void PaintSelf(Graphics g)
+        {
+            Image image = (Decorator?.Field as ImageField)?.GetDisplayImage(ParentShape);
+            if (image != null) g.DrawImage(image, AbsoluteBounds.ToRectangleF());
+        }
+        public override void OnClick(DiagramPointEventArgs e) => ParentShape?.OnClick(e);
+        public override void OnDoubleClick(DiagramPointEventArgs e) => ParentShape?.OnDoubleClick(e);
     }
 
     [DomainObjectId("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a000b")]
@@ -590,7 +599,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         }
 
         public bool IsOrphaned(ShapeElement shape)
-            => !(shape is BinaryLinkShape link && !IsConnectorMappedToLink(link)) && (shape.Subject == null || shape.Subject.IsDeleted);
+            => !(shape is BinaryLinkShape link && !IsConnectorMappedToLink(link)) && !(shape is DecoratorHostShape) && (shape.Subject == null || shape.Subject.IsDeleted);
 
         public ShapeElement FindShape(ModelElement element)
             => All(this).FirstOrDefault(s => s.Subject == element);
@@ -778,6 +787,18 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     {
         public ShapeDecorator(ShapeField field, ShapeDecoratorPosition position, PointD offset) : base(field, offset) { Position = position; }
         public ShapeDecoratorPosition Position { get; }
+        public override bool RequiresHost => Field is ImageField && Position.ToString().StartsWith("Outer");
+        public override ShapeElement GetHostShape(ShapeElement parentShape) => parentShape.RelativeChildShapes.OfType<DecoratorHostShape>().FirstOrDefault(h => h.Decorator == this) ?? parentShape;
+        public override void ConfigureHostShape(ShapeElement parentShape)
+        {
+            if (GetHostShape(parentShape) != parentShape) return;
+            Image image = ((ImageField)Field).GetDisplayImage(parentShape);
+            SizeF size = image == null ? new SizeF(0.16f, 0.16f) : new SizeF(image.Width / 96f, image.Height / 96f);
+            DecoratorHostShape host = new DecoratorHostShape(parentShape.Partition) { Decorator = this };
+            parentShape.RelativeChildShapes.Add(host);
+            RectangleF bounds = Place(parentShape.AbsoluteBounds.ToRectangleF(), size);
+            host.AbsoluteBounds = new RectangleD(bounds.X, bounds.Y, bounds.Width, bounds.Height);
+        }
         internal override RectangleF Place(RectangleF h, SizeF t)
         {
             string p = Position.ToString();

@@ -131,7 +131,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 
         private void Repaint()
         {
-            if (!painting)
+            if (!painting && !View.Diagram.Store.TransactionManager.InTransaction)
                 Invalidate();
         }
 
@@ -157,6 +157,21 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             finally
             {
                 painting = false;
+            }
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            // Mono repaints at once when a modal dialog disables or enables the window, Windows does not; a paint commits the store's open transaction.
+            bool wasPainting = painting;
+            painting = true;
+            try
+            {
+                base.OnEnabledChanged(e);
+            }
+            finally
+            {
+                painting = wasPainting;
             }
         }
 
@@ -300,6 +315,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             Store store = View.Diagram.Store;
             if (!View.Diagram.ElementOperations.CanMerge(target.Shape, tool.Prototype))
                 return;
+            target.Shape.OnDragOver(new DiagramDragEventArgs(Client, target, point, new DataObject(tool)));
             ElementGroup group;
             using (Transaction transaction = store.TransactionManager.BeginTransaction("Drop " + tool.DisplayName))
             {

@@ -1,9 +1,10 @@
-// Stand-in for Visual Studio's solution: IVsSolution, the automation solution and projects (EnvDTE.Solution, EnvDTE.Projects) and the "Miscellaneous Files" project.
+// Stand-in for Visual Studio's solution: IVsSolution, the automation solution and projects (EnvDTE.Solution, EnvDTE80.Solution2, EnvDTE.Projects) and the "Miscellaneous Files" project.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using EnvDTE;
+using EnvDTE80;
 using Microsoft.VisualStudio;
 using Microsoft.VisualStudio.Package;
 using Microsoft.VisualStudio.Shell.Interop;
@@ -18,7 +19,7 @@ namespace VisualStudioHost
         }
     }
 
-    internal class SolutionService : IVsSolution, Solution, Projects
+    internal class SolutionService : IVsSolution, Solution, Solution2, Projects
     {
         private readonly Host host;
         private readonly List<IVsHierarchy> hierarchies = new List<IVsHierarchy>();
@@ -193,6 +194,26 @@ namespace VisualStudioHost
         object _Solution.ExtenderNames { get => throw new NotImplementedException(); }
         string _Solution.ExtenderCATID { get => throw new NotImplementedException(); }
         SolutionBuild _Solution.SolutionBuild { get => throw new NotImplementedException(); }
+        void Solution2.SaveAs(string FileName) => throw new NotImplementedException();
+        Project Solution2.AddFromTemplate(string FileName, string Destination, string ProjectName, bool Exclusive) => throw new NotImplementedException();
+        Project Solution2.AddFromFile(string FileName, bool Exclusive) => throw new NotImplementedException();
+        void Solution2.Open(string FileName) => throw new NotImplementedException();
+        void Solution2.Close(bool SaveFirst) => throw new NotImplementedException();
+        void Solution2.Remove(Project proj) => throw new NotImplementedException();
+        void Solution2.Create(string Destination, string Name) => throw new NotImplementedException();
+        string Solution2.ProjectItemsTemplatePath(string ProjectKind) => throw new NotImplementedException();
+        string Solution2.FileName { get => throw new NotImplementedException(); }
+        Properties Solution2.Properties { get => throw new NotImplementedException(); }
+        bool Solution2.IsDirty { get => throw new NotImplementedException(); set => throw new NotImplementedException(); }
+        bool Solution2.Saved { get => throw new NotImplementedException(); set => throw new NotImplementedException(); }
+        Globals Solution2.Globals { get => throw new NotImplementedException(); }
+        AddIns Solution2.AddIns { get => throw new NotImplementedException(); }
+        object Solution2.ExtenderNames { get => throw new NotImplementedException(); }
+        string Solution2.ExtenderCATID { get => throw new NotImplementedException(); }
+        SolutionBuild Solution2.SolutionBuild { get => throw new NotImplementedException(); }
+        Project Solution2.AddSolutionFolder(string Name) => throw new NotImplementedException();
+        string Solution2.GetProjectTemplate(string TemplateName, string Language) => throw new NotImplementedException();
+        string Solution2.GetProjectItemTemplate(string TemplateName, string Language) => throw new NotImplementedException();
         Properties Projects.Properties { get => throw new NotImplementedException(); }
         string Projects.Kind { get => throw new NotImplementedException(); }
     }

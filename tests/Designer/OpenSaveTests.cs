@@ -8,6 +8,7 @@ using Xunit;
 
 namespace BPMNDesigner.Tests.Designer
 {
+    [Collection("Designer")]
     public class OpenSaveTests
     {
         private static string Key(ModelElement e)

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace BPMNDesigner.Tests.Designer
 {
+    [Collection("Designer")]
     public class SaveStoreTests
     {
         [Fact]
@@ -19,7 +20,18 @@ namespace BPMNDesigner.Tests.Designer
                 host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
                 TeldeRaDocData docData = host.Open(path);
                 Store store = docData.Store;
+                EventIntermediateRULE rule = store.ElementDirectory.FindElements<EventIntermediateRULE>().Single();
+                using (Transaction transaction = store.TransactionManager.BeginTransaction("rule"))
+                {
+                    rule.EventDefinition = "<DispatcherCondition><ConditionId>1</ConditionId><Description></Description><EvalCode Language=\"VBScript\"><![CDATA[Function EvalCondition\n\tEvalCondition=True\nEnd Function]]></EvalCode>"
+                        + "<Dispatchers><Dispatcher><DispatcherType><![CDATA[RUL]]></DispatcherType><InterfaceType><![CDATA[SCRIPT]]></InterfaceType><DispatcherId>1</DispatcherId><Description><![CDATA[]]></Description>"
+                        + "<FreeDefinition><RobotScript><Script><Language><![CDATA[VBScript]]></Language><EvalCode><![CDATA[<BusinessRule><Id>7</Id><Definition></Definition></BusinessRule>]]></EvalCode></Script><Functions></Functions></RobotScript></FreeDefinition>"
+                        + "<ExtraProperties><ExecutionEngine><![CDATA[]]></ExecutionEngine></ExtraProperties></Dispatcher></Dispatchers></DispatcherCondition>";
+                    transaction.Commit();
+                }
                 Assert.True(new ValidationController().Validate(store, ValidationCategories.Save));
+                Assert.Equal("7^" + rule.Activities.IdSttPetri + "|", ((DesignerModel)docData.RootElement).BRulesStates);
+                Assert.NotEqual(0, rule.Activities.IdSttPetri);
                 XmlDocument scheme = new XmlDocument();
                 scheme.LoadXml(((DesignerModel)docData.RootElement).PBPScheme);
                 XmlNode process = scheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess");

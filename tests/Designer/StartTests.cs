@@ -6,6 +6,7 @@ using Xunit;
 
 namespace BPMNDesigner.Tests.Designer
 {
+    [Collection("Designer")]
     public class StartTests
     {
         [Fact]

@@ -57,6 +57,34 @@ namespace BPMNDesigner.Tests.Edit
             Surface.Refresh();
         }
 
+        /// <summary>Draws a transition with the toolbox's connect tool from one element's shape to another's.</summary>
+        public void Connect(ModelElement source, ModelElement target)
+        {
+            SelectTool("Transiciones");
+            Ui.Drag(Surface, PixelOf(ShapeOf(source)), PixelOf(ShapeOf(target)));
+        }
+
+        /// <summary>Renames an element as the Properties window does (one transaction) and tells whether the program's name error came up.</summary>
+        public bool RenameRefused(DesignerBPMNElement element, string name)
+        {
+            Application.DoEvents();
+            Func<bool> refused = Ui.AcceptMessage("Jalrevik Designer Error");
+            using (Transaction rename = Store.TransactionManager.BeginTransaction("Rename"))
+            {
+                element.Name = name;
+                rename.Commit();
+            }
+            Application.DoEvents();
+            return refused();
+        }
+
+        /// <summary>Clicks the add handle beside an element's shape and returns the menu it opens.</summary>
+        public ContextMenuStrip OpenQuickAddMenu(ModelElement element)
+        {
+            ShapeElement handle = ShapeOf(element).RelativeChildShapes.OfType<DecoratorHostShape>().Single();
+            return Ui.MenuShownBy(() => Ui.Click(Surface, PixelOf(handle)));
+        }
+
         public void SelectTool(string displayName)
         {
             ListBox toolbox = Host.Form.ToolboxList;

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -17,7 +18,7 @@ namespace BPMNDesigner.Tests.Edit
             {
                 Pools pool = session.Element<Pools>("Compras");
                 session.SelectTool("Condición OR");
-                Ui.Click(session.Surface, new Point(144, 230));
+                Ui.Click(session.Surface, new Point(144, 230)); // empty places of the pool, 96 pixels an inch
                 session.Surface.Refresh();
                 session.SelectTool("Actividad");
                 Ui.Click(session.Surface, new Point(192, 38));
@@ -65,6 +66,42 @@ namespace BPMNDesigner.Tests.Edit
                 session.Click(close, true);
                 Assert.Equal("Cierre final", close.Name);
 
+                ConditionOR approved = session.Element<ConditionOR>("Aprobado");
+                Ui.Answer<frmConditionOR>(form =>
+                {
+                    Ui.Find<TextBox>(form, "txtName").Text = "Aprobado final";
+                    Ui.Find<Button>(form, "button1").PerformClick();
+                });
+                session.Click(approved, true);
+                Assert.Equal("Aprobado final", approved.Name);
+                Assert.Contains("<ElementGuid>" + buy.Id + "</ElementGuid>", approved.Rules);
+
+                session.SelectTool("Evento script");
+                Ui.Click(session.Surface, session.PixelOf(session.ShapeOf(buy)));
+                session.Surface.Refresh();
+                EventIntermediateMSG message = buy.ActivityEvents.OfType<EventIntermediateMSG>().Single();
+                Ui.Answer<frmEventMSG>(form =>
+                {
+                    Ui.Field<TextBox>(form, "Nombre").Text = "Aviso";
+                    Ui.Field<TextBox>(form, "Definición").Text = "MsgBox \"Hola\"";
+                    ((Button)form.AcceptButton).PerformClick();
+                });
+                session.Click(message, true);
+                Assert.Equal("Aviso", message.Name);
+                Assert.Equal("MsgBox \"Hola\"", message.EventDefinition);
+
+                session.SelectTool("Script Task");
+                Ui.Click(session.Surface, new Point(192, 38));
+                session.Surface.Refresh();
+                Activities script = session.Store.ElementDirectory.FindElements<Activities>().Single(a => a.WWFLaunch);
+                Ui.Answer<frmScriptTask>(form =>
+                {
+                    Ui.Find<TextBox>(form, "txtName").Text = "Enviar pedido";
+                    Ui.Find<Button>(form, "btnOK").PerformClick();
+                });
+                session.Click(script, true);
+                Assert.Equal("Enviar pedido", script.Name);
+
                 DesignerModel process = (DesignerModel)session.DocData.RootElement;
                 Ui.Answer<frmBusinessProcess>(form =>
                 {
@@ -89,6 +126,61 @@ namespace BPMNDesigner.Tests.Edit
                 session.Click(session.Element<ConditionOR>("Aprobado"));
                 Assert.Contains("Aprobado", Ui.Find<TabPage>(document, "tabDocument").Text);
                 Assert.Contains("Compra al proveedor", buy.Documentation);
+            }
+        }
+
+        [Fact]
+        public void TheTransitionsToolConnectsOnlyThePairsTheRulesAccept()
+        {
+            using (EditSession session = new EditSession())
+            {
+                Activities buy = session.Element<Activities>("Comprar");
+                ConditionOR approved = session.Element<ConditionOR>("Aprobado");
+                EndTerminate end = session.Store.ElementDirectory.FindElements<EndTerminate>().Single();
+                int links = session.Store.ElementDirectory.FindElements<ElementLink>().Count;
+                session.Connect(buy, session.Element<StartNormal>("Inicio"));
+                session.Connect(approved, buy);
+                session.Connect(session.Element<ConditionAND>("Cierre"), buy);
+                Assert.Equal(links, session.Store.ElementDirectory.FindElements<ElementLink>().Count);
+
+                session.Connect(approved, end);
+                ConditionsReferencesEndEvents link = ConditionsReferencesEndEvents.GetLinks(approved, end).Single();
+                Assert.NotNull(session.Diagram.FindShape(link));
+            }
+        }
+
+        [Fact]
+        public void BadNamesAreRefusedWithTheProgramsMessage()
+        {
+            using (EditSession session = new EditSession())
+            {
+                Activities buy = session.Element<Activities>("Comprar");
+                Assert.True(session.RenameRefused(buy, "Comprar#1"));
+                Assert.Equal("Comprar1", buy.Name);
+
+                Subprocess review = session.Element<Subprocess>("Revision");
+                Assert.True(session.RenameRefused(review, new string('R', 51)));
+                Assert.Equal("Revision", review.Name);
+                Assert.False(session.RenameRefused(review, new string('R', 50)));
+                Assert.Equal(new string('R', 50), review.Name);
+            }
+        }
+
+        [Fact]
+        public void TheQuickAddMenuOfAShapeCreatesTheElementWithItsConnector()
+        {
+            using (EditSession session = new EditSession())
+            {
+                ConditionOR approved = session.Element<ConditionOR>("Aprobado");
+                ContextMenuStrip menu = session.OpenQuickAddMenu(approved);
+                Assert.Equal(new[] { "Activity", "Script Task", "Sub-Process", "Condition OR", "End", "End Link" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                Ui.ClickItem(menu, "Activity");
+
+                Activities added = approved.Activities.Single(a => a.Name != "Comprar");
+                Assert.Equal("Actividad " + added.Identity, added.Name);
+                Assert.Same(approved.Pools, added.Pools);
+                Assert.NotNull(session.ShapeOf(added));
+                Assert.NotNull(session.Diagram.FindShape(ConditionsReferencesActivities.GetLinks(approved, added).Single()));
             }
         }
     }

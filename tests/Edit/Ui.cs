@@ -9,7 +9,7 @@ namespace BPMNDesigner.Tests.Edit
     /// <summary>Drives the host's windows as a user does: mouse messages to a control, the menu or dialog that a click opens.</summary>
     internal static class Ui
     {
-        private const int MouseMove = 0x200, LeftDown = 0x201, LeftUp = 0x202, LeftDouble = 0x203;
+        private const int MouseMove = 0x200, LeftDown = 0x201, LeftUp = 0x202, LeftDouble = 0x203, MouseEnter = 0x401, MouseLeave = 0x2A3;
 
         public static void Click(Control control, Point point, bool twice = false)
         {
@@ -21,6 +21,17 @@ namespace BPMNDesigner.Tests.Edit
                 Send(control, LeftDouble, point, 1);
                 Send(control, LeftUp, point, 0);
             }
+            Application.DoEvents();
+        }
+
+        public static void Drag(Control control, Point from, Point to)
+        {
+            Send(control, MouseLeave, from, 0);
+            Send(control, MouseEnter, from, 0);
+            Send(control, MouseMove, from, 0);
+            Send(control, LeftDown, from, 1);
+            Send(control, MouseMove, to, 1);
+            Send(control, LeftUp, to, 0);
             Application.DoEvents();
         }
 
@@ -53,19 +64,36 @@ namespace BPMNDesigner.Tests.Edit
             Click(menu, new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
         }
 
-        /// <summary>Answers the next modal dialog of type T with <paramref name="answer"/> once it is open.</summary>
-        public static void Answer<T>(Action<T> answer) where T : Form
+        /// <summary>Answers the next open dialog of type T (with the caption given, if any) with <paramref name="answer"/>.</summary>
+        public static Timer Answer<T>(Action<T> answer, string caption = null) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (caption == null || f.Text == caption));
                 if (form == null)
                     return;
                 timer.Dispose();
                 answer(form);
             };
             timer.Start();
+            return timer;
+        }
+
+        /// <summary>Answers the next message box with this caption with OK; the function returned stops waiting and tells whether it came.</summary>
+        public static Func<bool> AcceptMessage(string caption)
+        {
+            bool shown = false;
+            Timer timer = Answer<Form>(form =>
+            {
+                shown = true;
+                All(form).OfType<Button>().First().PerformClick();
+            }, caption);
+            return () =>
+            {
+                timer.Dispose();
+                return shown;
+            };
         }
 
         /// <summary>The input that follows the label <paramref name="label"/> in a dialog.</summary>

@@ -1,9 +1,13 @@
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using BPMNDesigner.Tests.BusinessRules;
 using BPMNDesigner.Tests.Designer;
 using BPMNDesignerPackages;
+using BPMNDesignerPackages.TabProfiles;
+using Elrevio.LorneZa.Helpers.Compression;
 using Xunit;
 
 namespace BPMNDesigner.Tests.Server
@@ -12,29 +16,54 @@ namespace BPMNDesigner.Tests.Server
     public class SyncTests
     {
         [Fact]
-        public void Synchronize_AsNewVersion_SendsProcessSubProcessesAndRuleStates()
+        public void Synchronize_AsNewVersionThenAsUpdate_SendsProcessSubProcessesAndRuleStates()
         {
-            string szProcess = DesignerHost.CopyProcess();
+            string szProcess = DesignerHost.CopyProcess(), szOrganizations = null;
             using (Installation oMachine = new Installation())
             {
                 oMachine.Host.AddProject(Path.ChangeExtension(szProcess, ".pbdproj"));
                 oMachine.Host.Open(szProcess);
                 oMachine.Connect();
+                ((WinProfiles)oMachine.Host.Host.Dte.Windows.Item("Perfiles").Object).BraveniaDesignerProfiles.AddNewProfile("Comprador");
                 oMachine.RefuseLicence();
                 oMachine.Ui.On<frmSyncOrganizationsProfiles>(f =>
                 {
-                    try {
-                    TreeView oTree = Ui.Get<TreeView>(f, "tvOrgProf");
-                    System.Console.WriteLine("DBG nodes " + string.Join(",", oTree.Nodes.Cast<TreeNode>().Select(n => n.Text + "[" + n.Nodes.Count + "]")));
-                    oTree.Nodes[0].Checked = true;
+                    Ui.Get<TreeView>(f, "tvOrgProf").Nodes[0].Nodes[0].Checked = true;
                     Ui.Click(f, "btnOk");
-                    } catch (System.Exception ex) { System.Console.WriteLine("DBG " + ex); throw; }
+                    szOrganizations = f.Organizations;
                 });
+                object oNewVersionUpdate = null;
                 oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnNewVersion"));
-                oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnClose"));
+                oMachine.Ui.On<frmSyncOrganizationsProfiles>(f => Ui.Click(f, "btnCancel"));
+                oMachine.Ui.On<frmSync>(f =>
+                {
+                    oNewVersionUpdate = oMachine.Data("Processes").Rows[0]["LastUpdate"];
+                    Ui.Get<DataGridView>(f, "gridAllVersions").Rows[0].Selected = true;
+                    Ui.Click(f, "btnUpdateVersion");
+                    Ui.Click(f, "btnClose");
+                });
                 oMachine.Host.FindCommand(DesignerHost.JalrevikMenu, 0x101).Invoke();
-                System.Console.WriteLine(string.Join("\n", oMachine.Ui.Messages));
                 oMachine.Done();
+                Assert.Equal(2, oMachine.Ui.Messages.Count);
+
+                DataRow oVersion = oMachine.Data("Processes").Rows.Cast<DataRow>().Single();
+                Assert.Equal("1 1 1 admin http://127.0.0.1/pectrasoapport", string.Join(" ", oVersion["PngId"], oVersion["VersionId"], oVersion["Active"], oVersion["UsrId"], oVersion["ServerId"]));
+                Assert.StartsWith("<BPDefinition>", CompressionHelper.Decompress((string)oVersion["PngDefinition"]));
+
+                DataRow[] oFiles = oMachine.Data("BPMNFiles").Rows.Cast<DataRow>().OrderBy(r => (string)r["ProcessName"]).ToArray();
+                Assert.Equal(new[] { "", "5-Revision" }, oFiles.Select(r => (string)r["ProcessName"]));
+                XmlDocument oMain = new XmlDocument();
+                oMain.LoadXml(CompressionHelper.Decompress((string)oFiles[0]["Pbpx"]));
+                Assert.Equal("", oMain.DocumentElement.GetAttribute("pBPScheme"));
+                XmlDocument oOrganizations = new XmlDocument();
+                oOrganizations.LoadXml(szOrganizations);
+                Assert.Equal("Comprador", oOrganizations.SelectSingleNode("/Organizations/Organization[OrgId='1' and UOId='1' and OrgDescription='Sede central']/Profiles/Profile/PrfId").InnerText);
+                Assert.Contains("Revision", CompressionHelper.Decompress((string)oFiles[1]["Pbpx"]));
+
+                DataRow[] oStates = oMachine.Data("RuleStates").Rows.Cast<DataRow>().ToArray();
+                Assert.NotEqual(oNewVersionUpdate, oVersion["LastUpdate"]);
+                Assert.NotEmpty(oStates);
+                Assert.All(oStates, r => Assert.Equal("0 0 1 1", string.Join(" ", r.ItemArray)));
             }
         }
     }

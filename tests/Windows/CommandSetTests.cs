@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BPMNDesigner.Tests.Designer;
-using BPMNDesignerPackages.TabDocumentation;
+using BPMNDesignerPackages.ServersExplorer;
 using BPMNDesignerPackages.TabProfiles;
 using Bravenia.LorneZa.CommonControls;
 using Jalrevik.TeldeRa;
@@ -14,41 +14,27 @@ using Xunit;
 
 namespace BPMNDesigner.Tests.Windows
 {
+    [Collection("Designer")]
     public class CommandSetTests
     {
         private static readonly Guid Align = new Guid("8eef4054-7e3e-4c19-806e-a1941f669b12");
 
-        /// <summary>Opens a new process of a new project and draws two activities and an input entity in its pool.</summary>
-        internal static TeldeRaDiagram Draw(DesignerHost host, out ShapeElement first, out ShapeElement second, out ShapeElement input)
+        /// <summary>Opens the test process of the test project, as the project factory leaves the solution behind its licence check.</summary>
+        internal static TeldeRaDiagram OpenProcess(DesignerHost host, out string path)
         {
-            string folder = SubprocessTests.NewProject();
-            host.AddProject(Path.Combine(folder, "Proceso.pbdproj"));
-            TeldeRaDocData doc = host.Open(Path.Combine(folder, "Proceso.pbpx"));
-            // The toolbox drag over a pool leaves the task type in the Documentation window (PoolSwin.OnDragOver).
-            ((WinDocumentation)host.Host.Dte.Windows.Item("Documentación").Object).TaskTypeSelected = "Activity";
-            DesignerModel model = (DesignerModel)doc.RootElement;
-            Activities one, two;
-            InputEntity entity;
-            using (Transaction tx = doc.Store.TransactionManager.BeginTransaction("draw"))
-            {
-                one = new Activities(doc.Store) { Identity = 1, Name = "Registrar" };
-                two = new Activities(doc.Store) { Identity = 2, Name = "Aprobar" };
-                entity = new InputEntity(doc.Store) { Name = "Entrada" };
-                model.Pools[0].DesignerBPMNElements.Add(one);
-                model.Pools[0].DesignerBPMNElements.Add(two);
-                model.Pools[0].DesignerBPMNElements.Add(entity);
-                tx.Commit();
-            }
-            first = PresentationViewsSubject.GetPresentation(one).OfType<ShapeElement>().Single();
-            second = PresentationViewsSubject.GetPresentation(two).OfType<ShapeElement>().Single();
-            input = PresentationViewsSubject.GetPresentation(entity).OfType<ShapeElement>().Single();
-            using (Transaction tx = doc.Store.TransactionManager.BeginTransaction("place"))
-            {
-                first.AbsoluteBounds = new RectangleD(1, 0.5, 1.2, 0.5);
-                second.AbsoluteBounds = new RectangleD(3, 0.8, 1.6, 0.7);
-                tx.Commit();
-            }
-            return DesignerHost.DiagramOf(doc);
+            path = DesignerHost.CopyProcess();
+            host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
+            // BPMNDesignerProjectFactory.CreateProject resets the Server Explorer this way before creating the project.
+            WinServersExplorer servers = (WinServersExplorer)host.Host.Dte.Windows.Item("Explorador de servidores").Object;
+            servers.GetNodeServers = "";
+            servers.IsFullProcessOpening = true;
+            return DesignerHost.DiagramOf(host.Open(path));
+        }
+
+        internal static ShapeElement ShapeOf(TeldeRaDiagram diagram, string name)
+        {
+            ModelElement element = diagram.Store.ElementDirectory.AllElements.OfType<DesignerBPMNElement>().Single(e => e.Name == name);
+            return PresentationViewsSubject.GetPresentation(element).OfType<ShapeElement>().Single();
         }
 
         internal static void Select(TeldeRaDiagram diagram, params ShapeElement[] shapes)
@@ -79,7 +65,7 @@ namespace BPMNDesigner.Tests.Windows
         private static bool Run(DesignerHost host, Guid group, int id)
         {
             MenuCommand command = host.FindCommand(group, id);
-            int status = command.OleStatus;
+            _ = command.OleStatus;
             if (command.Enabled)
                 command.Invoke();
             return command.Enabled;
@@ -88,10 +74,17 @@ namespace BPMNDesigner.Tests.Windows
         [Fact]
         public void ContextCommandsAlignResizeExportAndAddToProfile()
         {
+            SubprocessTests.Watchdog();
             using (DesignerHost host = new DesignerHost())
             {
-                ShapeElement first, second, input;
-                TeldeRaDiagram diagram = Draw(host, out first, out second, out input);
+                string path;
+                TeldeRaDiagram diagram = OpenProcess(host, out path);
+                ShapeElement first = ShapeOf(diagram, "Registrar pedido"), second = ShapeOf(diagram, "Comprar");
+                using (Transaction tx = diagram.Store.TransactionManager.BeginTransaction("resize"))
+                {
+                    second.AbsoluteBounds = new RectangleD(4.5, 0.4, 1.6, 0.7);
+                    tx.Commit();
+                }
 
                 Select(diagram, first);
                 Assert.False(Run(host, Align, 0x7900));
@@ -99,25 +92,30 @@ namespace BPMNDesigner.Tests.Windows
                 Assert.True(Run(host, Align, 0x7900));
                 Assert.True(Run(host, Align, 0x7909));
                 RectangleD a = first.AbsoluteBounds, b = second.AbsoluteBounds;
-                Assert.Equal(new[] { 0.5, 1.2, 0.5, 1.0 }, new[] { a.Y, a.Width, a.Height, a.X });
-                Assert.Equal(new[] { 0.5, 1.2, 0.5, 3.0 }, new[] { b.Y, b.Width, b.Height, b.X });
-
-                Select(diagram, input);
-                Assert.False(Run(host, StandardCommands.Delete.Guid, StandardCommands.Delete.ID));
+                Assert.Equal(new[] { 0.4, 1.22, 0.55, 1.5 }, new[] { a.Y, a.Width, a.Height, a.X });
+                Assert.Equal(new[] { 0.4, 1.22, 0.55, 4.5 }, new[] { b.Y, b.Width, b.Height, b.X });
 
                 Select(diagram, first);
                 Assert.True(Run(host, new Guid("EC120F9A-9E7F-469d-8D61-F4E2A97E5750"), 0x850));
                 ucProfiles profiles = ((WinProfiles)host.Host.Dte.Windows.Item("Perfiles").Object).BraveniaDesignerProfiles;
                 Assert.Contains("<ActivityGuid>" + first.ModelElement.Id + "</ActivityGuid>", profiles.GetAllProfiles().Items.Single().ProfXmlDefinition);
 
+                // Business rule: offered on a rule event only; running it needs a server connection (frmNewConnection's licence check).
+                MenuCommand rule = host.FindCommand(new Guid("AC230F9A-9E7F-580d-8D61-F4E2A97E5715"), 0x813);
+                Select(diagram, diagram.AllShapes.OfType<EventInterRULE>().Single());
+                _ = rule.OleStatus;
+                Assert.True(rule.Visible);
+
                 string removed = first.ModelElement.Id.ToString();
                 ToolWindowTests.Click(diagram, first);
+                Select(diagram, first);
                 Assert.True(Run(host, StandardCommands.Delete.Guid, StandardCommands.Delete.ID));
                 Assert.DoesNotContain(removed, profiles.GetAllProfiles().Items.Single().ProfXmlDefinition);
 
                 Select(diagram, diagram);
+                bool grid = diagram.ShowGrid;
                 Assert.True(Run(host, new Guid("EC120F9A-9E7F-470d-8D61-F4E2A97E5614"), 0x812));
-                Assert.True(diagram.ShowGrid);
+                Assert.NotEqual(grid, diagram.ShowGrid);
 
                 Clipboard.Clear();
                 SubprocessTests.Answer(DialogResult.OK);
@@ -129,6 +127,10 @@ namespace BPMNDesigner.Tests.Windows
                 Assert.True(Run(host, new Guid("AC230F9A-9E7F-580d-8D72-F4E2A97E5816"), 0x814));
                 using (System.Drawing.Image image = System.Drawing.Image.FromFile(bitmap + ".bmp"))
                     Assert.Equal(System.Drawing.Imaging.ImageFormat.Bmp, image.RawFormat);
+
+                TeldeRaDiagram child = DesignerHost.DiagramOf(host.Open(Path.Combine(Path.GetDirectoryName(path), "Sub-Processes", "5-Revision.pbpx")));
+                Select(child, child.AllShapes.OfType<InputEntityShape>().Single());
+                Assert.False(Run(host, StandardCommands.Delete.Guid, StandardCommands.Delete.ID));
             }
         }
     }

@@ -10,18 +10,9 @@ using Xunit;
 
 namespace BPMNDesigner.Tests.Windows
 {
+    [Collection("Designer")]
     public class SubprocessTests
     {
-        /// <summary>A project (.pbdproj) holding a new, empty process, in a fresh folder.</summary>
-        internal static string NewProject()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "windows-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "Proceso.pbpx"), "");
-            File.WriteAllText(Path.Combine(folder, "Proceso.pbdproj"), "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"><ItemGroup><Content Include=\"Proceso.pbpx\" /></ItemGroup></Project>");
-            return folder;
-        }
-
         private static DesignerModel Load(string path)
         {
             Store store = new Store(typeof(CoreDesignSurfaceDomainModel), typeof(TeldeRaDomainModel));
@@ -36,14 +27,15 @@ namespace BPMNDesigner.Tests.Windows
         [Fact]
         public void SubprocessFileIsCreatedFromTheTemplateLinkedRenamedAndDeleted()
         {
-            string folder = NewProject();
+            Watchdog();
             using (DesignerHost host = new DesignerHost())
             {
-                host.AddProject(Path.Combine(folder, "Proceso.pbdproj"));
-                TeldeRaDocData doc = host.Open(Path.Combine(folder, "Proceso.pbpx"));
-                Store store = doc.Store;
-                DesignerModel model = (DesignerModel)doc.RootElement;
+                string path;
+                Store store = CommandSetTests.OpenProcess(host, out path).Store;
+                string folder = Path.GetDirectoryName(path);
+                DesignerModel model = store.ElementDirectory.FindElements<DesignerModel>().Single();
                 Subprocess subprocess;
+                // What SubprocessShape.OnPaintShape does after a toolbox drop.
                 using (Transaction tx = store.TransactionManager.BeginTransaction("drop"))
                 {
                     subprocess = new Subprocess(store) { Identity = 7, Name = "Aprobar" };
@@ -51,11 +43,11 @@ namespace BPMNDesigner.Tests.Windows
                     DesignerBPMNElement.CreateSubprocess(subprocess, model.ParentLevel);
                     tx.Commit();
                 }
-                string child = Path.Combine(folder, "Sub-Processes", "7-Aprobar.pbpx");
+                string child = Path.Combine(folder, "Sub-Processes", subprocess.Identity + "-" + subprocess.Name + ".pbpx");
                 Assert.Equal(child + "|" + child + ".diagram", subprocess.Rules);
                 Assert.True(File.Exists(child + ".diagram"));
                 DesignerModel childModel = Load(child);
-                Assert.Equal(new object[] { "Aprobar", 1L, subprocess.Id }, new object[] { childModel.Name, childModel.ParentLevel, childModel.SubprocessId });
+                Assert.Equal(new object[] { subprocess.Name, 1L, subprocess.Id }, new object[] { childModel.Name, childModel.ParentLevel, childModel.SubprocessId });
 
                 using (Transaction tx = store.TransactionManager.BeginTransaction("connect"))
                 {
@@ -71,11 +63,15 @@ namespace BPMNDesigner.Tests.Windows
                     subprocess.Name = "Revisar";
                     tx.Commit();
                 }
-                string renamed = Path.Combine(folder, "Sub-Processes", "7-Revisar.pbpx");
+                string renamed = Path.Combine(folder, "Sub-Processes", subprocess.Identity + "-Revisar.pbpx");
                 Assert.False(File.Exists(child));
                 Assert.Equal("Revisar", Load(renamed).Name);
 
                 ShapeElement shape = PresentationViewsSubject.GetPresentation(subprocess).OfType<SubprocessShape>().Single();
+                Answer(DialogResult.No);
+                using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
+                    Assert.Throws<InvalidOperationException>(() => shape.Delete());
+                Assert.True(File.Exists(renamed));
                 Answer(DialogResult.Yes);
                 using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
                 {
@@ -84,8 +80,23 @@ namespace BPMNDesigner.Tests.Windows
                     tx.Commit();
                 }
                 Assert.False(File.Exists(renamed));
-                Assert.Null(host.Host.Solution.FindProjectItem("7-Revisar.pbpx"));
+                Assert.Null(host.Host.Solution.FindProjectItem(Path.GetFileName(renamed)));
             }
+        }
+
+        /// <summary>Closes a modal dialog left open for 5 s, so that a broken job fails its test instead of blocking it.</summary>
+        internal static void Watchdog()
+        {
+            Form seen = null;
+            Timer timer = new Timer { Interval = 5000 };
+            timer.Tick += (s, e) =>
+            {
+                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (modal != null && modal == seen)
+                    modal.Close();
+                seen = modal;
+            };
+            timer.Start();
         }
 
         /// <summary>Answers the next modal dialog by clicking its button that gives the result.</summary>

@@ -8,10 +8,13 @@ using Bravenia.LorneZa.CommonControls;
 using Bravenia.TalviVan.CommonControls.Corrector;
 using Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling.Diagrams;
+using Microsoft.VisualStudio.Modeling.Shell;
+using Microsoft.VisualStudio.Shell;
 using Xunit;
 
 namespace BPMNDesigner.Tests.Windows
 {
+    [Collection("Designer")]
     public class ToolWindowTests
     {
         internal static void Click(TeldeRaDiagram diagram, ShapeElement shape)
@@ -43,10 +46,11 @@ namespace BPMNDesigner.Tests.Windows
         [Fact]
         public void AttributesStartWithTheSixDefaultsAndAreAddedEditedAndDeleted()
         {
+            SubprocessTests.Watchdog();
             using (DesignerHost host = new DesignerHost())
             {
-                ShapeElement first, second, input;
-                TeldeRaDiagram diagram = CommandSetTests.Draw(host, out first, out second, out input);
+                string path;
+                TeldeRaDiagram diagram = CommandSetTests.OpenProcess(host, out path);
                 diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize).Dispose();
                 ucAttributes attributes = ((WinAttributes)host.Host.Dte.Windows.Item("Atributos").Object).BraveniaDesignerAttributes;
                 Assert.Equal(new[] { "OrgId", "PrfAssigned", "PrfNextAssigned", "UoId", "UsrId", "UsrIdOrgChart" }, attributes.GetAllAttributes().Items.Select(a => a.Id));
@@ -77,12 +81,29 @@ namespace BPMNDesigner.Tests.Windows
         }
 
         [Fact]
-        public void DocumentationKeepsTheSpanishAndEnglishTextOfEachElement()
+        public void ModelExplorerListsTheElementsOfTheOpenProcess()
         {
+            SubprocessTests.Watchdog();
             using (DesignerHost host = new DesignerHost())
             {
-                ShapeElement first, second, input;
-                TeldeRaDiagram diagram = CommandSetTests.Draw(host, out first, out second, out input);
+                string path;
+                CommandSetTests.OpenProcess(host, out path);
+                ModelExplorerTreeContainer explorer = (ModelExplorerTreeContainer)((WindowPane)host.Host.Dte.Windows.Item("{4FF90537-379E-4912-AFB7-58A6E42E978E}").Object).Window;
+                explorer.RefreshBrowser();
+                TreeNode activities = explorer.ObjectModelBrowser.Nodes[0].Nodes["Activities"];
+                Assert.Equal(new[] { "Registrar pedido", "Comprar" }, activities.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void DocumentationKeepsTheSpanishAndEnglishTextOfEachElement()
+        {
+            SubprocessTests.Watchdog();
+            using (DesignerHost host = new DesignerHost())
+            {
+                string path;
+                TeldeRaDiagram diagram = CommandSetTests.OpenProcess(host, out path);
+                ShapeElement first = CommandSetTests.ShapeOf(diagram, "Registrar pedido"), second = CommandSetTests.ShapeOf(diagram, "Comprar");
                 Control editor = ((WinDocumentation)host.Host.Dte.Windows.Item("Documentación").Object).BraveniaDesignerDocument;
                 Click(diagram, first);
                 ((BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single()).SetNormalText("Registrar el pedido");

@@ -15,6 +15,7 @@ using Xunit;
 
 namespace BPMNDesigner.Tests.Xpdl
 {
+    [Collection("Designer")]
     public class XpdlTests
     {
         internal static IEnumerable<Control> Controls(Control parent)
@@ -103,6 +104,7 @@ namespace BPMNDesigner.Tests.Xpdl
             File.WriteAllText(Path.Combine(project, "BusinessProcess1.pbpx"), "<designerModel dslVersion=\"1.0.0.0\" Id=\"" + Guid.NewGuid() + "\" xmlns=\"http://schemas.microsoft.com/dsltools/TeldeRa\"><pools><pools Id=\"" + Guid.NewGuid() + "\" /></pools></designerModel>");
             using (DesignerHost host = new DesignerHost())
             using (frmImportXpdl log = new frmImportXpdl())
+            using (AnswerDialogs(""))
             {
                 host.AddProject(Path.Combine(project, "Nuevo.pbdproj"));
                 host.Open(Path.Combine(project, "BusinessProcess1.pbpx"));

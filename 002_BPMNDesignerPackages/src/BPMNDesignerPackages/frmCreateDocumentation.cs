@@ -156,13 +156,13 @@ namespace BPMNDesignerPackages
                 PropertyInfo wommandProperties;
 
                 // Word is reached late-bound through its ProgID. If Word.Application is not
-                // registered, GetTypeFromProgID returns null and CreateInstance throws. That lands
+                // registered, CreateObject throws. That lands
                 // in the catch below, which shows the same Office message as a version that is too
                 // old.
-                objTypeWord = Type.GetTypeFromProgID("Word.Application");
+                objWord = Microsoft.VisualBasic.Interaction.CreateObject("Word.Application");
                 // This starts a real Word process only to read Version. The finally block quits it
                 // again whatever happens here.
-                objWord = Activator.CreateInstance(objTypeWord);
+                objTypeWord = objWord.GetType();
                 wommandProperties = objTypeWord.GetProperty("Version");
                 oVersionWord = wommandProperties.GetValue(objWord, null);
 
