@@ -82,8 +82,8 @@ namespace Jalrevik.TeldeRa
         }
 
         /// <summary>
-        /// The sections of the previous definition that the parser does not build (the process
-        /// Properties with its Synchronize servers, ReportsFilter, Panels ...) are kept in the new one.
+        /// The sections of the previous definition that the parser does not build (the Synchronize
+        /// servers of the process Properties, ReportsFilter, Panels ...) are kept in the new one.
         /// </summary>
         private static string KeepSchemeSections(string pszOldScheme, string pszNewScheme)
         {
@@ -91,10 +91,10 @@ namespace Jalrevik.TeldeRa
             oOldScheme.LoadXml(pszOldScheme);
             XmlDocument oNewScheme = new XmlDocument();
             oNewScheme.LoadXml(pszNewScheme);
-            XmlNode oOldProperties = oOldScheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess/Properties");
-            XmlNode oNewProcess = oNewScheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess");
-            if (oOldProperties != null && oNewProcess != null)
-                oNewProcess.PrependChild(oNewScheme.ImportNode(oOldProperties, true));
+            XmlNode oOldSynchronize = oOldScheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess/Properties/Synchronize");
+            XmlNode oNewSynchronize = oNewScheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess/Properties/Synchronize");
+            if (oOldSynchronize != null && oNewSynchronize != null)
+                oNewSynchronize.ParentNode.ReplaceChild(oNewScheme.ImportNode(oOldSynchronize, true), oNewSynchronize);
             foreach (XmlNode oSection in oOldScheme.SelectNodes("/BPDefinition/*"))
             {
                 if (oNewScheme.DocumentElement.SelectSingleNode(oSection.Name) == null)
@@ -166,6 +166,12 @@ namespace Jalrevik.TeldeRa
                     oBusinessProcess.Profiles.Profile = PetriProfiles.GetPetriProfilesFromDSL(oModel.Participants, ref oBusinessProcess);
                     oBusinessProcess.Attributes = new BusinessProcessAttributes();
                     oBusinessProcess.Attributes.Attribute = PetriAttributes.GetPetriAttributesFromDSL(oModel.Attributes, ref oBusinessProcess);
+                    oBusinessProcess.Properties = new BusinessProcessProperties();
+                    oBusinessProcess.Properties.Author = "Jalrevik Designer 6.0 SAVIA";
+                    oBusinessProcess.Properties.Comments = "Business Process";
+                    oBusinessProcess.Properties.Synchronize = new XmlDocument().CreateDocumentFragment();
+                    oBusinessProcess.Properties.Synchronize.InnerXml = oModel.ServersInfo ?? string.Empty;
+                    oBusinessProcess.Properties.Description = PectriCommon.GetDescriptionNode(null, oModel.Name);
 
                     BPDefinition oDefinition = new BPDefinition();
                     oDefinition.JalrevikBPEngine = new BPDefinitionJalrevikBPEngine();

@@ -60,7 +60,7 @@ namespace Jalrevik.TeldeRa
 		}
 
 		/// <summary>
-		/// Runs the save validations, then saves the model and its diagram file (fileName + ".diagram").
+		/// Runs the save validations, then saves the model, its diagram file (fileName + ".diagram") and the diagram image (.bmp) beside them.
 		/// </summary>
 		protected override void Save(string fileName)
 		{
@@ -77,6 +77,11 @@ namespace Jalrevik.TeldeRa
 			if (serializationResult.Failed)
 			{
 				throw new SerializationException(serializationResult);
+			}
+			if (diagram != null)
+			{
+				using (System.Drawing.Image image = diagram.CreateBitmap(diagram.NestedChildShapes, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize))
+					image.Save(System.IO.Path.ChangeExtension(fileName, ".bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
 			}
 		}
 	}

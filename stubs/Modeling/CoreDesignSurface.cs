@@ -17,7 +17,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         {
             typeof(PresentationElement), typeof(ShapeElement), typeof(NodeShape), typeof(ImageShape), typeof(SwimlaneShape), typeof(Port), typeof(DecoratorHostShape),
             typeof(LinkShape), typeof(BinaryLinkShape), typeof(Diagram), typeof(PresentationViewsSubject),
-            typeof(ParentShapeContainsNestedChildShapes), typeof(ParentShapeHasRelativeChildShapes), typeof(LinkConnectsToNode)
+            typeof(ParentShapeContainsNestedChildShapes), typeof(ParentShapeHasRelativeChildShapes), typeof(LinkConnectsToNode), typeof(ShapeAddedRule)
         };
     }
 

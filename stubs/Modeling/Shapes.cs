@@ -68,6 +68,21 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         public ShapeElement RelativeChildShapes => (ShapeElement)DomainRoleInfo.GetRolePlayer(this, RelativeChildShapesDomainRoleId);
     }
 
+    [RuleOn(typeof(ParentShapeContainsNestedChildShapes)), RuleOn(typeof(ParentShapeHasRelativeChildShapes))]
+    internal sealed class ShapeAddedRule : AddRule
+    {
+        public override void ElementAdded(ElementAddedEventArgs e)
+        {
+            ShapeElement child = e.ModelElement is ParentShapeContainsNestedChildShapes nested ? nested.NestedChildShapes : ((ParentShapeHasRelativeChildShapes)e.ModelElement).RelativeChildShapes;
+            ShapeElement parent = child?.ParentShape;
+            if (parent == null || child.IsDeleted || child.initialized || e.ModelElement.Store.TransactionManager.CurrentTransaction.TopLevelTransaction.IsSerializing)
+                return;
+            parent.CallChildConfiguring(child);
+            if (child is LinkShape && !(parent is Diagram)) parent.Diagram?.CallChildConfiguring(child);
+            child.Initialize();
+        }
+    }
+
     [DomainObjectId("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a0040")]
     [DomainRelationship(AllowsDuplicates = true)]
     public sealed class LinkConnectsToNode : ElementLink
@@ -221,10 +236,15 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         public Decorator FindDecorator(string decoratorName) => FindDecorator(Decorators, decoratorName);
 
         public virtual void OnInitialize() { }
+        internal bool initialized;
+        internal void Initialize() { if (initialized) return; initialized = true; OnInitialize(); }
         public virtual void OnBoundsFixup(BoundsFixupState fixupState, int iteration, bool createdDuringViewFixup) { }
         protected virtual void OnBeforePaint() { }
-        internal void BeforePaint() => OnBeforePaint();
-        public virtual void OnPaintShape(DiagramPaintEventArgs e) => PaintSelf(e.Graphics);
+        public virtual void OnPaintShape(DiagramPaintEventArgs e)
+        {
+            OnBeforePaint();
+            if (!IsDeleted) PaintSelf(e.Graphics);
+        }
         public virtual void OnPaintFeedback(DiagramPaintEventArgs e) { }
         public virtual void OnDoubleClick(DiagramPointEventArgs e) => DoubleClick?.Invoke(this, e);
         public virtual void OnClick(DiagramPointEventArgs e) => Click?.Invoke(this, e);
@@ -264,14 +284,14 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             Diagram diagram = Diagram;
             ShapeElement existing = PresentationViewsSubject.GetPresentation(element).OfType<ShapeElement>().FirstOrDefault(x => x.Diagram == diagram);
             if (existing != null) return existing;
-            ShapeElement child = CreateChildShape(element);
+            ShapeElement child = PresentationViewsSubject.GetPresentation(element).OfType<LinkShape>().FirstOrDefault(x => x.ParentShape == null) ?? CreateChildShape(element);
             if (child == null) return null;
             child.Subject = element;
             if (child is Port) RelativeChildShapes.Add(child); else NestedChildShapes.Add(child);
             if (!(child is LinkShape)) child.PlaceInside(this);
             OnChildConfiguring(child, false);
             if (child is LinkShape && !(this is Diagram)) Diagram?.CallChildConfiguring(child);
-            child.OnInitialize();
+            child.Initialize();
             child.OnBoundsFixup(BoundsFixupState.ViewFixup, 0, false);
             OnChildConfigured(child, true, false);
             return child;
@@ -314,9 +334,12 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 
         internal void PaintTree(Graphics g, DiagramClientView view)
         {
-            OnBeforePaint();
-            if (IsDeleted) return;
             OnPaintShape(new DiagramPaintEventArgs(g, AbsoluteBounds, view));
+            if (!IsDeleted && !(this is Diagram)) PaintChildren(g, view);
+        }
+
+        internal void PaintChildren(Graphics g, DiagramClientView view)
+        {
             List<ShapeElement> children = NestedChildShapes.Where(c => !(c is LinkShape)).Concat(RelativeChildShapes).Concat(NestedChildShapes.Where(c => c is LinkShape)).ToList();
             foreach (ShapeElement child in children) if (!child.IsDeleted) child.PaintTree(g, view);
         }
@@ -583,7 +606,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             if (!loadSucceeded) return;
             IterateShapes(new InitIterator());
         }
-        private sealed class InitIterator : IShapeIterator { public void OnShape(ShapeElement shape) => shape.OnInitialize(); }
+        private sealed class InitIterator : IShapeIterator { public void OnShape(ShapeElement shape) => shape.Initialize(); }
 
         public void IterateShapes(IShapeIterator iterator)
         {
@@ -607,7 +630,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         public void DoHitTest(PointD point, DiagramHitTestInfo hitTestInfo)
         {
             ShapeElement hit = All(this).Where(s => !(s is LinkShape) && s.AbsoluteBounds.Contains(point)).LastOrDefault();
-            hitTestInfo.HitDiagramItem = new DiagramItem(hit ?? this);
+            hitTestInfo.HitDiagramItem = hit is DecoratorHostShape host ? new DiagramItem(host, host.Decorator?.Field) : new DiagramItem(hit ?? this);
         }
 
         public Bitmap CreateBitmap(ICollection selectedShapes, CreateBitmapPreference preference)
@@ -640,6 +663,12 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
                 foreach (ShapeElement s in shapes) if (!s.IsDeleted) s.PaintTree(g, view);
             }
             return bitmap;
+        }
+
+        public override void OnPaintShape(DiagramPaintEventArgs e)
+        {
+            base.OnPaintShape(e);
+            PaintChildren(e.Graphics, e.View);
         }
 
         internal override void PaintSelf(Graphics g)

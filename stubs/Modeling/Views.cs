@@ -81,8 +81,10 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     public class DiagramItem
     {
         public DiagramItem(ShapeElement shape) { Shape = shape; }
+        public DiagramItem(ShapeElement shape, ShapeField field) : this(shape) { Field = field; }
         public ShapeElement Shape { get; }
-        public DiagramItem Parent => Shape?.ParentShape == null ? null : new DiagramItem(Shape.ParentShape);
+        public ShapeField Field { get; }
+        public DiagramItem Parent => Field != null ? new DiagramItem(Shape) : Shape?.ParentShape == null ? null : new DiagramItem(Shape.ParentShape);
     }
 
     public class DiagramHitTestInfo

@@ -228,6 +228,9 @@ namespace VisualStudioHost
                 case "File.OpenFile":
                     OpenFile(args);
                     return;
+                case "File.NewProject":
+                    NewProject();
+                    return;
             }
             CommandID id = commands.Find(name);
             if (id == null)
@@ -251,6 +254,16 @@ namespace VisualStudioHost
                     else
                         OpenProject(dialog.FileName);
                 }
+        }
+
+        private void NewProject()
+        {
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            int number = 1;
+            while (Directory.Exists(Path.Combine(folder, "Proyecto" + number)))
+                number++;
+            string name = "Proyecto" + number;
+            OpenProject(Path.Combine(Directory.CreateDirectory(Path.Combine(folder, name)).FullName, name + ".pbdproj"));
         }
 
         public void OpenProject(string path)

@@ -41,7 +41,9 @@ namespace BPMNDesigner.Tests.BusinessRules
             int iPort = ((IPEndPoint)oFree.LocalEndpoint).Port;
             oFree.Stop();
             string szAddress = "http://127.0.0.1:" + iPort + "/TeldeVex/";
-            m_oHost = TeldeVexService.Open(szAddress, m_szData, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TeldeVexSeed.xml"));
+            ServiceHost oHost = null;
+            OwnThread(() => oHost = TeldeVexService.Open(szAddress, m_szData, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TeldeVexSeed.xml")));
+            m_oHost = oHost;
             m_oMain = new frmConfigurations("spanish") { Language = "spanish", AddressEndpoint = szAddress };
             m_oMain.Show();
         }
@@ -50,10 +52,20 @@ namespace BPMNDesigner.Tests.BusinessRules
         {
             m_oUi.Dispose();
             m_oMain.Dispose();
-            m_oHost.Close();
+            OwnThread(m_oHost.Close);
             File.Delete(m_szData);
             Thread.CurrentThread.CurrentCulture = m_oCulture;
             Thread.CurrentThread.CurrentUICulture = m_oUICulture;
+        }
+
+        /// <summary>Mono's ServiceHost leaves a completed ambient transaction on the thread that opens and closes it (Transaction.Current then throws there), so both run on a thread of their own.</summary>
+        private static void OwnThread(ThreadStart pfAction)
+        {
+            Exception oError = null;
+            Thread oThread = new Thread(() => { try { pfAction(); } catch (Exception e) { oError = e; } });
+            oThread.Start();
+            oThread.Join();
+            if (oError != null) throw oError;
         }
 
         private string Spa(string pszKey)

@@ -1,14 +1,17 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BPMNDesignerPackages;
 using Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
 using Xunit;
 
 namespace BPMNDesigner.Tests.Edit
 {
+    [Collection("Designer")]
     public class EditTests
     {
         [Fact]
@@ -23,13 +26,18 @@ namespace BPMNDesigner.Tests.Edit
                 session.SelectTool("Actividad");
                 Ui.Click(session.Surface, new Point(192, 38));
                 session.Surface.Refresh();
+                session.SelectTool("Subproceso");
+                Ui.Click(session.Surface, new Point(672, 230));
+                session.Surface.Refresh();
 
                 ConditionOR or = session.Store.ElementDirectory.FindElements<ConditionOR>().Single(c => c.Name != "Aprobado");
                 Assert.Equal(4, or.Identity);
                 Assert.Equal("Condición OR 4", or.Name);
                 Activities activity = session.Store.ElementDirectory.FindElements<Activities>().Single(a => a.Name != "Comprar" && a.Name != "Registrar pedido");
                 Assert.Equal("Actividad " + activity.Identity, activity.Name);
-                foreach (DesignerBPMNElement element in new DesignerBPMNElement[] { or, activity })
+                Subprocess subprocess = session.Store.ElementDirectory.FindElements<Subprocess>().Single(s => s.Name != "Revision");
+                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(session.DocData.FileName), "Sub-Processes", subprocess.Identity + "-" + subprocess.Name + ".pbpx")));
+                foreach (DesignerBPMNElement element in new DesignerBPMNElement[] { or, activity, subprocess })
                 {
                     Assert.Same(pool, element.Pools);
                     Assert.NotNull(session.ShapeOf(element));
@@ -180,7 +188,9 @@ namespace BPMNDesigner.Tests.Edit
                 Assert.Equal("Actividad " + added.Identity, added.Name);
                 Assert.Same(approved.Pools, added.Pools);
                 Assert.NotNull(session.ShapeOf(added));
-                Assert.NotNull(session.Diagram.FindShape(ConditionsReferencesActivities.GetLinks(approved, added).Single()));
+                BinaryLinkShape connector = (BinaryLinkShape)session.Diagram.FindShape(ConditionsReferencesActivities.GetLinks(approved, added).Single());
+                Assert.Same(session.ShapeOf(added), connector.ToShape);
+                session.OpenQuickAddMenu(added).Close();
             }
         }
     }

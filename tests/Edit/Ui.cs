@@ -80,6 +80,26 @@ namespace BPMNDesigner.Tests.Edit
             return timer;
         }
 
+        /// <summary>Answers the next modal dialog by clicking its button that gives the result.</summary>
+        public static void Answer(DialogResult result)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    Button target = form.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == result || b.Text.Replace("&", "") == result.ToString());
+                    if (target != null && form.Modal)
+                    {
+                        timer.Dispose();
+                        target.PerformClick();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
         /// <summary>Answers the next message box with this caption with OK; the function returned stops waiting and tells whether it came.</summary>
         public static Func<bool> AcceptMessage(string caption)
         {
@@ -103,7 +123,7 @@ namespace BPMNDesigner.Tests.Edit
             return (T)text.Parent.Controls[text.Parent.Controls.GetChildIndex(text) + 1];
         }
 
-        private static IEnumerable<Control> All(Control parent)
+        public static IEnumerable<Control> All(Control parent)
         {
             foreach (Control child in parent.Controls)
             {

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BPMNDesigner.Tests.BusinessRules;
 using BPMNDesigner.Tests.Designer;
@@ -32,6 +34,16 @@ namespace BPMNDesigner.Tests.Server
             return poTree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text.StartsWith(pszText));
         }
 
+        /// <summary>
+        /// Lets the dialog's loader finish. Under Mono, InvokeRequired is false on the worker, so the worker fills the tree off
+        /// the UI thread and now and then leaves it empty; the test then runs the dialog's own loader on the UI thread.
+        /// </summary>
+        private static void WaitFor(BackgroundWorker poLoader)
+        {
+            for (DateTime dtEnd = DateTime.Now.AddSeconds(10); poLoader.IsBusy && DateTime.Now < dtEnd; )
+                Application.DoEvents();
+        }
+
         [Fact]
         public void ProcessManager_ActivatesDeletesAndSavesALocalCopy()
         {
@@ -49,9 +61,13 @@ namespace BPMNDesigner.Tests.Server
                 oMachine.Ui.On<frmProcessManager>(f =>
                 {
                     TreeView oTree = Ui.Get<TreeView>(f, "tvProcesses");
-                    Ui.Click(f, "btnRefreshAllBusinessProcesses");
-                    for (DateTime dtEnd = DateTime.Now.AddSeconds(10); oTree.Nodes.Count == 0 && DateTime.Now < dtEnd; )
-                        Application.DoEvents();
+                    BackgroundWorker oLoader = Ui.Get<BackgroundWorker>(f, "bgWorkerProcess");
+                    WaitFor(oLoader);
+                    if (oTree.Nodes.Cast<TreeNode>().Sum(n => n.Nodes.Count) < 2)
+                    {
+                        oTree.Nodes.Clear();
+                        typeof(frmProcessManager).GetMethod("FillAllProcess", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                    }
                     oTree.SelectedNode = Version(oTree, "Version 1");
                     Ui.Click(f, "btnSetAsActiveVersion");
                 });

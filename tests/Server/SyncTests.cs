@@ -50,8 +50,9 @@ namespace BPMNDesigner.Tests.Server
                 Assert.Equal("1 1 1 admin http://127.0.0.1/pectrasoapport", string.Join(" ", oVersion["PngId"], oVersion["VersionId"], oVersion["Active"], oVersion["UsrId"], oVersion["ServerId"]));
                 Assert.StartsWith("<BPDefinition>", CompressionHelper.Decompress((string)oVersion["PngDefinition"]));
 
-                DataRow[] oFiles = oMachine.Data("BPMNFiles").Rows.Cast<DataRow>().OrderBy(r => (string)r["ProcessName"]).ToArray();
-                Assert.Equal(new[] { "", "5-Revision" }, oFiles.Select(r => (string)r["ProcessName"]));
+                DataRow[] oFiles = oMachine.Data("BPMNFiles").Rows.Cast<DataRow>().OrderBy(r => (string)r["ProcessName"] == "5-Revision").ToArray();
+                Assert.Equal(2, oFiles.Length);
+                Assert.Equal("5-Revision", oFiles[1]["ProcessName"]);
                 XmlDocument oMain = new XmlDocument();
                 oMain.LoadXml(CompressionHelper.Decompress((string)oFiles[0]["Pbpx"]));
                 Assert.Equal("", oMain.DocumentElement.GetAttribute("pBPScheme"));

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BPMNDesigner.Tests.Designer;
+using BPMNDesigner.Tests.Edit;
 using BPMNDesignerPackages.ServersExplorer;
 using BPMNDesignerPackages.TabProfiles;
 using Bravenia.LorneZa.CommonControls;
@@ -49,18 +50,16 @@ namespace BPMNDesigner.Tests.Windows
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && All(f).OfType<ComboBox>().Any());
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && Ui.All(f).OfType<ComboBox>().Any());
                 if (form == null)
                     return;
                 timer.Dispose();
-                All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-                All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                SubprocessTests.Answer(DialogResult.OK);
+                Ui.All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                Ui.All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                Ui.Answer(DialogResult.OK);
             };
             timer.Start();
         }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         private static bool Run(DesignerHost host, Guid group, int id)
         {
@@ -74,7 +73,6 @@ namespace BPMNDesigner.Tests.Windows
         [Fact]
         public void ContextCommandsAlignResizeExportAndAddToProfile()
         {
-            SubprocessTests.Watchdog();
             using (DesignerHost host = new DesignerHost())
             {
                 string path;
@@ -118,7 +116,7 @@ namespace BPMNDesigner.Tests.Windows
                 Assert.NotEqual(grid, diagram.ShowGrid);
 
                 Clipboard.Clear();
-                SubprocessTests.Answer(DialogResult.OK);
+                Ui.Answer(DialogResult.OK);
                 Assert.True(Run(host, new Guid("AC340F9A-9E7F-690d-8D83-F4E2A97E5816"), 0x815));
                 Assert.True(Clipboard.ContainsImage());
 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BPMNDesigner.Tests.Designer;
+using BPMNDesigner.Tests.Edit;
 using Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
@@ -27,7 +28,6 @@ namespace BPMNDesigner.Tests.Windows
         [Fact]
         public void SubprocessFileIsCreatedFromTheTemplateLinkedRenamedAndDeleted()
         {
-            Watchdog();
             using (DesignerHost host = new DesignerHost())
             {
                 string path;
@@ -68,11 +68,11 @@ namespace BPMNDesigner.Tests.Windows
                 Assert.Equal("Revisar", Load(renamed).Name);
 
                 ShapeElement shape = PresentationViewsSubject.GetPresentation(subprocess).OfType<SubprocessShape>().Single();
-                Answer(DialogResult.No);
+                Ui.Answer(DialogResult.No);
                 using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
                     Assert.Throws<InvalidOperationException>(() => shape.Delete());
                 Assert.True(File.Exists(renamed));
-                Answer(DialogResult.Yes);
+                Ui.Answer(DialogResult.Yes);
                 using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
                 {
                     shape.Delete();
@@ -82,41 +82,6 @@ namespace BPMNDesigner.Tests.Windows
                 Assert.False(File.Exists(renamed));
                 Assert.Null(host.Host.Solution.FindProjectItem(Path.GetFileName(renamed)));
             }
-        }
-
-        /// <summary>Closes a modal dialog left open for 5 s, so that a broken job fails its test instead of blocking it.</summary>
-        internal static void Watchdog()
-        {
-            Form seen = null;
-            Timer timer = new Timer { Interval = 5000 };
-            timer.Tick += (s, e) =>
-            {
-                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (modal != null && modal == seen)
-                    modal.Close();
-                seen = modal;
-            };
-            timer.Start();
-        }
-
-        /// <summary>Answers the next modal dialog by clicking its button that gives the result.</summary>
-        internal static void Answer(DialogResult result)
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                {
-                    Button target = form.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == result || b.Text.Replace("&", "") == result.ToString());
-                    if (target != null && form.Modal)
-                    {
-                        timer.Dispose();
-                        target.PerformClick();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
         }
     }
 }

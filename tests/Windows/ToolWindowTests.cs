@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using BPMNDesigner.Tests.Designer;
+using BPMNDesigner.Tests.Edit;
 using BPMNDesignerPackages.TabAttributes;
 using BPMNDesignerPackages.TabDocumentation;
 using Bravenia.LorneZa.CommonControls;
@@ -24,29 +25,11 @@ namespace BPMNDesigner.Tests.Windows
             shape.OnClick(new DiagramPointEventArgs(view, new DiagramItem(shape), shape.AbsoluteBounds.Center));
         }
 
-        /// <summary>Fills the next modal dialog of type T when it shows.</summary>
-        private static void Fill<T>(Action<T> fill) where T : Form
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
-                if (form == null)
-                    return;
-                timer.Dispose();
-                fill(form);
-            };
-            timer.Start();
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
-
         private static void Press(Control parent, string name) => parent.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == name).PerformClick();
 
         [Fact]
         public void AttributesStartWithTheSixDefaultsAndAreAddedEditedAndDeleted()
         {
-            SubprocessTests.Watchdog();
             using (DesignerHost host = new DesignerHost())
             {
                 string path;
@@ -55,26 +38,26 @@ namespace BPMNDesigner.Tests.Windows
                 ucAttributes attributes = ((WinAttributes)host.Host.Dte.Windows.Item("Atributos").Object).BraveniaDesignerAttributes;
                 Assert.Equal(new[] { "OrgId", "PrfAssigned", "PrfNextAssigned", "UoId", "UsrId", "UsrIdOrgChart" }, attributes.GetAllAttributes().Items.Select(a => a.Id));
 
-                Fill<frmAttributesProperties>(f =>
+                Ui.Answer<frmAttributesProperties>(f =>
                 {
-                    Find<TextBox>(f, "txtIdAttribute").Text = "Importe";
-                    Find<TextBox>(f, "txtDescriptionES").Text = "Importe del pedido";
-                    Find<Button>(f, "btnOk").PerformClick();
+                    Ui.Find<TextBox>(f, "txtIdAttribute").Text = "Importe";
+                    Ui.Find<TextBox>(f, "txtDescriptionES").Text = "Importe del pedido";
+                    Ui.Find<Button>(f, "btnOk").PerformClick();
                 });
                 Press(attributes, "btnAddAttribute");
                 Assert.Equal("Importe del pedido", attributes.GetAllAttributes().Items.Last().Description.Languages.Single(l => l.IdLanguage == "Spanish").Description);
 
-                DataGridView grid = Find<DataGridView>(attributes, "grdAttributes");
+                DataGridView grid = Ui.Find<DataGridView>(attributes, "grdAttributes");
                 grid.CurrentCell = grid.Rows[6].Cells[0];
-                Fill<frmAttributesProperties>(f =>
+                Ui.Answer<frmAttributesProperties>(f =>
                 {
-                    Find<TextBox>(f, "txtDescriptionES").Text = "Importe total";
-                    Find<Button>(f, "btnOk").PerformClick();
+                    Ui.Find<TextBox>(f, "txtDescriptionES").Text = "Importe total";
+                    Ui.Find<Button>(f, "btnOk").PerformClick();
                 });
                 Press(attributes, "btnEditAttribute");
                 Assert.Equal("Importe total", attributes.GetAllAttributes().Items.Last().Description.Languages.Single(l => l.IdLanguage == "Spanish").Description);
 
-                SubprocessTests.Answer(DialogResult.Yes);
+                Ui.Answer(DialogResult.Yes);
                 Press(attributes, "btnDeleteAttribute");
                 Assert.Equal(6, attributes.GetCantAttributes());
             }
@@ -83,7 +66,6 @@ namespace BPMNDesigner.Tests.Windows
         [Fact]
         public void ModelExplorerListsTheElementsOfTheOpenProcess()
         {
-            SubprocessTests.Watchdog();
             using (DesignerHost host = new DesignerHost())
             {
                 string path;
@@ -98,7 +80,6 @@ namespace BPMNDesigner.Tests.Windows
         [Fact]
         public void DocumentationKeepsTheSpanishAndEnglishTextOfEachElement()
         {
-            SubprocessTests.Watchdog();
             using (DesignerHost host = new DesignerHost())
             {
                 string path;

@@ -1,12 +1,13 @@
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using BPMNDesigner.Tests.Designer;
 using BPMNDesignerPackages;
+using Jalrevik.TeldeRa;
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
@@ -19,22 +20,22 @@ namespace BPMNDesigner.Tests.Xpdl
         [Fact]
         public void CreateDocumentationWritesCoverSectionPerProcessAndTableOfContents()
         {
-            // A two-process project: tests/Word/Data's process and sub-process, with their diagram images.
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "doc-" + Guid.NewGuid().ToString("N"))).FullName;
-            foreach (string name in new[] { "Proceso", "Subproceso" })
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Word", "Data", name + ".pbpx"), Path.Combine(folder, name + ".pbpx"));
-                using (Bitmap image = new Bitmap(4, 4))
-                    image.Save(Path.Combine(folder, name + ".bmp"), ImageFormat.Bmp);
-            }
-            File.WriteAllText(Path.Combine(folder, "Compras.pbdproj"), "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"><ItemGroup><Content Include=\"Proceso.pbpx\" /><Content Include=\"Subproceso.pbpx\" /></ItemGroup></Project>");
+            // The test project (process and sub-process) saved by the designer: definition and diagram images.
+            string path;
             using (DesignerHost host = new DesignerHost())
             {
-                host.AddProject(Path.Combine(folder, "Compras.pbdproj"));
+                TeldeRaDiagram diagram = BPMNDesigner.Tests.Windows.CommandSetTests.OpenProcess(host, out path);
+                diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize).Dispose();
+                using (Transaction transaction = diagram.Store.TransactionManager.BeginTransaction("documentation"))
+                {
+                    ((DesignerModel)diagram.ModelElement).Documentation = "<Description><Languages><Language><LanguageId>Spanish</LanguageId><Description>{\\rtf1 Compra de materiales}</Description></Language></Languages></Description>";
+                    transaction.Commit();
+                }
+                host.Host.DocumentTable.Find(path).Save();
                 // What the Documentation command hands the wizard behind its licence check: the main process.
                 XmlDocument definition = new XmlDocument();
-                definition.Load(Path.Combine(folder, "Proceso.pbpx"));
-                using (frmCreateDocumentation form = new frmCreateDocumentation { XmlDefinition = definition, PathAndProcessName = Path.Combine(folder, "Proceso.pbpx") })
+                definition.Load(path);
+                using (frmCreateDocumentation form = new frmCreateDocumentation { XmlDefinition = definition, PathAndProcessName = path })
                 {
                     Button next = (Button)XpdlTests.Controls(form).First(c => c.Name == "btnNext");
                     ((System.Windows.Forms.CheckBox)XpdlTests.Controls(form).First(c => c.Name == "chkPreviewDocument")).Checked = false;
@@ -53,16 +54,16 @@ namespace BPMNDesigner.Tests.Xpdl
                     Assert.Equal(DialogResult.OK, form.DialogResult);
                 }
             }
-            using (WordprocessingDocument document = WordprocessingDocument.Open(Path.Combine(folder, "Proceso.docx"), false))
+            using (WordprocessingDocument document = WordprocessingDocument.Open(Path.ChangeExtension(path, ".docx"), false))
             {
                 Body body = document.MainDocumentPart.Document.Body;
                 string[] texts = body.Elements<Paragraph>().Select(p => p.InnerText).ToArray();
-                Assert.Equal("Compras", texts[0]);
-                Assert.Contains("Autor: Ana Pérez", texts);
+                Assert.Equal("Proceso", texts[0]);
+                Assert.Contains("Autor: Jalrevik Designer 6.0 SAVIA", texts);
                 string[] headings = body.Elements<Paragraph>().Where(p => p.ParagraphProperties?.ParagraphStyleId?.Val == "Heading1").Select(p => p.InnerText).ToArray();
-                Assert.Contains("Subproceso: \"Presupuesto\"", headings);
+                Assert.Contains("Subproceso: \"Revision\"", headings);
                 Assert.Equal(headings, body.Elements<Paragraph>().Where(p => p.ParagraphProperties?.ParagraphStyleId?.Val == "TOC1").Select(p => p.InnerText));
-                Assert.Contains(body.Descendants<TableCell>(), c => c.InnerText == "Revisar presupuesto");
+                Assert.Contains(body.Descendants<TableCell>(), c => c.InnerText == "Revisar");
                 Assert.Equal(2, document.MainDocumentPart.ImageParts.Count());
             }
         }

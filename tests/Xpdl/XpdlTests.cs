@@ -10,6 +10,7 @@ using Jalrevik.TeldeRa;
 using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 using JALREVIK.BPMSuite.Common.Entities.DesignerProfiles;
 using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Xunit;
 
@@ -67,14 +68,14 @@ namespace BPMNDesigner.Tests.Xpdl
             return element.GetType().Name + " " + element.GetDomainClass().AllDomainProperties.FirstOrDefault(p => p.Name == "Name")?.GetValue(element);
         }
 
-        /// <summary>The pool elements and the links between them, by type and name.</summary>
+        /// <summary>The pool elements and the links between them, by type and name, with each link's number of connectors.</summary>
         private static string[] Summary(Store store)
         {
             Func<ModelElement, bool> inPool = e => e is DesignerBPMNElement || e is EndEvent;
             return store.ElementDirectory.FindElements<ModelElement>(true).Where(inPool).Select(NameOf)
                 .Concat(store.ElementDirectory.FindElements<ElementLink>(true)
                     .Where(l => inPool(DomainRoleInfo.GetSourceRolePlayer(l)) && inPool(DomainRoleInfo.GetTargetRolePlayer(l)))
-                    .Select(l => l.GetType().Name + ": " + NameOf(DomainRoleInfo.GetSourceRolePlayer(l)) + " -> " + NameOf(DomainRoleInfo.GetTargetRolePlayer(l))))
+                    .Select(l => l.GetType().Name + ": " + NameOf(DomainRoleInfo.GetSourceRolePlayer(l)) + " -> " + NameOf(DomainRoleInfo.GetTargetRolePlayer(l)) + " x" + PresentationViewsSubject.GetPresentation(l).Count))
                 .OrderBy(s => s).ToArray();
         }
 

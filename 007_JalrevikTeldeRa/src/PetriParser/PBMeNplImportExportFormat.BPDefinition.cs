@@ -99,6 +99,8 @@ namespace Jalrevik.TeldeRa.PetriParser {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class BusinessProcess {
         
+        private BusinessProcessProperties propertiesField;
+        
         private BusinessProcessAttributes attributesField;
         
         private BusinessProcessProfiles profilesField;
@@ -108,6 +110,15 @@ namespace Jalrevik.TeldeRa.PetriParser {
         private BusinessProcessStates statesField;
         
         private BusinessProcessSubProcesses subProcessesField;
+        
+        public BusinessProcessProperties Properties {
+            get {
+                return this.propertiesField;
+            }
+            set {
+                this.propertiesField = value;
+            }
+        }
         
         public BusinessProcessAttributes Attributes {
             get {
@@ -151,6 +162,57 @@ namespace Jalrevik.TeldeRa.PetriParser {
             }
             set {
                 this.subProcessesField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class BusinessProcessProperties {
+        
+        private string commentsField;
+        
+        private string authorField;
+        
+        private System.Xml.XmlNode synchronizeField;
+        
+        private Description descriptionField;
+        
+        public string Comments {
+            get {
+                return this.commentsField;
+            }
+            set {
+                this.commentsField = value;
+            }
+        }
+        
+        public string Author {
+            get {
+                return this.authorField;
+            }
+            set {
+                this.authorField = value;
+            }
+        }
+        
+        public System.Xml.XmlNode Synchronize {
+            get {
+                return this.synchronizeField;
+            }
+            set {
+                this.synchronizeField = value;
+            }
+        }
+        
+        public Description Description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
             }
         }
     }
