@@ -59,7 +59,7 @@ namespace BPMNDesigner.Tests.BusinessRules
         }
 
         /// <summary>Mono's ServiceHost leaves a completed ambient transaction on the thread that opens and closes it (Transaction.Current then throws there), so both run on a thread of their own.</summary>
-        private static void OwnThread(ThreadStart pfAction)
+        internal static void OwnThread(ThreadStart pfAction)
         {
             Exception oError = null;
             Thread oThread = new Thread(() => { try { pfAction(); } catch (Exception e) { oError = e; } });

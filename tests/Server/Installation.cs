@@ -43,8 +43,10 @@ namespace BPMNDesigner.Tests.Server
             if (m_bCreatedKey)
                 using (RegistryKey oKey = Registry.LocalMachine.CreateSubKey(LicenceKey))
                     oKey.SetValue("Version", "6.0");
+            ServiceHost oService = null;
             if (pbService)
-                m_oService = TeldeVexService.Open("http://127.0.0.1:6002/TeldeVex/", m_szData, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TeldeVexSeed.xml"));
+                BriteNexTests.OwnThread(() => oService = TeldeVexService.Open("http://127.0.0.1:6002/TeldeVex/", m_szData, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TeldeVexSeed.xml")));
+            m_oService = oService;
             Host = new DesignerHost();
         }
 
@@ -84,7 +86,7 @@ namespace BPMNDesigner.Tests.Server
             Ui.Dispose();
             Host.Dispose();
             if (m_oService != null)
-                m_oService.Close();
+                BriteNexTests.OwnThread(m_oService.Close);
             File.Delete(m_szData);
             if (m_bCreatedKey)
                 Registry.LocalMachine.DeleteSubKeyTree(Vendor);
