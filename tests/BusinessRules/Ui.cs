@@ -25,9 +25,9 @@ namespace BPMNDesigner.Tests.BusinessRules
             m_oTimer.Start();
         }
 
-        public void On<TForm>(Action<TForm> pfAction) where TForm : Form
+        public void On<TForm>(Action<TForm> pfAction, Func<TForm, bool> pfReady = null) where TForm : Form
         {
-            m_oSteps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is TForm, f => pfAction((TForm)f)));
+            m_oSteps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is TForm && (pfReady == null || pfReady((TForm)f)), f => pfAction((TForm)f)));
         }
 
         /// <summary>Answers the next message box (Mono's MessageBoxForm) and records its text.</summary>
@@ -56,7 +56,7 @@ namespace BPMNDesigner.Tests.BusinessRules
             }
             else if (oTop.Modal && (DateTime.Now - m_dtWaiting).TotalSeconds > 20)
             {
-                Failure = Failure ?? "Unexpected or stuck form: " + oTop.GetType().Name + " " + oTop.Text;
+                Failure = Failure ?? "Unexpected or stuck form: " + oTop.GetType().Name + " " + oTop.Text + " " + oTop.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(oTop);
                 m_oSteps.Clear();
                 oTop.Dispose();
             }

@@ -77,7 +77,7 @@ namespace BPMNDesigner.Tests.Server
 
         public void Done()
         {
-            Assert.Null(Ui.Failure);
+            Assert.True(Ui.Failure == null, Ui.Failure);
             Assert.Equal(0, Ui.Pending);
         }
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BPMNDesigner.Tests.BusinessRules;
 using BPMNDesigner.Tests.Designer;
@@ -35,13 +34,12 @@ namespace BPMNDesigner.Tests.Server
         }
 
         /// <summary>
-        /// Lets the dialog's loader finish. Under Mono, InvokeRequired is false on the worker, so the worker fills the tree off
-        /// the UI thread and now and then leaves it empty; the test then runs the dialog's own loader on the UI thread.
+        /// The dialog's loader has filled the tree. Its Load runs Application.DoEvents before it starts the loader, so a step
+        /// taken as soon as the dialog shows would run before the loader and race it.
         /// </summary>
-        private static void WaitFor(BackgroundWorker poLoader)
+        private static bool Loaded(frmProcessManager poForm)
         {
-            for (DateTime dtEnd = DateTime.Now.AddSeconds(10); poLoader.IsBusy && DateTime.Now < dtEnd; )
-                Application.DoEvents();
+            return !Ui.Get<BackgroundWorker>(poForm, "bgWorkerProcess").IsBusy && Ui.Get<TreeView>(poForm, "tvProcesses").Nodes.Cast<TreeNode>().Sum(n => n.Nodes.Count) >= 2;
         }
 
         [Fact]
@@ -61,16 +59,9 @@ namespace BPMNDesigner.Tests.Server
                 oMachine.Ui.On<frmProcessManager>(f =>
                 {
                     TreeView oTree = Ui.Get<TreeView>(f, "tvProcesses");
-                    BackgroundWorker oLoader = Ui.Get<BackgroundWorker>(f, "bgWorkerProcess");
-                    WaitFor(oLoader);
-                    if (oTree.Nodes.Cast<TreeNode>().Sum(n => n.Nodes.Count) < 2)
-                    {
-                        oTree.Nodes.Clear();
-                        typeof(frmProcessManager).GetMethod("FillAllProcess", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
-                    }
                     oTree.SelectedNode = Version(oTree, "Version 1");
                     Ui.Click(f, "btnSetAsActiveVersion");
-                });
+                }, Loaded);
                 oMachine.Ui.Answer(DialogResult.Yes);
                 oMachine.Ui.On<frmProcessManager>(f =>
                 {

@@ -292,7 +292,8 @@ namespace Bravenia.LorneZa.CommonControls
                         {
                             if (gridConnectors.Rows[i].Cells[1].Value.ToString() == InWf)
                             {
-                                gridConnectors.Rows.RemoveAt(i);
+                                // The grid is bound: its row goes with the bound row (Mono's Rows.RemoveAt leaves the data in place).
+                                ((System.Data.DataRowView)gridConnectors.Rows[i].DataBoundItem).Delete();
                                 break;
                             }
                         }
