@@ -281,7 +281,7 @@ namespace Bravenia.LorneZa.CommonControls
                 }
 
                 // Each listed Id removes only its first matching row, and the scan restarts for
-                // every Id, so index shifts after RemoveAt do no harm. The trailing "|" leaves an
+                // every Id, so index shifts after a removal do no harm. The trailing "|" leaves an
                 // empty last element: "12|15|" splits to "12", "15", "".
                 if (szWFConnectors != "")
                 {
