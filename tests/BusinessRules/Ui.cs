@@ -67,6 +67,12 @@ namespace BPMNDesigner.Tests.BusinessRules
             return (T)poForm.GetType().GetField(pszField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(poForm);
         }
 
+        /// <summary>Raises a control's event as its own handler would (the control's On&lt;event&gt; method).</summary>
+        public static void Raise(Control poControl, string pszEvent, EventArgs poArgs)
+        {
+            poControl.GetType().GetMethod("On" + pszEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { poArgs.GetType() }, null).Invoke(poControl, new object[] { poArgs });
+        }
+
         public static void Click(object poForm, string pszButton)
         {
             object oButton = poForm.GetType().GetField(pszButton, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(poForm);

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using BPMNDesigner.Tests.BusinessRules;
@@ -24,7 +23,7 @@ namespace BPMNDesigner.Tests.Server
                 oMachine.Ui.On<frmBusinessRules>(f =>
                 {
                     DataGridView oParameters = Ui.Get<DataGridView>(f, "grdParameters");
-                    typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oParameters, new object[] { new DragEventArgs(new DataObject(0), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move) });
+                    Ui.Raise(oParameters, "DragDrop", new DragEventArgs(new DataObject(0), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
                     Ui.Get<RadioButton>(f, "rbtDue").Checked = true;
                     Ui.Click(f, "button1");
                 });

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using BPMNDesigner.Tests.BusinessRules;
@@ -22,11 +21,6 @@ namespace BPMNDesigner.Tests.Server
             return new AttributesAttribute { Id = pszId, Description = new AttributesAttributeDescription { Languages = new[] { new AttributesAttributeDescriptionLanguage { IdLanguage = "Spanish", Default = 1, Description = pszDescription } } } };
         }
 
-        private static void Raise(Control poControl, string pszEvent, EventArgs poArgs)
-        {
-            typeof(Control).GetMethod("On" + pszEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { poArgs.GetType() }, null).Invoke(poControl, new object[] { poArgs });
-        }
-
         [Fact]
         public void ScriptTaskWorkflowDispatcher_OffersOnlyWorkflowConnectorsAndScriptsTheChosenOne()
         {
@@ -44,7 +38,7 @@ namespace BPMNDesigner.Tests.Server
                     oTypes.CurrentCell = oTypes.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["colInterface"].Value == "WorkFlow Foundation").Cells["colInterface"];
                     Ui.Click(f, "btnOK");
                 });
-                oMachine.Ui.On<FrmWWFLaunch>(f => Raise(Ui.Get<PictureBox>(f, "ImgBuscar"), "Click", EventArgs.Empty));
+                oMachine.Ui.On<FrmWWFLaunch>(f => Ui.Raise(Ui.Get<PictureBox>(f, "ImgBuscar"), "Click", EventArgs.Empty));
                 oMachine.Ui.On<frmConnectors>(f =>
                 {
                     DataGridView oGrid = Ui.Get<DataGridView>(f, "gridConnectors");
@@ -59,8 +53,8 @@ namespace BPMNDesigner.Tests.Server
                     DataGridView oParameters = Ui.Get<DataGridView>(f, "grdParametersInOut");
                     foreach (int iRow in new[] { 0, 1 })
                     {
-                        oParameters.GetType().GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oParameters, new object[] { new DataGridViewCellEventArgs(1, iRow) });
-                        Raise(oParameters, "DragDrop", new DragEventArgs(new DataObject(iRow), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                        Ui.Raise(oParameters, "CellClick", new DataGridViewCellEventArgs(1, iRow));
+                        Ui.Raise(oParameters, "DragDrop", new DragEventArgs(new DataObject(iRow), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
                     }
                     Ui.Click(f, "btnNext");
                     Ui.Click(f, "btnNext");
