@@ -8,7 +8,7 @@ namespace BPMNDesignerPackages
     /// Configuración de una actividad. ACTRESULT: descripción, nombre, tipo, vencimiento e instrucciones;
     /// queda con valores null si se cancela.
     /// </summary>
-    public class frmActivities : Form
+    public class frmActivities : DialogForm
     {
         public string ACTDESCRIPTION { get; set; }
         public string ACTID { get; set; }

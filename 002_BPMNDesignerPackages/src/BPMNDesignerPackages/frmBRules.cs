@@ -12,7 +12,7 @@ namespace BPMNDesignerPackages
     /// Elige una regla de negocio del servidor para una condición OR. BRuleConfiguration es la función
     /// VBScript que evalúa la regla (marcada con "'*Rule Id ="), BRuleId su id; vacíos si se cancela.
     /// </summary>
-    public class frmBRules : Form
+    public class frmBRules : DialogForm
     {
         public string BRuleConfiguration { get; private set; }
         public string BRuleId { get; private set; }

@@ -8,7 +8,7 @@ namespace BPMNDesignerPackages
     /// Asistente de condición OR: arma la función VBScript EvalCondition sobre un atributo.
     /// CondOrReturn queda vacío si se cancela.
     /// </summary>
-    public class frmConditionWizard : Form
+    public class frmConditionWizard : DialogForm
     {
         public string CondOrReturn { get; private set; }
 

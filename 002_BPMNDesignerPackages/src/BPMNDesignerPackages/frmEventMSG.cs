@@ -8,7 +8,7 @@ namespace BPMNDesignerPackages
     /// Configuración de un evento intermedio de mensaje. EventMSGReturn: nombre, descripción y definición
     /// (vacía si no cambia).
     /// </summary>
-    public class frmEventMSG : Form
+    public class frmEventMSG : DialogForm
     {
         public string EventMSGDESCRIPTION { get; set; }
         public string EventMSGID { get; set; }

@@ -12,7 +12,7 @@ namespace BPMNDesignerPackages
     /// Elige la regla de negocio de un despachador: Name es su nombre y BRuleConfiguration
     /// "&lt;BusinessRule&gt;&lt;Id/&gt;&lt;Definition/&gt;&lt;/BusinessRule&gt;".
     /// </summary>
-    public class frmScriptBusinessRules : Form
+    public class frmScriptBusinessRules : DialogForm
     {
         public string BRuleConfiguration { get; set; }
         public new string Name { get; set; }

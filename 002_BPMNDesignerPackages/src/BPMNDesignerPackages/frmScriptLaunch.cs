@@ -7,7 +7,7 @@ namespace BPMNDesignerPackages
     /// <summary>
     /// Configuración de un despachador Robot Script: nombre, descripción, script y condición.
     /// </summary>
-    public class frmScriptLaunch : Form
+    public class frmScriptLaunch : DialogForm
     {
         public string EventMSGID { get; set; }
         public string EventMSGNAME { get; set; }

@@ -7,7 +7,7 @@ namespace BPMNDesignerPackages
     /// <summary>
     /// Configuración de un subproceso: su nombre.
     /// </summary>
-    public class frmSubprocess : Form
+    public class frmSubprocess : DialogForm
     {
         public string ACTID { get; set; }
         public string ACTNAME { get; set; }

@@ -7,7 +7,7 @@ namespace BPMNDesignerPackages
     /// <summary>
     /// Edita el script de un despachador Workflow Foundation; EventMSGReturn es el script aceptado.
     /// </summary>
-    public class frmWWFEdit : Form
+    public class frmWWFEdit : DialogForm
     {
         public string EventMSGSCRIPT { get; set; }
         public string EventMSGReturn { get; private set; }

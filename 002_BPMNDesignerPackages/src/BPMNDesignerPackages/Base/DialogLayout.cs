@@ -3,6 +3,19 @@ using System.Windows.Forms;
 namespace BPMNDesignerPackages.Base
 {
     /// <summary>
+    /// Diálogo de configuración: borde fijo y fuera de la barra de tareas antes de crear su ventana
+    /// (Mono la vuelve a crear si cambian después y deja la anterior en pantalla).
+    /// </summary>
+    public class DialogForm : Form
+    {
+        public DialogForm()
+        {
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.ShowInTaskbar = false;
+        }
+    }
+
+    /// <summary>
     /// Disposición simple de los diálogos de configuración: un campo por fila y Aceptar/Cancelar.
     /// </summary>
     internal class DialogLayout
@@ -14,10 +27,8 @@ namespace BPMNDesignerPackages.Base
         {
             this.form = pForm;
             pForm.Text = pszTitle;
-            pForm.FormBorderStyle = FormBorderStyle.FixedDialog;
             pForm.MaximizeBox = false;
             pForm.MinimizeBox = false;
-            pForm.ShowInTaskbar = false;
             pForm.StartPosition = FormStartPosition.CenterParent;
             pForm.AutoSize = true;
             pForm.AutoSizeMode = AutoSizeMode.GrowAndShrink;

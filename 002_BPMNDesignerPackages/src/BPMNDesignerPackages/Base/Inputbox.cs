@@ -11,7 +11,7 @@ namespace BPMNDesignerPackages.Base
 
         public static string Show(string pszTitle, string pszPrompt, FormStartPosition pPosition, TextBoxDataType pDataType)
         {
-            using (Form frm = new Form())
+            using (Form frm = new DialogForm())
             {
                 DialogLayout oLayout = new DialogLayout(frm, pszTitle);
                 frm.StartPosition = pPosition;
