@@ -26,6 +26,9 @@ namespace BPMNDesigner.Tests.Xpdl
             {
                 TeldeRaDiagram diagram = BPMNDesigner.Tests.Windows.CommandSetTests.OpenProcess(host, out path);
                 diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize).Dispose();
+                // A profile (named after the pool) with an activity, as the diagram's "new profile" command adds it.
+                BPMNDesigner.Tests.Windows.CommandSetTests.Select(diagram, BPMNDesigner.Tests.Windows.CommandSetTests.ShapeOf(diagram, "Registrar pedido"));
+                host.FindCommand(new Guid("EC120F9A-9E7F-469d-8D61-F4E2A97E5750"), 0x850).Invoke();
                 using (Transaction transaction = diagram.Store.TransactionManager.BeginTransaction("documentation"))
                 {
                     ((DesignerModel)diagram.ModelElement).Documentation = "<Description><Languages><Language><LanguageId>Spanish</LanguageId><Description>{\\rtf1 Compra de materiales}</Description></Language></Languages></Description>";
@@ -64,6 +67,9 @@ namespace BPMNDesigner.Tests.Xpdl
                 Assert.Contains("Subproceso: \"Revision\"", headings);
                 Assert.Equal(headings, body.Elements<Paragraph>().Where(p => p.ParagraphProperties?.ParagraphStyleId?.Val == "TOC1").Select(p => p.InnerText));
                 Assert.Contains(body.Descendants<TableCell>(), c => c.InnerText == "Revisar");
+                // "Perfiles y conectores": the profile's table lists its activity.
+                Table profile = body.Descendants<Table>().Single(t => t.Elements<TableRow>().First().InnerText == "ActividadFunciones");
+                Assert.Contains(profile.Elements<TableRow>(), r => r.InnerText.StartsWith("2 - Registrar pedido"));
                 Assert.Equal(2, document.MainDocumentPart.ImageParts.Count());
             }
         }

@@ -275,7 +275,7 @@ namespace Bravenia.LorneZa.CommonControls
                 string szFilters = oItem.InboxFilters == null || oItem.InboxFilters.DocumentElement == null ? "" : CompressionHelper.Compress(oItem.InboxFilters.DocumentElement.InnerXml);
                 sbMenu.Append("<MenuItem><MenuItemId>" + (++piMenuItemId) + "</MenuItemId>");
                 sbMenu.Append("<Key>" + (oItem.Type == "A" ? oItem.ActivityGuid : szText) + "</Key><Type>" + oItem.Type + "</Type>");
-                sbMenu.Append("<Activity><ActivityGuid>" + oItem.ActivityGuid + "</ActivityGuid><ActivityId>" + oItem.ActivityId + "</ActivityId></Activity>");
+                sbMenu.Append("<Activity><ActivityGuid>" + oItem.ActivityGuid + "</ActivityGuid><ActivityId>" + oItem.ActivityId + "</ActivityId><ActivityName>" + (oItem.Type == "A" ? szText : "") + "</ActivityName></Activity>");
                 sbMenu.Append("<BusinessProcessProperties><Filters>" + szFilters + "</Filters><Functions></Functions></BusinessProcessProperties>");
                 sbMenu.Append(oNode.Nodes.Count > 0 ? BuildMenuItems(oNode.Nodes, ref piMenuItemId) : "<MenuItems></MenuItems>");
                 sbMenu.Append("<Description><Languages><Language><LanguageId>Spanish</LanguageId><Description>" + szText + "</Description><Default>1</Default></Language>");
