@@ -52,7 +52,7 @@ namespace BPMNDesigner.Tests.Server
 
                 DataRow[] oFiles = oMachine.Data("BPMNFiles").Rows.Cast<DataRow>().OrderBy(r => (string)r["ProcessName"] == "5-Revision").ToArray();
                 Assert.Equal(2, oFiles.Length);
-                Assert.Equal("5-Revision", oFiles[1]["ProcessName"]);
+                Assert.Equal("5-Revision 1", oFiles[1]["ProcessName"] + " " + oFiles[1]["LevelNet"]);
                 XmlDocument oMain = new XmlDocument();
                 oMain.LoadXml(CompressionHelper.Decompress((string)oFiles[0]["Pbpx"]));
                 Assert.Equal("", oMain.DocumentElement.GetAttribute("pBPScheme"));

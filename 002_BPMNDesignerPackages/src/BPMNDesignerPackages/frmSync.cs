@@ -1347,7 +1347,7 @@ namespace BPMNDesignerPackages
                         string pszProcessName = System.IO.Path.GetFileNameWithoutExtension(pszFileName);
                         string pszParentNetId = (oBPMN.DocumentElement.Attributes["subprocessParentId"] != null) ? oBPMN.DocumentElement.Attributes["subprocessParentId"].Value : Guid.Empty.ToString();
                         string pszStartLinks = string.Empty;
-                        int piLevel = pszFileName.Replace(pszProjectFolderPath, string.Empty).Split(new string[] { @"Sub-Processes\" }, StringSplitOptions.None).Length - 1;
+                        int piLevel = pszFileName.Replace(pszProjectFolderPath, string.Empty).Split(new string[] { SUBPROCESSES_FOLDERNAME + System.IO.Path.DirectorySeparatorChar }, StringSplitOptions.None).Length - 1;
 
                         TeldeVex.BusinessProcessBPMNDefinition newSubprocess = new TeldeVex.BusinessProcessBPMNDefinition()
                         {
