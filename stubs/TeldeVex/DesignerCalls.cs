@@ -64,6 +64,7 @@ namespace TeldeVex
                     return (oProcesses.Select().Where(r => Eq(r["PngId"], p["PngId"])).Select(r => (int)r["VersionId"]).DefaultIfEmpty(0).Max() + 1).ToString();
                 case "BPDSynchronization|BusinessProcessAdd":
                 case "BPDSynchronization|BusinessProcessUpdate":
+                    Delete(T("RuleStates"), fVersion); // the sync sends the version's rule states again after it
                     DataRow oVersion = oProcesses.Select().FirstOrDefault(fVersion) ?? oProcesses.Rows.Add(int.Parse(p["PngId"]), int.Parse(p["VersionId"]));
                     oVersion["PngDescription"] = p["PngDescription"];
                     oVersion["PngDefinition"] = p["PngDefinition"];

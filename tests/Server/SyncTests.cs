@@ -63,8 +63,7 @@ namespace BPMNDesigner.Tests.Server
 
                 DataRow[] oStates = oMachine.Data("RuleStates").Rows.Cast<DataRow>().ToArray();
                 Assert.NotEqual(oNewVersionUpdate, oVersion["LastUpdate"]);
-                Assert.NotEmpty(oStates);
-                Assert.All(oStates, r => Assert.Equal("0 0 1 1", string.Join(" ", r.ItemArray)));
+                Assert.Equal("0 0 1 1", string.Join(" ", oStates.Single().ItemArray));
             }
         }
     }
