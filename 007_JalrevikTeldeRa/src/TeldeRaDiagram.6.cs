@@ -159,7 +159,13 @@ namespace Jalrevik.TeldeRa
                     PetriActivities.GetActivityNodeByConditionRelation(this.Store, ref oBusinessProcess, DesignerBPMNElement.GetIdLastElement(oModel), out iLastIdElement);
                     PectriSubProcessStates.AddActivitiesStateInSubProcessAND(this.Store, ref oBusinessProcess);
                     if (this.Store.ElementDirectory.FindElements<Subprocess>().Count > 0)
+                    {
+                        // Drawing each sub-process (PoolSwin's paint) would take the server node frmSync left for this process.
+                        BPMNDesignerPackages.ServersExplorer.WinServersExplorer oServers = (BPMNDesignerPackages.ServersExplorer.WinServersExplorer)((EnvDTE.DTE)Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE))).Windows.Item(global::TeldeRa.Properties.Resource.zServerExplorer).Object;
+                        string szNodeServers = oServers.GetNodeServers;
                         PetriSubProcessElement.GetElementsFromSubprocessElement(this.Store, ref oBusinessProcess);
+                        oServers.GetNodeServers = szNodeServers;
+                    }
                     PetriSubProcessElement.FixSubProcess(ref oBusinessProcess);
 
                     oBusinessProcess.Profiles = new BusinessProcessProfiles();

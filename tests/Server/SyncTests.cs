@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -33,15 +34,15 @@ namespace BPMNDesigner.Tests.Server
                     szOrganizations = f.Organizations;
                 });
                 object oNewVersionUpdate = null;
+                Func<frmSync, bool> fIdle = f => f.Cursor == Cursors.Default; // the sync's Application.DoEvents would run the next step inside it
                 oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnNewVersion"));
-                oMachine.Ui.On<frmSyncOrganizationsProfiles>(f => Ui.Click(f, "btnCancel"));
                 oMachine.Ui.On<frmSync>(f =>
                 {
                     oNewVersionUpdate = oMachine.Data("Processes").Rows[0]["LastUpdate"];
                     Ui.Get<DataGridView>(f, "gridAllVersions").Rows[0].Selected = true;
                     Ui.Click(f, "btnUpdateVersion");
                     Ui.Click(f, "btnClose");
-                });
+                }, fIdle);
                 oMachine.Host.FindCommand(DesignerHost.JalrevikMenu, 0x101).Invoke();
                 oMachine.Done();
                 Assert.Equal(2, oMachine.Ui.Messages.Count);
@@ -64,6 +65,14 @@ namespace BPMNDesigner.Tests.Server
                 DataRow[] oStates = oMachine.Data("RuleStates").Rows.Cast<DataRow>().ToArray();
                 Assert.NotEqual(oNewVersionUpdate, oVersion["LastUpdate"]);
                 Assert.Equal("0 0 1 1", string.Join(" ", oStates.Single().ItemArray));
+
+                oMachine.RefuseLicence();
+                oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnNewVersion"), f => Ui.Get<DataGridView>(f, "gridAllVersions").Rows.Count == 1);
+                oMachine.Ui.Answer(DialogResult.Yes);
+                oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnClose"), fIdle);
+                oMachine.Host.FindCommand(DesignerHost.JalrevikMenu, 0x101).Invoke();
+                oMachine.Done();
+                Assert.Equal("1 1, 1 2", string.Join(", ", oMachine.Data("Processes").Select("", "VersionId").Select(r => r["PngId"] + " " + r["VersionId"])));
             }
         }
     }
