@@ -660,6 +660,7 @@ namespace Jalrevik.TeldeRa.Parser
                                                     string[] szChild = szItem.Split(cConnDelimiter);
                                                     if (szChild[0].ToLower() == "activities")
                                                     {
+                                                        oXmlDocPBP.InnerXml = HttpUtility.HtmlDecode(oXmlDocPBP.InnerXml);
                                                         if (oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szChild[2] + "']/ActId") != null)
                                                         {
                                                             oNewState.Spro_Activities += HttpUtility.HtmlDecode("<Activity>\r\n\t\t\t\t\t\t\t                                                                                        <ActId>" + oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szChild[2] + "']/ActId").InnerText + "\r\n                                                                                                                    </ActId>                                                                                                            \r\n                                                                                                               </Activity>");

@@ -13,8 +13,10 @@ namespace BPMNDesigner.Tests.Parser
   <activities identity=""1"" idActPetri=""1"" Id=""g1"" name=""Inicio"" type=""Normal"" activityInit=""I"" nextId=""activities|2|g2|10|11""/>
   <startLink identity=""5"" idActPetri=""5"" Id=""g5"" name=""Entrada"" nextId=""activities|2|g2|12|13""/>
   <activities identity=""2"" idActPetri=""2"" Id=""g2"" name=""Revisar"" type=""Normal"" previousId=""activities|1|g1|10|11^startLink|5|g5|12|13"" nextId=""conditionOR|3|g3|20|21""/>
-  <conditionOR identity=""3"" idSttPetri=""20"" idSubProPetri=""21"" Id=""g3"" name=""Decide"" previousId=""activities|2|g2|20|21"" nextId=""endTerminate|4|g4|30|31""/>
-  <endTerminate identity=""4"" idActPetri=""4"" idSttPetri=""30"" idSubProPetri=""31"" Id=""g4"" name=""Fin"" previousId=""conditionOR|3|g3|30|31""/>
+  <conditionOR identity=""7"" idSttPetri=""22"" idSubProPetri=""23"" Id=""g7"" name=""Correcto"" rules=""&lt;Conditions&gt;&lt;Condition&gt;&lt;ElementGuid&gt;g6&lt;/ElementGuid&gt;&lt;ConditionId&gt;1&lt;/ConditionId&gt;&lt;/Condition&gt;&lt;/Conditions&gt;"" previousId=""activities|6|g6|22|23"" nextId=""endTerminate|4|g4|30|31^activities|6|g6|22|23""/>
+  <conditionOR identity=""3"" idSttPetri=""20"" idSubProPetri=""21"" Id=""g3"" name=""Decide"" previousId=""activities|2|g2|20|21"" nextId=""endTerminate|4|g4|30|31^activities|6|g6|20|21""/>
+  <activities identity=""6"" idActPetri=""6"" Id=""g6"" name=""Corregir"" type=""Normal"" previousId=""conditionOR|3|g3|20|21^conditionOR|7|g7|22|23"" nextId=""conditionOR|7|g7|22|23""/>
+  <endTerminate identity=""4"" idActPetri=""4"" idSttPetri=""30"" idSubProPetri=""31"" Id=""g4"" name=""Fin"" previousId=""conditionOR|3|g3|30|31^conditionOR|7|g7|30|31""/>
  </elements></pools></pools>
 </designerModel>";
 
@@ -44,6 +46,7 @@ namespace BPMNDesigner.Tests.Parser
             Assert.Equal("20", V("SubProcesses/SubProcess[SubProId='21']/SubProcessStateId"));
             Assert.Equal("40", V("States/State[SttId='20']/Conditions/Condition/NotifyEntity/ActId"));
             Assert.Equal("31", V("Activities/Activity[ActId='40']/PosSubProcesses/SubProcess/SubProId"));
+            Assert.Equal("6", V("SubProcesses/SubProcess[SubProId='23']/Activities/Activity/ActId"));
             Assert.Equal("END", V("States/State[SttId='30']/SttType"));
             Assert.NotNull(bp.SelectSingleNode("Activities/Activity[Guid='g4']/PreStates/State[SttId='30']"));
             Assert.Equal("Importe", V("Attributes/Attribute/AtrId"));
@@ -61,7 +64,7 @@ namespace BPMNDesigner.Tests.Parser
             Assert.Equal("Gestor", d.SelectSingleNode("/Package/Participants/Participant/@Name").Value);
             Assert.Equal("l1", d.SelectSingleNode("/Package/Pools/Pool[@Id='p0']/Lanes/Lane/@Id").Value);
             XmlNode wp = d.SelectSingleNode("/Package/WorkflowProcesses/WorkflowProcess[@Name='Compras']");
-            Assert.Equal(5, wp.SelectNodes("Activities/Activity").Count);
+            Assert.Equal(7, wp.SelectNodes("Activities/Activity").Count);
             string Id(string guid) => wp.SelectSingleNode("Activities/Activity[ExtendedAttributes/ExtendedAttribute/@Value='" + guid + "']/@Id").Value;
             Assert.NotNull(wp.SelectSingleNode("Activities/Activity[@Id='" + Id("g4") + "']/Event/EndEvent"));
             foreach (var (from, to) in new[] { ("g1", "g2"), ("g5", "g2"), ("g2", "g3"), ("g3", "g4") })
