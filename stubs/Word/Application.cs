@@ -1,4 +1,4 @@
-// Stand-in for Microsoft Word's automation server (Microsoft.Office.Interop.Word Application, Documents, Selection): documents are handled with DocumentFormat.OpenXml, spelling with Debian's word lists.
+// Stand-in for Microsoft Word's automation server (Microsoft.Office.Interop.Word Application, Documents, Selection): documents are handled with DocumentFormat.OpenXml, spelling with Hunspell and Debian's dictionaries.
 using System.Runtime.InteropServices;
 using DocumentFormat.OpenXml.Wordprocessing;
 

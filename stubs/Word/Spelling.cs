@@ -1,9 +1,9 @@
-// Stand-in for Microsoft Word's spelling checker (Microsoft.Office.Interop.Word SpellingSuggestions): words are looked up in Debian's word lists (wspanish, wamerican).
-using System;
+// Stand-in for Microsoft Word's spelling checker (Microsoft.Office.Interop.Word SpellingSuggestions): words are checked and suggested by Hunspell (WeCantSpell.Hunspell) with Debian's dictionaries (hunspell-es, hunspell-en-us).
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using WeCantSpell.Hunspell;
 
 namespace Microsoft.Office.Interop.Word
 {
@@ -31,16 +31,16 @@ namespace Microsoft.Office.Interop.Word
 
     internal static class WordLists
     {
-        private static readonly string[] Files = { "/usr/share/dict/spanish", "/usr/share/dict/american-english" };
-        private static HashSet<string> words;
+        private static readonly string[] Files = { "/usr/share/hunspell/es_ES.dic", "/usr/share/hunspell/en_US.dic" };
+        private static List<WordList> dictionaries;
 
-        private static HashSet<string> Words
+        private static List<WordList> Dictionaries
         {
             get
             {
-                if (words == null)
-                    words = new HashSet<string>(Files.Where(File.Exists).SelectMany(File.ReadLines), StringComparer.Ordinal);
-                return words;
+                if (dictionaries == null)
+                    dictionaries = Files.Where(File.Exists).Select(f => WordList.CreateFromFiles(f)).ToList();
+                return dictionaries;
             }
         }
 
@@ -51,39 +51,14 @@ namespace Microsoft.Office.Interop.Word
             word = Clean(word);
             if (word.Length == 0 || word.Any(char.IsDigit) || (ignoreUppercase && word == word.ToUpper()))
                 return true;
-            return Words.Contains(word) || Words.Contains(word.ToLower());
+            return Dictionaries.Any(d => d.Check(word));
         }
 
-        // The closest listed words, at most two edits away, nearest first.
+        // Hunspell's suggestions, Spanish first, then English.
         internal static IEnumerable<string> Suggest(string word)
         {
             word = Clean(word);
-            string lower = word.ToLower();
-            var found = Words.Where(w => Math.Abs(w.Length - lower.Length) <= 2)
-                .Select(w => new { Word = w, Distance = Distance(lower, w.ToLower()) })
-                .Where(c => c.Distance <= 2)
-                .OrderBy(c => c.Distance).ThenBy(c => c.Word, StringComparer.Ordinal)
-                .Select(c => word.Length > 0 && char.IsUpper(word[0]) ? char.ToUpper(c.Word[0]) + c.Word.Substring(1) : c.Word);
-            return found.Distinct().Take(8).ToList();
-        }
-
-        // Edit distance counting insertions, deletions, substitutions and swaps of neighbours.
-        private static int Distance(string a, string b)
-        {
-            var d = new int[a.Length + 1, b.Length + 1];
-            for (int i = 0; i <= a.Length; i++)
-                d[i, 0] = i;
-            for (int j = 0; j <= b.Length; j++)
-                d[0, j] = j;
-            for (int i = 1; i <= a.Length; i++)
-                for (int j = 1; j <= b.Length; j++)
-                {
-                    int cost = a[i - 1] == b[j - 1] ? 0 : 1;
-                    d[i, j] = Math.Min(Math.Min(d[i - 1, j] + 1, d[i, j - 1] + 1), d[i - 1, j - 1] + cost);
-                    if (i > 1 && j > 1 && a[i - 1] == b[j - 2] && a[i - 2] == b[j - 1])
-                        d[i, j] = Math.Min(d[i, j], d[i - 2, j - 2] + 1);
-                }
-            return d[a.Length, b.Length];
+            return Dictionaries.SelectMany(d => d.Suggest(word)).Distinct().Take(8).ToList();
         }
     }
 }

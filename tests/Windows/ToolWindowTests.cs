@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BPMNDesigner.Tests.Designer;
 using BPMNDesigner.Tests.Edit;
+using BPMNDesigner.Tests.Word;
 using BPMNDesignerPackages.TabAttributes;
 using BPMNDesignerPackages.TabDocumentation;
 using Bravenia.LorneZa.CommonControls;
@@ -86,6 +87,9 @@ namespace BPMNDesigner.Tests.Windows
                 TeldeRaDiagram diagram = CommandSetTests.OpenProcess(host, out path);
                 ShapeElement first = CommandSetTests.ShapeOf(diagram, "Registrar pedido"), second = CommandSetTests.ShapeOf(diagram, "Comprar");
                 Control editor = ((WinDocumentation)host.Host.Dte.Windows.Item("Documentación").Object).BraveniaDesignerDocument;
+                host.Form.Show();
+                Application.DoEvents();
+                host.Form.ToolWindows.SelectedTab = (TabPage)editor.Parent;
                 Click(diagram, first);
                 ((BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single()).SetNormalText("Registrar el pedido");
                 ((BraveniaTextCorrector)editor.Controls.Find("rtxtdocumentationENG", true).Single()).SetNormalText("Register the order");
@@ -94,6 +98,10 @@ namespace BPMNDesigner.Tests.Windows
                 Assert.Matches("^<Description><Languages><Language>.*Spanish.*Registrar el pedido.*</Language><Language>.*English.*Register the order.*</Language></Languages></Description>$", documentation.Replace("\r", "").Replace("\n", "").Replace("\t", ""));
                 Click(diagram, first);
                 Assert.Contains("Registrar el pedido", ((BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single()).GetText());
+
+                BraveniaTextCorrector spanish = (BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single();
+                spanish.SetNormalText(BraveniaTextCorrectorTests.Sentence);
+                BraveniaTextCorrectorTests.AssertStopsAtTheMisspeltWords(BraveniaTextCorrectorTests.Walk(spanish, () => Press(editor, "toolStripButton1"), "Ignorar."));
             }
         }
     }
