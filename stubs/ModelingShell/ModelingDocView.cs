@@ -126,6 +126,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             diagram.Associate(View);
             diagram.ShapeInvalidated += (s, e) => Repaint();
             diagram.Store.TransactionManager.TransactionCommitted += (s, e) => Repaint();
+            diagram.Store.TransactionManager.TransactionRolledBack += (s, e) => Repaint();
             Invalidate();
         }
 
@@ -138,14 +139,18 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         protected override void OnPaint(PaintEventArgs e)
         {
             Diagram diagram = View.Diagram;
-            if (diagram == null || diagram.IsDeleted || painting)
+            if (diagram == null || diagram.IsDeleted || painting || picture == null && diagram.Store.TransactionManager.InTransaction)
                 return;
             painting = true;
             try
             {
-                origin = new PointD(Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.X).DefaultIfEmpty(0).Min()), Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.Y).DefaultIfEmpty(0).Min()));
-                picture?.Dispose();
-                picture = diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize);
+                // As a DSL view, the diagram is not painted while its store has a transaction open: the last picture stays until the commit repaints.
+                if (!diagram.Store.TransactionManager.InTransaction)
+                {
+                    origin = new PointD(Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.X).DefaultIfEmpty(0).Min()), Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.Y).DefaultIfEmpty(0).Min()));
+                    picture?.Dispose();
+                    picture = diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize);
+                }
                 if (AutoScrollMinSize != picture.Size)
                     AutoScrollMinSize = picture.Size;
                 e.Graphics.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
@@ -212,7 +217,13 @@ namespace Microsoft.VisualStudio.Modeling.Shell
                 return;
             PointD point = ToDiagram(e.Location);
             DiagramItem item = HitTest(point);
-            View.Selection.Set(item);
+            bool selected = View.Selection.Any(i => i.Shape == item.Shape);
+            if (item.Shape is Diagram || View.Selection.PrimaryItem?.Shape is Diagram || ModifierKeys == Keys.None && !(selected && e.Button == MouseButtons.Right))
+                View.Selection.Set(item);
+            else if (!selected)
+                View.Selection.Add(item);
+            else if (ModifierKeys == Keys.Control)
+                View.Selection.RemoveAll(i => i.Shape == item.Shape);
             item.Shape.OnMouseDown(new DiagramMouseEventArgs(Client, item, point, e.Button, e.Clicks));
             if (e.Button == MouseButtons.Right)
             {
@@ -284,8 +295,9 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            if (e.KeyCode == Keys.Delete)
-                (docView.Service(typeof(IMenuCommandService)) as IMenuCommandService)?.GlobalInvoke(StandardCommands.Delete);
+            MenuCommand delete = e.KeyCode == Keys.Delete ? (docView.Service(typeof(IMenuCommandService)) as IMenuCommandService)?.FindCommand(StandardCommands.Delete) : null;
+            if (delete != null && (delete.OleStatus & 2) != 0)   // OLECMDF_ENABLED: the status handler runs first, as in Visual Studio
+                delete.Invoke();
         }
 
         protected override void OnDragOver(DragEventArgs e)

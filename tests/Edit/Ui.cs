@@ -107,6 +107,8 @@ namespace BPMNDesigner.Tests.Edit
             Timer timer = Answer<Form>(form =>
             {
                 shown = true;
+                foreach (Control behind in Application.OpenForms.Cast<Form>().ToArray().SelectMany(All))
+                    behind.Refresh();   // the windows behind the message repaint, as on screen
                 All(form).OfType<Button>().First().PerformClick();
             }, caption);
             return () =>

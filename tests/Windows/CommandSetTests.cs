@@ -129,6 +129,8 @@ namespace BPMNDesigner.Tests.Windows
                 TeldeRaDiagram child = DesignerHost.DiagramOf(host.Open(Path.Combine(Path.GetDirectoryName(path), "Sub-Processes", "5-Revision.pbpx")));
                 Select(child, child.AllShapes.OfType<InputEntityShape>().Single());
                 Assert.False(Run(host, StandardCommands.Delete.Guid, StandardCommands.Delete.ID));
+                BPMNDesigner.Tests.BusinessRules.Ui.Raise(child.ActiveDiagramView.Control, "KeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Single(child.AllShapes.OfType<InputEntityShape>());
             }
         }
     }
