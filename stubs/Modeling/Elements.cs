@@ -92,12 +92,11 @@ namespace Microsoft.VisualStudio.Modeling
                 {
                     DomainRelationshipInfo rel = self.GetDomainRelationship();
                     for (int i = 0; i < 2; i++)
-                    {
-                        ModelElement player = self.players[i];
-                        if (player == null) continue;
-                        self.Detach(i);
-                        if (rel != null && rel.DomainRoles.Count > i && rel.DomainRoles[i].PropagatesDelete) propagate.Add(player);
-                    }
+                        if (self.players[i] != null && rel != null && rel.DomainRoles.Count > i && rel.DomainRoles[i].PropagatesDelete) propagate.Add(self.players[i]);
+                    // The players deleted with the link still reach each other through it in their OnDeleting, as in the SDK.
+                    foreach (ModelElement p in propagate) p.DeleteCore();
+                    self.Detach(0);
+                    self.Detach(1);
                 }
                 if (!(this is Moniker))
                 {
@@ -105,7 +104,6 @@ namespace Microsoft.VisualStudio.Modeling
                     Store.TransactionManager.Record(() => { Store.ElementDirectory.Add(this); IsDeleted = false; });
                 }
                 IsDeleted = true;
-                foreach (ModelElement p in propagate) p.DeleteCore();
             }
             finally { IsDeleting = false; }
             OnDeleted();

@@ -67,15 +67,14 @@ namespace BPMNDesigner.Tests.Windows
                 Assert.False(File.Exists(child));
                 Assert.Equal("Revisar", Load(renamed).Name);
 
-                ShapeElement shape = PresentationViewsSubject.GetPresentation(subprocess).OfType<SubprocessShape>().Single();
+                // The Delete command deletes the selected shape's element; the shape goes with it.
                 Ui.Answer(DialogResult.No);
                 using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
-                    Assert.Throws<InvalidOperationException>(() => shape.Delete());
+                    Assert.Throws<InvalidOperationException>(() => subprocess.Delete());
                 Assert.True(File.Exists(renamed));
                 Ui.Answer(DialogResult.Yes);
                 using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
                 {
-                    shape.Delete();
                     subprocess.Delete();
                     tx.Commit();
                 }
