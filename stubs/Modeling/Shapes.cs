@@ -558,7 +558,8 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 
         public override SizeD DefaultSize => new SizeD(11, 8.5);
         public string Name { get; set; } = string.Empty;
-        public bool ShowGrid { get; set; } = true;
+        private bool showGrid = true;
+        public bool ShowGrid { get => showGrid; set { showGrid = value; Invalidate(); } }
         public bool SnapToGrid { get; set; } = true;
         public double GridSize { get; set; } = 0.125;
         public virtual bool HasSwimlanes => false;
