@@ -29,6 +29,7 @@ namespace VisualStudioHost
         private readonly EditorRegistry editors = new EditorRegistry();
         private readonly CommandTable commands;
         private readonly SolutionExplorer explorer;
+        private readonly Dictionary<Guid, TabControl> toolWindowGroups = new Dictionary<Guid, TabControl>();
 
         public Host(MainForm form)
         {
@@ -349,6 +350,18 @@ namespace VisualStudioHost
         {
             if (frame != null && frame.HostDocument != null)
                 Selection.DocumentFrame = frame;
+        }
+
+        /// <summary>The tab group a tool window shows in: as in Visual Studio, that of the window its ProvideToolWindow names (a group of its own for a window the host lacks, such as Output), so showing it brings it to the top of that group only.</summary>
+        public TabControl ToolWindowGroup(Guid slot)
+        {
+            string window = packages.SelectMany(p => p.GetType().GetCustomAttributes(typeof(ProvideToolWindowAttribute), true).Cast<ProvideToolWindowAttribute>()).FirstOrDefault(a => a.ToolType.GUID == slot)?.Window;
+            TabControl group;
+            if (window == null)
+                return Form.ToolWindows;
+            if (!toolWindowGroups.TryGetValue(new Guid(window), out group))
+                toolWindowGroups[new Guid(window)] = group = FindFrame(new Guid(window))?.Control.Parent?.Parent as TabControl ?? Form.AddToolWindowGroup();
+            return group;
         }
 
         public Frame AddFrame(Frame frame)

@@ -44,6 +44,16 @@ namespace VisualStudioHost
 
         public ListBox ToolboxList { get; }
 
+        /// <summary>A further tool window tab group, below the others on the left.</summary>
+        public TabControl AddToolWindowGroup()
+        {
+            TabControl group = new TabControl { Dock = DockStyle.Bottom, Height = 200 };
+            ToolWindows.Parent.Controls.Add(new Splitter { Dock = DockStyle.Bottom });
+            ToolWindows.Parent.Controls.Add(group);
+            ToolWindows.BringToFront();
+            return group;
+        }
+
         public StatusStrip Status { get; }
     }
 }

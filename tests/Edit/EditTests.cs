@@ -129,6 +129,7 @@ namespace BPMNDesigner.Tests.Edit
                 Activities buy = session.Element<Activities>("Comprar");
                 session.Click(buy);
                 Control document = session.Host.Documentation.BraveniaDesignerDocument;
+                Assert.True(document.Visible);
                 Assert.Contains("4 - Comprar ( ACTIVITY )", Ui.Find<TabPage>(document, "tabDocument").Text);
                 Ui.Find<Control>(document, "rtxtDocumentation").Controls.OfType<RichTextBox>().Single().Text = "Compra al proveedor";
                 session.Click(session.Element<ConditionOR>("Aprobado"));
