@@ -73,7 +73,12 @@ namespace VisualStudioHost
             }
             if (page.Parent == null)
                 tabs.TabPages.Add(page);
-            tabs.SelectedTab = page;
+            // Visual Studio shows the active document when its window layout next runs: a document left for another and
+            // activated again within one handler (SaveStore's reopening of a sub-process, in a paint) is not hidden and repainted.
+            if (HostDocument != null && tabs.IsHandleCreated)
+                tabs.BeginInvoke((Action)(() => { if (host.Selection.DocumentFrame?.page?.Parent == tabs) tabs.SelectedTab = host.Selection.DocumentFrame.page; }));
+            else
+                tabs.SelectedTab = page;
             host.OnFrameActivated(this);
             return VSConstants.S_OK;
         }

@@ -53,9 +53,18 @@ namespace BPMNDesigner.Tests.Designer
             using (DesignerHost host = new DesignerHost())
             {
                 host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
-                string[] loaded = Snapshot(host.Open(path).Store);
+                host.Form.Show();
+                host.Open(Path.Combine(Path.GetDirectoryName(path), "Sub-Processes", "5-Revision.pbpx"));
+                Store store = host.Open(path).Store;
+                string[] loaded = Snapshot(store);
                 Assert.Equal(string.Join("\n", saved.Except(loaded)), string.Join("\n", loaded.Except(saved)));
                 Assert.Equal(saved.Length, loaded.Length);
+                // As the README starts it (the sub-process, then its process): drawn, then idle. Each paint of the process runs SaveStore.
+                int saves = 0;
+                store.TransactionManager.TransactionCommitted += (s, e) => { if (e.Transaction.Name == "SaveStore" && ++saves == 10) host.Form.Hide(); };
+                for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                    System.Windows.Forms.Application.DoEvents();
+                Assert.InRange(saves, 1, 3);
             }
         }
     }
