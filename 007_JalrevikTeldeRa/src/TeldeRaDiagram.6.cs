@@ -180,7 +180,9 @@ namespace Jalrevik.TeldeRa
                     oDefinition.JalrevikBPGraph = new JalrevikBPGraph();
                     oDefinition.JalrevikBPGraph.Nets = new JalrevikBPGraphNets();
                     Net oNet = oGraphParser.CreateNet(oModel.Name, 1);
-                    oNet.Entities = oGraphParser.GetEntities();
+                    // BPGraphSubprocessHelper passes a sub-process the parent's entities before and after it; saved on its own it
+                    // has none (0, as SubProcessInfo keeps a side without a neighbour).
+                    oNet.Entities = oGraphParser.GetEntities(0, 0, null);
                     oNet.LastEntityId = oGraphParser.LastIndexIdentity;
                     List<Net> lstNets = new List<Net> { oNet };
                     int iLastNetId = 1;

@@ -44,6 +44,12 @@ namespace BPMNDesigner.Tests.Designer
                 XmlNode net = scheme.SelectSingleNode("/BPDefinition/JalrevikBPGraph/Nets/Net");
                 Assert.Equal(store.ElementDirectory.FindElements<ElementLink>().Count(l => l is ConditionsReferencesActivities || l is ActivitiesReferencesConditions || l is StartEventReferencesActivities || l is ConditionsReferencesEndEvents || l is ConditionsReferencesSubproConditions || l is SubprocessReferencesConditions),
                     net.SelectNodes("Entities/Entity/OutLinks/Link").Count);
+                // The sub-process's own net: its input, activity, output and pool, with the input -> activity -> output links.
+                TeldeRaDocData subprocess = host.Open(Path.Combine(Path.GetDirectoryName(path), "Sub-Processes", "5-Revision.pbpx"));
+                Assert.True(new ValidationController().Validate(subprocess.Store, ValidationCategories.Save));
+                scheme.LoadXml(((DesignerModel)subprocess.RootElement).PBPScheme);
+                Assert.Equal(4, scheme.SelectNodes("/BPDefinition/JalrevikBPGraph/Nets/Net/Entities/Entity").Count);
+                Assert.Equal(2, scheme.SelectNodes("/BPDefinition/JalrevikBPGraph/Nets/Net/Entities/Entity/OutLinks/Link").Count);
             }
         }
     }
