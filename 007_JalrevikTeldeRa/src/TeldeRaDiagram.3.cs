@@ -189,6 +189,10 @@ namespace Jalrevik.TeldeRa
                                 if (projectItem != null)
                                 {
                                     string szSubProcessName = projectItem.Properties.Item("FullPath").Value.ToString();
+                                    // The open editor's changes are written first, so that the file
+                                    // loaded below, and saved again after the walk, holds them.
+                                    if (projectItem.get_IsOpen(EnvDTE.Constants.vsViewKindPrimary) && !projectItem.Document.Saved)
+                                        projectItem.Document.Save();
 
                                     // The subprocess is loaded into a new Store of its own,
                                     // separate from this diagram's Store. Its elements are changed
@@ -589,6 +593,10 @@ namespace Jalrevik.TeldeRa
                                 if (projectItem != null)
                                 {
                                     string szSubProcessName = projectItem.Properties.Item("FullPath").Value.ToString();
+                                    // The open editor's changes are written first, so that the file
+                                    // loaded below, and saved again after the walk, holds them.
+                                    if (projectItem.get_IsOpen(EnvDTE.Constants.vsViewKindPrimary) && !projectItem.Document.Saved)
+                                        projectItem.Document.Save();
 
                                     // Nested subprocesses each get their own Store, loaded from
                                     // their own .pbpx file.

@@ -127,8 +127,9 @@ namespace VisualStudioHost
 
         public int SaveDocuments(uint grfSaveOpts, IVsHierarchy pHier, uint itemid, uint docCookie)
         {
+            // A document closed by the save of another (SaveStore closes and reopens an open sub-process) is not saved.
             foreach (HostDocument document in documents.ToArray())
-                if ((docCookie == 0 || document.Cookie == docCookie) && (pHier == null || document.Hierarchy == pHier)
+                if (documents.Contains(document) && (docCookie == 0 || document.Cookie == docCookie) && (pHier == null || document.Hierarchy == pHier)
                     && (!document.Saved || (grfSaveOpts & (uint)__VSRDTSAVEOPTIONS.RDTSAVEOPT_ForceSave) != 0))
                     document.Save();
             return VSConstants.S_OK;

@@ -119,6 +119,8 @@ namespace BPMNDesigner.Tests.Xpdl
                 set("m_oListArt", new List<AttributesAttribute>());
                 set("m_GuidsChanges", new Dictionary<string, string>());
                 commandSet.GetType().GetMethod("ProcesarArchivo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(commandSet, new object[] { Path.Combine(output, "Proceso"), project, "Proceso.xpdl", log, null });
+                // ... and its forced save of every open document.
+                host.Host.DocumentTable.SaveDocuments((uint)Microsoft.VisualStudio.Shell.Interop.__VSRDTSAVEOPTIONS.RDTSAVEOPT_ForceSave, null, 0, 0);
 
                 Assert.Equal(process, Summary(((ModelingDocData)host.Host.DocumentTable.Find(Path.Combine(project, "BusinessProcess1.pbpx")).DocData).Store));
                 Assert.Equal(subprocess, Summary(((ModelingDocData)host.Host.DocumentTable.Find(Path.Combine(project, "Sub-Processes", "5-Revision.pbpx")).DocData).Store));
