@@ -69,6 +69,9 @@ namespace VisualStudioHost
                     return VSConstants.S_OK;
                 page = new TabPage(Caption);
                 Control.Dock = System.Windows.Forms.DockStyle.Fill;
+                // Visual Studio creates and shows a tool window's pane (its Load) when the frame is first shown, whichever tab is in front.
+                if (HostDocument == null)
+                    Control.CreateControl();
                 page.Controls.Add(Control);
             }
             if (page.Parent == null)

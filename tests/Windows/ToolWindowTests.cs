@@ -87,15 +87,21 @@ namespace BPMNDesigner.Tests.Windows
                 TeldeRaDiagram diagram = CommandSetTests.OpenProcess(host, out path);
                 ShapeElement first = CommandSetTests.ShapeOf(diagram, "Registrar pedido"), second = CommandSetTests.ShapeOf(diagram, "Comprar");
                 Control editor = ((WinDocumentation)host.Host.Dte.Windows.Item("Documentación").Object).BraveniaDesignerDocument;
-                host.Form.Show();
-                Application.DoEvents();
-                host.Form.ToolWindows.SelectedTab = (TabPage)editor.Parent;
                 Click(diagram, first);
                 ((BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single()).SetNormalText("Registrar el pedido");
                 ((BraveniaTextCorrector)editor.Controls.Find("rtxtdocumentationENG", true).Single()).SetNormalText("Register the order");
                 Click(diagram, second);
                 string documentation = ((Activities)first.ModelElement).Documentation;
                 Assert.Matches("^<Description><Languages><Language>.*Spanish.*Registrar el pedido.*</Language><Language>.*English.*Register the order.*</Language></Languages></Description>$", documentation.Replace("\r", "").Replace("\n", "").Replace("\t", ""));
+                Click(diagram, first);
+                using (BusinessRules.Ui ui = new BusinessRules.Ui())
+                {
+                    ui.Answer(DialogResult.OK);
+                    host.Form.Show();
+                    Application.DoEvents();
+                    host.Form.ToolWindows.SelectedTab = (TabPage)editor.Parent;
+                    Assert.Empty(ui.Messages);
+                }
                 Click(diagram, first);
                 Assert.Contains("Registrar el pedido", ((BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single()).GetText());
 
