@@ -62,7 +62,7 @@ namespace VisualStudioHost
 
         public int Show()
         {
-            System.Windows.Forms.TabControl tabs = HostDocument != null ? host.Form.Documents : host.ToolWindowGroup(Slot);
+            System.Windows.Forms.TabControl tabs = HostDocument != null ? host.Form.Documents : page?.Parent as System.Windows.Forms.TabControl ?? host.ToolWindowGroup(Slot);
             if (page == null)
             {
                 if (Control.Parent != null)
