@@ -103,9 +103,9 @@ namespace BPMNDesigner.Tests.Windows
                     Assert.Empty(ui.Messages);
                 }
                 Click(diagram, first);
-                Assert.Contains("Registrar el pedido", ((BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single()).GetText());
-
                 BraveniaTextCorrector spanish = (BraveniaTextCorrector)editor.Controls.Find("rtxtDocumentation", true).Single();
+                Assert.Contains("Registrar el pedido", spanish.GetText());
+
                 spanish.SetNormalText(BraveniaTextCorrectorTests.Sentence);
                 BraveniaTextCorrectorTests.AssertStopsAtTheMisspeltWords(BraveniaTextCorrectorTests.Walk(spanish, () => Press(editor, "toolStripButton1"), "Ignorar."));
             }
