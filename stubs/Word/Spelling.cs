@@ -54,11 +54,12 @@ namespace Microsoft.Office.Interop.Word
             return Dictionaries.Any(d => d.Check(word));
         }
 
-        // Hunspell's suggestions, Spanish first, then English.
+        // Hunspell's suggestions, Spanish first, then English; as Word does for a range, each keeps the signs round the word ("¡Proseso" gives "¡Proceso").
         internal static IEnumerable<string> Suggest(string word)
         {
-            word = Clean(word);
-            return Dictionaries.SelectMany(d => d.Suggest(word)).Distinct().Take(8).ToList();
+            string clean = Clean(word);
+            string before = word.Substring(0, word.IndexOf(clean, System.StringComparison.Ordinal)), after = word.Substring(before.Length + clean.Length);
+            return Dictionaries.SelectMany(d => d.Suggest(clean)).Distinct().Take(8).Select(s => before + s + after).ToList();
         }
     }
 }

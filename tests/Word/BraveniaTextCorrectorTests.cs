@@ -32,6 +32,11 @@ namespace BPMNDesigner.Tests.Word
                 Assert.Contains("proceso", stops.Single());
                 Assert.Equal("un proceso nuevo", corrector.GetText());
 
+                // The opening sign is selected with the word and kept by the suggestion that replaces it.
+                corrector.SetNormalText("¡Proseso terminado!");
+                Assert.Contains("¡Proceso", Walk(corrector, () => corrector.CheckSpellingSuggestAll(), "¡Proceso").Single());
+                Assert.Equal("¡Proceso terminado!", corrector.GetText());
+
                 // Conjugated and accented words are known; only the two misspelt ones are marked, and Spanish suggestions come first.
                 corrector.SetNormalText(Sentence);
                 Assert.False(corrector.CheckSpelling());
