@@ -54,7 +54,7 @@ namespace Microsoft.Office.Interop.Word
             return Dictionaries.Any(d => d.Check(word));
         }
 
-        // Hunspell's suggestions, Spanish first, then English; as Word does for a range, each keeps the signs round the word ("¡Proseso" gives "¡Proceso").
+        // Hunspell's suggestions, Spanish first, then English; each keeps the signs round the word ("¡Proseso" gives "¡Proceso"), so that it replaces the whole selection.
         internal static IEnumerable<string> Suggest(string word)
         {
             string clean = Clean(word);
