@@ -30,6 +30,7 @@ namespace VisualStudioHost
         private readonly CommandTable commands;
         private readonly SolutionExplorer explorer;
         private readonly Dictionary<Guid, TabControl> toolWindowGroups = new Dictionary<Guid, TabControl>();
+        private string packagesFolder = "";
 
         public Host(MainForm form)
         {
@@ -122,7 +123,7 @@ namespace VisualStudioHost
 
         private void LoadPackages()
         {
-            string folder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["PackagesToLoad"] ?? "PackagesToLoad"));
+            string folder = packagesFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["PackagesToLoad"] ?? "PackagesToLoad"));
             string path = Path.Combine(folder, "BPMNDesignerPackages.dll");
             if (!File.Exists(path))
             {
@@ -259,12 +260,23 @@ namespace VisualStudioHost
 
         private void NewProject()
         {
-            string folder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            OpenProject(ExpandProjectTemplate(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments)));
+        }
+
+        /// <summary>
+        /// Expands the designer's project template (Templates/Project beside BPMNDesignerPackages.dll) into a new folder
+        /// Proyecto&lt;n&gt; under folder, as Visual Studio's New Project does, the .pbdproj taking the project's name; returns that .pbdproj.
+        /// </summary>
+        public string ExpandProjectTemplate(string folder)
+        {
             int number = 1;
             while (Directory.Exists(Path.Combine(folder, "Proyecto" + number)))
                 number++;
             string name = "Proyecto" + number;
-            OpenProject(Path.Combine(Directory.CreateDirectory(Path.Combine(folder, name)).FullName, name + ".pbdproj"));
+            string project = Directory.CreateDirectory(Path.Combine(folder, name)).FullName;
+            foreach (string file in Directory.GetFiles(Path.Combine(packagesFolder, "Templates", "Project")))
+                File.Copy(file, Path.Combine(project, file.EndsWith(".pbdproj", StringComparison.OrdinalIgnoreCase) ? name + ".pbdproj" : Path.GetFileName(file)));
+            return Path.Combine(project, name + ".pbdproj");
         }
 
         public void OpenProject(string path)

@@ -11,15 +11,16 @@ using Microsoft.VisualStudio.Modeling.Diagrams;
 
 namespace BPMNDesigner.Tests.Edit
 {
-    /// <summary>The host stand-in showing the test process (tests/Designer/Data/Proceso.pbpx) in its diagram view, driven with the mouse.</summary>
+    /// <summary>The host stand-in showing the test process (tests/Designer/Data/Proceso.pbpx), or the process of a new project, in its diagram view, driven with the mouse.</summary>
     internal sealed class EditSession : IDisposable
     {
-        public EditSession()
+        public EditSession(bool newProject = false)
         {
             Host = new DesignerHost();
             Host.Form.Show();
-            string path = DesignerHost.CopyProcess();
-            Host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
+            string path = newProject ? Path.Combine(Path.GetDirectoryName(Host.NewProject()), "BusinessProcess1.pbpx") : DesignerHost.CopyProcess();
+            if (!newProject)
+                Host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
             DocData = Host.Open(path);
             Surface = Host.Host.Frames.Single(f => f.HostDocument != null).Control;
             Application.DoEvents();

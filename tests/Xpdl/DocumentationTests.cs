@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using BPMNDesigner.Tests.Designer;
+using BPMNDesigner.Tests.Edit;
 using BPMNDesignerPackages;
 using Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling;
@@ -20,14 +21,24 @@ namespace BPMNDesigner.Tests.Xpdl
         [Fact]
         public void CreateDocumentationWritesCoverSectionPerProcessAndTableOfContents()
         {
-            // The test project (process and sub-process) saved by the designer: definition and diagram images.
+            // A new project (File.NewProject) with an activity dropped on its process and a sub-process quick-added from it, saved by the designer: definition and diagram images.
             string path;
-            using (DesignerHost host = new DesignerHost())
+            string activity, subprocess;
+            using (EditSession session = new EditSession(true))
             {
-                TeldeRaDiagram diagram = BPMNDesigner.Tests.Windows.CommandSetTests.OpenProcess(host, out path);
+                DesignerHost host = session.Host;
+                path = session.DocData.FileName;
+                TeldeRaDiagram diagram = session.Diagram;
+                session.SelectTool("Actividad");
+                Ui.Click(session.Surface, new System.Drawing.Point(192, 38));
+                session.Surface.Refresh();
+                Activities dropped = session.Store.ElementDirectory.FindElements<Activities>().Single();
+                Ui.ClickItem(session.OpenQuickAddMenu(dropped), "Sub-Process");
+                activity = dropped.Identity + " - " + dropped.Name;
+                subprocess = session.Store.ElementDirectory.FindElements<Subprocess>().Single().Name;
                 diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize).Dispose();
                 // A profile (named after the pool) with an activity, as the diagram's "new profile" command adds it.
-                BPMNDesigner.Tests.Windows.CommandSetTests.Select(diagram, BPMNDesigner.Tests.Windows.CommandSetTests.ShapeOf(diagram, "Registrar pedido"));
+                BPMNDesigner.Tests.Windows.CommandSetTests.Select(diagram, session.ShapeOf(dropped));
                 host.FindCommand(new Guid("EC120F9A-9E7F-469d-8D61-F4E2A97E5750"), 0x850).Invoke();
                 using (Transaction transaction = diagram.Store.TransactionManager.BeginTransaction("documentation"))
                 {
@@ -61,15 +72,19 @@ namespace BPMNDesigner.Tests.Xpdl
             {
                 Body body = document.MainDocumentPart.Document.Body;
                 string[] texts = body.Elements<Paragraph>().Select(p => p.InnerText).ToArray();
-                Assert.Equal("Proceso", texts[0]);
+                // The process takes its project's name.
+                Assert.Equal("Proyecto1", texts[0]);
                 Assert.Contains("Autor: Jalrevik Designer 6.0 SAVIA", texts);
+                // The sub-process (made from the same blank model as the process) under "Redes", in its own section and in the process's Subprocesos table.
+                Assert.Contains("- Proyecto1\n- " + subprocess + "\n", texts);
                 string[] headings = body.Elements<Paragraph>().Where(p => p.ParagraphProperties?.ParagraphStyleId?.Val == "Heading1").Select(p => p.InnerText).ToArray();
-                Assert.Contains("Subproceso: \"Revision\"", headings);
+                Assert.Contains("Subproceso: \"" + subprocess + "\"", headings);
                 Assert.Equal(headings, body.Elements<Paragraph>().Where(p => p.ParagraphProperties?.ParagraphStyleId?.Val == "TOC1").Select(p => p.InnerText));
-                Assert.Contains(body.Descendants<TableCell>(), c => c.InnerText == "Revisar");
+                Assert.Contains(body.Descendants<TableRow>(), r => r.Elements<TableCell>().Last().InnerText == subprocess);
                 // "Perfiles y conectores": the profile's table lists its activity.
                 Table profile = body.Descendants<Table>().Single(t => t.Elements<TableRow>().First().InnerText == "ActividadFunciones");
-                Assert.Contains(profile.Elements<TableRow>(), r => r.InnerText.StartsWith("2 - Registrar pedido"));
+                Assert.Contains(profile.Elements<TableRow>(), r => r.InnerText.StartsWith(activity));
+                // The process's and the sub-process's diagram images.
                 Assert.Equal(2, document.MainDocumentPart.ImageParts.Count());
             }
         }

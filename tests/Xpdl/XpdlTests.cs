@@ -98,16 +98,12 @@ namespace BPMNDesigner.Tests.Xpdl
             Assert.True(File.Exists(Path.Combine(output, "Proceso", "Proceso.xpdl")));
             Assert.True(File.Exists(Path.Combine(output, "Proceso", "Sub-Processes", "5-Revision.xpdl")));
 
-            // The new project as the project factory leaves it behind its licence check: one empty process.
-            string project = Path.Combine(folder, "Nuevo");
-            Directory.CreateDirectory(project);
-            File.WriteAllText(Path.Combine(project, "Nuevo.pbdproj"), "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"><ItemGroup><Content Include=\"BusinessProcess1.pbpx\" /></ItemGroup></Project>");
-            File.WriteAllText(Path.Combine(project, "BusinessProcess1.pbpx"), "<designerModel dslVersion=\"1.0.0.0\" Id=\"" + Guid.NewGuid() + "\" xmlns=\"http://schemas.microsoft.com/dsltools/TeldeRa\"><pools><pools Id=\"" + Guid.NewGuid() + "\" /></pools></designerModel>");
             using (DesignerHost host = new DesignerHost())
             using (frmImportXpdl log = new frmImportXpdl())
             using (AnswerDialogs(""))
             {
-                host.AddProject(Path.Combine(project, "Nuevo.pbdproj"));
+                // The new project as File.NewProject leaves it behind the project factory's licence check: one empty process.
+                string project = Path.GetDirectoryName(host.NewProject());
                 host.Open(Path.Combine(project, "BusinessProcess1.pbpx"));
                 log.Show();
                 // What the import command does once File.NewProject has left the new project open.
