@@ -90,7 +90,7 @@ namespace BPMNDesigner.Tests.BusinessRules
         }
 
         [Fact]
-        public void RuleWithTwoConditionsAndResult_IsAddedEditedAndDeleted()
+        public void RuleWithTwoConditionsAndResult_AfterADeletedCondition_IsAddedEditedAndDeleted()
         {
             m_oUi.On<frmBusinessRule>(f =>
             {
@@ -103,6 +103,14 @@ namespace BPMNDesigner.Tests.BusinessRules
                 Ui.Click(f, "btnAddCondition");
                 Ui.Get<ComboBox>(f, "cboCondicion1").SelectedItem = "OR";
                 oAtr.SelectedIndex = oAtr.FindStringExact("Pais");
+                Ui.Get<ComboBox>(f, "cbovalor11").SelectedItem = "ES";
+                Ui.Click(f, "btnAddCondition");
+                Ui.Raise(Ui.Get<DataGridView>(f, "gridRules11"), "CellClick", new DataGridViewCellEventArgs(0, 1));
+            });
+            m_oUi.Answer(DialogResult.Yes);
+            m_oUi.On<frmBusinessRule>(f =>
+            {
+                Ui.Get<ComboBox>(f, "cboCondicion1").SelectedItem = "OR";
                 Ui.Get<ComboBox>(f, "cbovalor11").SelectedItem = "AR";
                 Ui.Click(f, "btnAddCondition");
                 Ui.Get<ComboBox>(f, "cboResultado").SelectedIndex = 1;
@@ -135,7 +143,7 @@ namespace BPMNDesigner.Tests.BusinessRules
             Select("dgrRules", "Prueba");
             Ui.Click(m_oMain, "btnDeleteRule");
             Assert.Null(Row("dgrRules", "Prueba"));
-            Assert.Equal(new[] { Spa("IDS_MSG6"), Spa("IDS_MSG6"), Spa("IDS_MSG12"), Spa("IDS_MSG2") }, m_oUi.Messages);
+            Assert.Equal(new[] { Spa("IDS_CONFIRM4"), Spa("IDS_MSG6"), Spa("IDS_MSG6"), Spa("IDS_MSG12"), Spa("IDS_MSG2") }, m_oUi.Messages);
             Done();
         }
 
@@ -178,18 +186,25 @@ namespace BPMNDesigner.Tests.BusinessRules
         }
 
         [Fact]
-        public void AttributeTypeWithTwoValues_IsAddedEditedAndDeleted()
+        public void AttributeTypeWithTwoValues_AfterADeletedValue_IsAddedEditedAndDeleted()
         {
             m_oUi.On<frmTypeAttribute>(f =>
             {
                 Ui.Get<TextBox>(f, "txtTypeAttrName").Text = "Segmento";
                 Ui.Get<ComboBox>(f, "cboTypes").SelectedIndex = 1;
                 Ui.Get<RadioButton>(f, "rbList").Checked = true;
-                foreach (string szValue in new[] { "Alto", "Bajo" })
+                foreach (string szValue in new[] { "Alto", "Medio" })
                 {
                     Ui.Get<TextBox>(f, "txtValueName").Text = szValue;
                     Ui.Click(f, "btnAddValue");
                 }
+                Ui.Raise(Ui.Get<DataGridView>(f, "grdValues"), "CellClick", new DataGridViewCellEventArgs(0, 1));
+            });
+            m_oUi.Answer(DialogResult.Yes);
+            m_oUi.On<frmTypeAttribute>(f =>
+            {
+                Ui.Get<TextBox>(f, "txtValueName").Text = "Bajo";
+                Ui.Click(f, "btnAddValue");
                 Ui.Click(f, "btnSave_Attribute");
             });
             m_oUi.Answer(DialogResult.OK);
@@ -213,7 +228,7 @@ namespace BPMNDesigner.Tests.BusinessRules
             Select("grdTypesAttributes", "Segmento");
             Ui.Click(m_oMain, "btnDeleteAttribute");
             Assert.Null(Row("grdTypesAttributes", "Segmento"));
-            Assert.Equal(new[] { Spa("IDS_MSG17"), Spa("IDS_MSG17"), Spa("IDS_CONFIRM2") }, m_oUi.Messages);
+            Assert.Equal(new[] { Spa("IDS_CONFIRM3"), Spa("IDS_MSG17"), Spa("IDS_MSG17"), Spa("IDS_CONFIRM2") }, m_oUi.Messages);
             Done();
         }
 

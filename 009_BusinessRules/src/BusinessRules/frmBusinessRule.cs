@@ -1041,7 +1041,7 @@ namespace BusinessRules
                 {
                     if (MessageBox.Show(m_oResmng.GetString("IDS_CONFIRM4"), m_oResmng.GetString("IDS_TITLE1"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        gridRules11.Rows.RemoveAt(e.RowIndex);
+                        ((DataRowView)gridRules11.Rows[e.RowIndex].DataBoundItem).Delete();
                         CheckFirstCondition();
                         m_bChangesInConditions = true;
                     }

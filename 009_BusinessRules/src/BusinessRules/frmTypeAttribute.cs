@@ -905,7 +905,7 @@ namespace BusinessRules
                     {
                     }
                     AgregarAccion(liCode, "D");
-                    grdValues.Rows.RemoveAt(e.RowIndex);
+                    ((DataRowView)grdValues.Rows[e.RowIndex].DataBoundItem).Delete();
                     VerifyCheckFree();
                 }
             }
