@@ -864,6 +864,9 @@ namespace BusinessRules
                 this.grdTypesAttributes.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
                 Traducciones();
+                // Mono binds a grid again, with new columns, when its tab is first shown.
+                this.grdTypesRules.DataBindingComplete += delegate { FormatDgrRulesTypes(); };
+                this.grdTypesAttributes.DataBindingComplete += delegate { FormatDgrTypesAttributes(); };
 
 
                 // The client is static and shared by every instance. It must exist before
