@@ -52,8 +52,9 @@ namespace Jalrevik.TeldeRa
 
         private void frmImportXpdl_Load(object sender, EventArgs e)
         {
-            // A width of -2 sizes the column to fit its header text.
-            lstViewResultado.Columns.Add(global::TeldeRa.ResourceDSL.zDetalle, -2, HorizontalAlignment.Left);
+            // The single column spans the window (the list fills it; room is left for its border and scroll bar), so
+            // each step's text shows whole: -2, which .NET stretches to the list's edge, fits only the header under Mono.
+            lstViewResultado.Columns.Add(global::TeldeRa.ResourceDSL.zDetalle, ClientSize.Width - 2 * SystemInformation.VerticalScrollBarWidth, HorizontalAlignment.Left);
         }
 
         private void lstViewResultado_KeyDown(object sender, KeyEventArgs e)
