@@ -17,10 +17,14 @@ namespace Jalrevik.TeldeRa
         /// Writes in each element the links it starts (NextId) and ends (PreviousId), as
         /// "Kind|IdActPetri|Guid|LinkIdSttPetri|IdSttPetri|IdActPetri" entries joined by '^'
         /// (the graph parser reads a condition's id from the last field). A link without its
-        /// Petri state id gets the next one, as ClearRelationshiop does for the elements.
+        /// Petri state id gets the next one, as ClearRelationshiop does for the elements. The input
+        /// and output entities, which ClearRelationshiop leaves, are cleared first, so that only
+        /// the links that exist are kept.
         /// </summary>
         private void SetNextAndPreviousIds()
         {
+            foreach (DesignerBPMNElement oEntity in this.Store.ElementDirectory.FindElements<InputEntity>().Concat<DesignerBPMNElement>(this.Store.ElementDirectory.FindElements<OutputEntity>()))
+                oEntity.NextId = oEntity.PreviousId = "";
             foreach (ElementLink oLink in this.Store.ElementDirectory.FindElements<ElementLink>(true))
             {
                 ModelElement oSource = DomainRoleInfo.GetSourceRolePlayer(oLink);

@@ -50,6 +50,25 @@ namespace BPMNDesigner.Tests.Designer
                 scheme.LoadXml(((DesignerModel)subprocess.RootElement).PBPScheme);
                 Assert.Equal(4, scheme.SelectNodes("/BPDefinition/JalrevikBPGraph/Nets/Net/Entities/Entity").Count);
                 Assert.Equal(2, scheme.SelectNodes("/BPDefinition/JalrevikBPGraph/Nets/Net/Entities/Entity/OutLinks/Link").Count);
+                // Edited (the activity between input and output replaced by another) and saved again: the input's links name the new one only.
+                InputEntity input = subprocess.Store.ElementDirectory.FindElements<InputEntity>().Single();
+                host.Documentation.TaskTypeSelected = "Actividad"; // the toolbox item the shape is made for
+                Activities check;
+                using (Transaction transaction = subprocess.Store.TransactionManager.BeginTransaction("edit"))
+                {
+                    subprocess.Store.ElementDirectory.FindElements<Activities>().Single().Delete();
+                    check = new Activities(subprocess.Store) { Name = "Comprobar", IdActPetri = 56 };
+                    input.Pools.DesignerBPMNElements.Add(check);
+                    input.Activities = check;
+                    check.OutputEntity = subprocess.Store.ElementDirectory.FindElements<OutputEntity>().Single();
+                    transaction.Commit();
+                }
+                host.Host.DocumentTable.Find(subprocess.FileName).Save();
+                Assert.Null(subprocess.Store.TransactionManager.CurrentTransaction);
+                Assert.Equal(new[] { "Activities|56|" + check.Id }, input.NextId.Split('^').Select(l => string.Join("|", l.Split('|').Take(3))));
+                Assert.Contains("Comprobar", File.ReadAllText(subprocess.FileName));
+                scheme.LoadXml(((DesignerModel)subprocess.RootElement).PBPScheme);
+                Assert.NotNull(scheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[ActId='56']"));
             }
         }
     }

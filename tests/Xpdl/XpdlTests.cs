@@ -91,6 +91,7 @@ namespace BPMNDesigner.Tests.Xpdl
                 host.AddProject(Path.Combine(folder, "Proceso.pbdproj"));
                 process = Summary(host.Open(Path.Combine(folder, "Proceso.pbpx")).Store);
                 subprocess = Summary(host.Open(Path.Combine(folder, "Sub-Processes", "5-Revision.pbpx")).Store);
+                host.Host.DocumentTable.Find(Path.Combine(folder, "Sub-Processes", "5-Revision.pbpx")).Save(); // its input's links go into the export
                 host.Open(Path.Combine(folder, "Proceso.pbpx"));
                 using (AnswerDialogs(Path.Combine(output, "Proceso.xpdl")))
                     host.FindCommand(new Guid("93729CA4-F36F-4D5B-825C-2514F0086557"), 24745).Invoke();
