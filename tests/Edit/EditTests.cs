@@ -3,10 +3,12 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using BPMNDesignerPackages;
 using Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
+using Microsoft.VisualStudio.Modeling.Validation;
 using Xunit;
 
 namespace BPMNDesigner.Tests.Edit
@@ -58,12 +60,32 @@ namespace BPMNDesigner.Tests.Edit
                     Ui.Field<TextBox>(form, "Nombre").Text = "Comprar material";
                     Ui.Field<TextBox>(form, "Descripción").Text = "Pedido al proveedor";
                     Ui.Field<ComboBox>(form, "Tipo").SelectedIndex = 1;
+                    Ui.Field<TextBox>(form, "Vencimiento").Text = "tres";
+                    Ui.Answer(DialogResult.OK); // "El vencimiento y su unidad deben ser números."
+                    ((Button)form.AcceptButton).PerformClick();
+                    Ui.Field<TextBox>(form, "Vencimiento").Text = "3";
+                    Ui.Field<TextBox>(form, "Unidad de vencimiento").Text = "2";
+                    Ui.Field<TextBox>(form, "Instrucciones").Text = "Pedir tres presupuestos";
                     ((Button)form.AcceptButton).PerformClick();
                 });
                 session.Click(buy, true);
                 Assert.Equal("Comprar material", buy.Name);
                 Assert.Contains("Pedido al proveedor", buy.Description);
                 Assert.Equal(ActivityType.Automatic, buy.Type);
+                // Due time and instructions save, in the process's engine definition.
+                Assert.True(new ValidationController().Validate(session.Store, ValidationCategories.Save));
+                XmlDocument scheme = new XmlDocument();
+                scheme.LoadXml(((DesignerModel)session.DocData.RootElement).PBPScheme);
+                XmlNode activity = scheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[ActId='" + buy.IdActPetri + "']");
+                Assert.Equal("3 2 Pedir tres presupuestos", activity.SelectSingleNode("Due/DueTime").InnerText + " " + activity.SelectSingleNode("Due/UnitDueTime").InnerText + " " + activity.SelectSingleNode("InsDescription/Languages/Language/Description").InnerText);
+                string shown = null;
+                Ui.Answer<frmActivities>(form =>
+                {
+                    shown = Ui.Field<TextBox>(form, "Vencimiento").Text + " " + Ui.Field<TextBox>(form, "Unidad de vencimiento").Text + " " + Ui.Field<TextBox>(form, "Instrucciones").Text;
+                    ((Button)form.CancelButton).PerformClick();
+                });
+                session.Click(buy, true);
+                Assert.Equal("3 2 Pedir tres presupuestos", shown);
 
                 ConditionAND close = session.Element<ConditionAND>("Cierre");
                 Ui.Answer<frmConditionAND>(form =>
