@@ -85,7 +85,9 @@ namespace Microsoft.VisualStudio.Modeling
             {
                 OnDeleting();
                 Store.RuleManager.ElementDeleting(this);
-                foreach (ElementLink link in AllLinks().ToList()) link.DeleteCore();
+                // As in the SDK, the links of the roles the element's own class plays go before those its base classes play
+                // (PresentationViewsSubject, played by any ModelElement, last): connectors go before the element's shape.
+                foreach (ElementLink link in links.OrderByDescending(r => Depth(Store.DomainDataDirectory.FindDomainRole(r.Key)?.RolePlayerType)).SelectMany(r => r.Value).ToList()) link.DeleteCore();
                 ElementLink self = this as ElementLink;
                 List<ModelElement> propagate = new List<ModelElement>();
                 if (self != null)
@@ -109,6 +111,8 @@ namespace Microsoft.VisualStudio.Modeling
             OnDeleted();
             Store.RuleManager.ElementDeleted(this);
         }
+
+        private static int Depth(Type type) => type == null ? 0 : 1 + Depth(type.BaseType);
 
         protected virtual void OnDeleting() { }
         protected virtual void OnDeleted() { }

@@ -223,7 +223,10 @@ namespace Microsoft.VisualStudio.Package.Automation
             if (Directory.Exists(FullPath))
                 Directory.Delete(FullPath, true);
             else if (File.Exists(FullPath))
+            {
                 File.Delete(FullPath);
+                File.Delete(FullPath + ".diagram");
+            }
         }
 
         public bool SaveAs(string NewFileName) => throw new NotImplementedException();

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BPMNDesigner.Tests.Designer;
-using BPMNDesigner.Tests.Edit;
 using Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
@@ -35,11 +34,16 @@ namespace BPMNDesigner.Tests.Windows
                 string folder = Path.GetDirectoryName(path);
                 DesignerModel model = store.ElementDirectory.FindElements<DesignerModel>().Single();
                 Subprocess subprocess;
-                // What SubprocessShape.OnPaintShape does after a toolbox drop.
+                // A toolbox drop (the element and its shape), then what SubprocessShape.OnPaintShape does after it.
                 using (Transaction tx = store.TransactionManager.BeginTransaction("drop"))
                 {
-                    subprocess = new Subprocess(store) { Identity = 7, Name = "Aprobar" };
-                    model.Pools[0].DesignerBPMNElements.Add(subprocess);
+                    model.Pools[0].DesignerBPMNElements.Add(subprocess = new Subprocess(store));
+                    tx.Commit();
+                }
+                using (Transaction tx = store.TransactionManager.BeginTransaction("paint"))
+                {
+                    subprocess.Identity = 7;
+                    subprocess.Name = "Aprobar";
                     DesignerBPMNElement.CreateSubprocess(subprocess, model.ParentLevel);
                     tx.Commit();
                 }
@@ -67,18 +71,30 @@ namespace BPMNDesigner.Tests.Windows
                 Assert.False(File.Exists(child));
                 Assert.Equal("Revisar", Load(renamed).Name);
 
-                // The Delete command deletes the selected shape's element; the shape goes with it.
-                Ui.Answer(DialogResult.No);
-                using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
-                    Assert.Throws<InvalidOperationException>(() => subprocess.Delete());
-                Assert.True(File.Exists(renamed));
-                Ui.Answer(DialogResult.Yes);
-                using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
+                using (Transaction tx = store.TransactionManager.BeginTransaction("connect"))
                 {
-                    subprocess.Delete();
+                    Transitions.Connect(subprocess, store.ElementDirectory.FindElements<ConditionAND>().Single());
                     tx.Commit();
                 }
-                Assert.False(File.Exists(renamed));
+
+                // The Delete command deletes the selected shape's element; its shape and connectors go with it, after one
+                // question (a second one would take the spare answer).
+                using (BusinessRules.Ui ui = new BusinessRules.Ui())
+                {
+                    ui.Answer(DialogResult.No);
+                    using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
+                        Assert.Throws<InvalidOperationException>(() => subprocess.Delete());
+                    Assert.True(!subprocess.IsDeleted && File.Exists(renamed) && File.Exists(renamed + ".diagram") && host.Host.Solution.FindProjectItem(Path.GetFileName(renamed)) != null);
+                    ui.Answer(DialogResult.Yes);
+                    ui.Answer(DialogResult.Yes);
+                    using (Transaction tx = store.TransactionManager.BeginTransaction("delete"))
+                    {
+                        subprocess.Delete();
+                        tx.Commit();
+                    }
+                    Assert.Equal(new object[] { 2, 1 }, new object[] { ui.Messages.Count, ui.Pending });
+                }
+                Assert.False(File.Exists(renamed) || File.Exists(renamed + ".diagram"));
                 Assert.Null(host.Host.Solution.FindProjectItem(Path.GetFileName(renamed)));
             }
         }
