@@ -300,7 +300,7 @@ namespace BPMNDesignerPackages
                             dRElements = dtElements.NewRow();
                             dRElements["Seleccionar"] = false;
                             dRElements["Type"] = Element.Type;
-                            // A type that matches no case leaves TypeImage empty.
+                            // A type that matches no case gets a blank image (Mono's image cell can't paint an empty one).
                             switch (dRElements["Type"].ToString().ToLower())
                             {
                                 case "startnormal":
@@ -323,6 +323,9 @@ namespace BPMNDesignerPackages
                                     break;
                                 case "endterminate":
                                     dRElements["TypeImage"] = new Bitmap(Properties.Resources.EndTerminate);
+                                    break;
+                                default:
+                                    dRElements["TypeImage"] = new Bitmap(16, 16);
                                     break;
 
                             }
