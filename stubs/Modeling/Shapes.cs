@@ -334,7 +334,18 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 
         internal void PaintTree(Graphics g, DiagramClientView view)
         {
-            OnPaintShape(new DiagramPaintEventArgs(g, AbsoluteBounds, view));
+            Transaction open = Store.TransactionManager.CurrentTransaction;
+            try
+            {
+                OnPaintShape(new DiagramPaintEventArgs(g, AbsoluteBounds, view));
+            }
+            catch (Exception)
+            {
+                // A change that the shape's paint began and cancelled (a delete refused in OnDeleting) is rolled back, and the diagram is drawn on.
+                if (Store.TransactionManager.CurrentTransaction == open) throw;
+                while (Store.TransactionManager.InTransaction && Store.TransactionManager.CurrentTransaction != open) Store.TransactionManager.CurrentTransaction.Rollback();
+                if (!IsDeleted) PaintSelf(g);
+            }
             if (!IsDeleted && !(this is Diagram)) PaintChildren(g, view);
         }
 

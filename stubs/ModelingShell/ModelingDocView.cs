@@ -101,6 +101,8 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         private PointD dragStart;
         private ShapeElement dragged;
         private bool painting;
+        private bool cancelled;
+        private bool released = true;
 
         public DiagramSurface(DiagramDocView docView)
         {
@@ -126,14 +128,21 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             diagram.Associate(View);
             diagram.ShapeInvalidated += (s, e) => Repaint();
             diagram.Store.TransactionManager.TransactionCommitted += (s, e) => Repaint();
-            diagram.Store.TransactionManager.TransactionRolledBack += (s, e) => Repaint();
+            diagram.Store.TransactionManager.TransactionRolledBack += (s, e) =>
+            {
+                cancelled |= painting;
+                Repaint();
+            };
             Invalidate();
         }
 
         private void Repaint()
         {
             if (!painting && !View.Diagram.Store.TransactionManager.InTransaction)
+            {
+                cancelled = false;
                 Invalidate();
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -145,11 +154,15 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             try
             {
                 // As a DSL view, the diagram is not painted while its store has a transaction open: the last picture stays until the commit repaints.
-                if (!diagram.Store.TransactionManager.InTransaction)
+                // After a paint that cancelled a change (a delete refused in a shape's paint) it stays too until the diagram changes, so that the view uncovered by the question does not ask again.
+                if (!diagram.Store.TransactionManager.InTransaction && !cancelled)
                 {
                     origin = new PointD(Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.X).DefaultIfEmpty(0).Min()), Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.Y).DefaultIfEmpty(0).Min()));
                     picture?.Dispose();
                     picture = diagram.CreateBitmap(new object[] { diagram }, Diagram.CreateBitmapPreference.FavorClarityOverSmallSize);
+                    // Nor does a paint leave a transaction open: what it left open (a change it cancelled, SaveStore's walk past a sub-process whose file is not in the solution) is rolled back.
+                    while (diagram.Store.TransactionManager.InTransaction)
+                        diagram.Store.TransactionManager.CurrentTransaction.Rollback();
                 }
                 if (AutoScrollMinSize != picture.Size)
                     AutoScrollMinSize = picture.Size;
@@ -162,21 +175,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             finally
             {
                 painting = false;
-            }
-        }
-
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            // Mono repaints at once when a modal dialog disables or enables the window, Windows does not; a paint commits the store's open transaction.
-            bool wasPainting = painting;
-            painting = true;
-            try
-            {
-                base.OnEnabledChanged(e);
-            }
-            finally
-            {
-                painting = wasPainting;
             }
         }
 
@@ -215,6 +213,9 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             Focus();
             if (View.Diagram == null)
                 return;
+            // Mono counts a press as the second click of a double-click when the last one's button-up went to the dialog it opened.
+            bool twice = e.Clicks == 2 && released;
+            released = false;
             PointD point = ToDiagram(e.Location);
             DiagramItem item = HitTest(point);
             bool selected = View.Selection.Any(i => i.Shape == item.Shape);
@@ -239,7 +240,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
                 item.Shape.OnDragOver(new DiagramDragEventArgs(Client, item, point, new DataObject(SelectedTool)));
                 Drop(SelectedTool, item, point);
             }
-            else if (e.Clicks == 2)
+            else if (twice)
                 item.Shape.OnDoubleClick(new DiagramPointEventArgs(Client, item, point));
             else
             {
@@ -275,6 +276,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            released = true;
             dragged = null;
             ConnectAction connect = Client.ActiveMouseAction as ConnectAction;
             if (View.Diagram == null || connect == null || connect.MouseDownHitShape == null)

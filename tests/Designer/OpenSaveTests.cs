@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
@@ -65,6 +67,23 @@ namespace BPMNDesigner.Tests.Designer
                 for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; System.Threading.Thread.Sleep(20))
                     System.Windows.Forms.Application.DoEvents();
                 Assert.InRange(saves, 1, 3);
+            }
+        }
+
+        [Fact]
+        public void AProcessOpenedAloneKeepsDrawingAndKeepsItsSubprocessWhenItsDeleteIsRefused()
+        {
+            string path = DesignerHost.CopyProcess();
+            using (DesignerHost host = new DesignerHost())
+            using (Edit.Ui.AnswerEach("No", "OK"))   // "¿Desea eliminar el subproceso y sus archivos?" (twice in a paint) and the graph error that follows
+            {
+                host.Form.Show();
+                Store store = host.Open(path).Store;
+                ScrollableControl surface = (ScrollableControl)host.Host.Frames.Single(f => f.HostDocument != null).Control;
+                surface.Refresh();
+                Assert.False(store.TransactionManager.InTransaction);
+                Assert.NotEqual(Size.Empty, surface.AutoScrollMinSize);   // drawn
+                Assert.Equal("Compras", store.ElementDirectory.FindElements<Subprocess>().Single().Pools.Name);
             }
         }
     }

@@ -66,6 +66,9 @@ namespace BPMNDesigner.Tests.Edit
                 Assert.Equal(ActivityType.Automatic, buy.Type);
 
                 ConditionAND close = session.Element<ConditionAND>("Cierre");
+                Func<bool> opened = Ui.AcceptMessage("Condición AND");
+                session.Click(close);   // one click after a double-click's dialog selects only
+                Assert.False(opened());
                 Ui.Answer<frmConditionAND>(form =>
                 {
                     Ui.Find<TextBox>(form, "txtName").Text = "Cierre final";

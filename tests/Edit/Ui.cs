@@ -18,8 +18,13 @@ namespace BPMNDesigner.Tests.Edit
             Send(control, LeftUp, point, 0);
             if (twice)
             {
+                bool dialog = false;
+                EventHandler disabled = (s, e) => dialog = true;
+                control.EnabledChanged += disabled;
                 Send(control, LeftDouble, point, 1);
-                Send(control, LeftUp, point, 0);
+                control.EnabledChanged -= disabled;
+                if (!dialog)
+                    Send(control, LeftUp, point, 0);   // else the button-up went to the dialog that the double-click opened
             }
             Application.DoEvents();
         }
@@ -98,6 +103,19 @@ namespace BPMNDesigner.Tests.Edit
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>Answers every modal dialog, until disposed, with its first button that has one of these texts.</summary>
+        public static Timer AnswerEach(params string[] texts)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    form.Controls.OfType<Button>().FirstOrDefault(b => texts.Contains(b.Text))?.PerformClick();
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>Answers the next message box with this caption with OK; the function returned stops waiting and tells whether it came.</summary>
