@@ -88,6 +88,9 @@ namespace BPMNDesigner.Tests.Edit
                 Assert.Equal("3 2 Pedir tres presupuestos", shown);
 
                 ConditionAND close = session.Element<ConditionAND>("Cierre");
+                Func<bool> opened = Ui.AcceptMessage("Condición AND");
+                session.Click(close);   // one click after a double-click's dialog selects only
+                Assert.False(opened());
                 Ui.Answer<frmConditionAND>(form =>
                 {
                     Ui.Find<TextBox>(form, "txtName").Text = "Cierre final";
