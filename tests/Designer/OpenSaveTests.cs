@@ -84,6 +84,8 @@ namespace BPMNDesigner.Tests.Designer
                 Assert.False(store.TransactionManager.InTransaction);
                 Assert.NotEqual(Size.Empty, surface.AutoScrollMinSize);   // drawn
                 Assert.Equal("Compras", store.ElementDirectory.FindElements<Subprocess>().Single().Pools.Name);
+                host.Host.DocumentTable.Find(path).Save();
+                Assert.Contains("<subprocess Id=\"" + store.ElementDirectory.FindElements<Subprocess>().Single().Id, File.ReadAllText(path));
             }
         }
     }
