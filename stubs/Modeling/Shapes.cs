@@ -47,7 +47,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
         public static new readonly Guid DomainClassId = new Guid("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a0020");
         public static readonly Guid ParentShapeDomainRoleId = new Guid("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a0021");
         public static readonly Guid NestedChildShapesDomainRoleId = new Guid("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a0022");
-        public ParentShapeContainsNestedChildShapes(Partition partition, RoleAssignment[] roleAssignments, PropertyAssignment[] propertyAssignments) : base(partition, roleAssignments, propertyAssignments) { }
+        public ParentShapeContainsNestedChildShapes(Partition partition, RoleAssignment[] roleAssignments, PropertyAssignment[] propertyAssignments) : base(partition, roleAssignments, propertyAssignments) { NestedChildShapes?.GrowPool(); }
         [DomainObjectId("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a0021"), DomainRole(DomainRoleOrder.Source, PropertyName = "NestedChildShapes")]
         public ShapeElement ParentShape => (ShapeElement)DomainRoleInfo.GetRolePlayer(this, ParentShapeDomainRoleId);
         [DomainObjectId("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a0022"), DomainRole(DomainRoleOrder.Target, PropertyName = "ParentShape", PropagatesDelete = true, Multiplicity = Multiplicity.ZeroOne)]
@@ -106,6 +106,8 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
     {
         public static new readonly Guid DomainClassId = new Guid("5f4c1c0d-7a2b-4e11-9c3a-2d0e6f1a0002");
         private RectangleD absoluteBounds;
+        // Until its bounds are set (placed, or read from a file), a shape has the default size at the origin, which no pool grows for.
+        private bool placed;
         private StyleSet styleSet;
 
         protected ShapeElement(Partition partition, PropertyAssignment[] propertyAssignments) : base(partition, propertyAssignments)
@@ -141,6 +143,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
                 RectangleD old = absoluteBounds;
                 double dx = value.X - old.X, dy = value.Y - old.Y;
                 absoluteBounds = value;
+                placed = true;
                 if (Store.TransactionActive) Store.TransactionManager.Record(() => absoluteBounds = old);
                 if (dx != 0 || dy != 0)
                     foreach (ShapeElement child in NestedChildShapes.Concat(RelativeChildShapes))
@@ -149,8 +152,24 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
                         b.Offset(dx, dy);
                         child.AbsoluteBounds = b;
                     }
+                GrowPool();
             }
         }
+
+        // A swimlane nested in the diagram (a pool) grows to hold each placed nested child, with 0.2 to its right and below it,
+        // when the child is added or its bounds are set; it grows left or up without moving the children already inside.
+        internal void GrowPool()
+        {
+            ShapeElement pool = (ShapeElement)DomainRoleInfo.GetLinkedElement(this, ParentShapeContainsNestedChildShapes.NestedChildShapesDomainRoleId);
+            RectangleD p = pool?.absoluteBounds ?? default(RectangleD), b = absoluteBounds;
+            if (!placed || !(pool is SwimlaneShape) || pool is Diagram || this is LinkShape
+                || (b.X >= p.X && b.Y >= p.Y && b.Right + 0.2 <= p.Right && b.Bottom + 0.2 <= p.Bottom))
+                return;
+            double x = Math.Min(p.X, b.X), y = Math.Min(p.Y, b.Y);
+            pool.absoluteBounds = new RectangleD(x, y, Math.Max(p.Width + p.X - x, b.Right + 0.2 - x), Math.Max(p.Height + p.Y - y, b.Bottom + 0.2 - y));
+            if (Store.TransactionActive) Store.TransactionManager.Record(() => pool.absoluteBounds = p);
+        }
+
         public RectangleD AbsoluteBoundingBox => AbsoluteBounds;
         public virtual RectangleD BoundingBox => Bounds;
         public virtual RectangleD Bounds
@@ -316,8 +335,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             foreach (ShapeElement sibling in parent.NestedChildShapes.Where(s => s != this && !(s is LinkShape)))
                 x = Math.Max(x, sibling.AbsoluteBounds.Right + 0.3);
             AbsoluteBounds = new RectangleD(x, y, size.Width, size.Height);
-            if (parent is SwimlaneShape && !(parent is Diagram) && (AbsoluteBounds.Right + 0.2 > p.Right || AbsoluteBounds.Bottom + 0.2 > p.Bottom))
-                parent.AbsoluteBounds = new RectangleD(p.X, p.Y, Math.Max(p.Width, AbsoluteBounds.Right + 0.2 - p.X), Math.Max(p.Height, AbsoluteBounds.Bottom + 0.2 - p.Y));
         }
 
         internal virtual void PaintSelf(Graphics g)

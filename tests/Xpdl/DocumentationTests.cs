@@ -46,6 +46,10 @@ namespace BPMNDesigner.Tests.Xpdl
                     transaction.Commit();
                 }
                 host.Host.DocumentTable.Find(path).Save();
+                // The saved diagram image (made from the diagram's pool, inflated by 0.1 in) reaches below the sub-process quick-added below the template's 1.5 in pool.
+                RectangleD below = session.ShapeOf(session.Store.ElementDirectory.FindElements<Subprocess>().Single()).AbsoluteBounds;
+                using (System.Drawing.Image image = System.Drawing.Image.FromFile(Path.ChangeExtension(path, ".bmp")))
+                    Assert.True(below.Bottom > 1.5 && image.Height >= (below.Bottom + 0.1) * 96, below + " in " + image.Height + " px");
                 // What the Documentation command hands the wizard behind its licence check: the main process.
                 XmlDocument definition = new XmlDocument();
                 definition.Load(path);
