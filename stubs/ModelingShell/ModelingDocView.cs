@@ -102,6 +102,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         private ShapeElement dragged;
         private bool painting;
         private bool cancelled;
+        private bool enabling;
         private bool released = true;
 
         public DiagramSurface(DiagramDocView docView)
@@ -127,7 +128,11 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             View.Selection.Clear();
             diagram.Associate(View);
             diagram.ShapeInvalidated += (s, e) => Repaint();
-            diagram.Store.TransactionManager.TransactionCommitted += (s, e) => Repaint();
+            diagram.Store.TransactionManager.TransactionCommitted += (s, e) =>
+            {
+                View.Selection.RemoveAll(i => i.Shape != null && i.Shape.IsDeleted);   // a deleted shape leaves the selection
+                Repaint();
+            };
             diagram.Store.TransactionManager.TransactionRolledBack += (s, e) =>
             {
                 cancelled |= painting;
@@ -148,14 +153,15 @@ namespace Microsoft.VisualStudio.Modeling.Shell
         protected override void OnPaint(PaintEventArgs e)
         {
             Diagram diagram = View.Diagram;
-            if (diagram == null || diagram.IsDeleted || painting || picture == null && diagram.Store.TransactionManager.InTransaction)
+            if (diagram == null || diagram.IsDeleted || painting || picture == null && (diagram.Store.TransactionManager.InTransaction || enabling))
                 return;
             painting = true;
             try
             {
                 // As a DSL view, the diagram is not painted while its store has a transaction open: the last picture stays until the commit repaints.
                 // After a paint that cancelled a change (a delete refused in a shape's paint) it stays too until the diagram changes, so that the view uncovered by the question does not ask again.
-                if (!diagram.Store.TransactionManager.InTransaction && !cancelled)
+                // So does it while a modal dialog disables or enables the window (below).
+                if (!diagram.Store.TransactionManager.InTransaction && !cancelled && !enabling)
                 {
                     origin = new PointD(Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.X).DefaultIfEmpty(0).Min()), Math.Min(0, diagram.AllShapes.Select(s => s.AbsoluteBounds.Y).DefaultIfEmpty(0).Min()));
                     picture?.Dispose();
@@ -175,6 +181,20 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             finally
             {
                 painting = false;
+            }
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            // Mono repaints at once when a modal dialog disables or enables the window, Windows does not: that paint shows the last picture without painting the diagram (whose paint runs SaveStore).
+            enabling = true;
+            try
+            {
+                base.OnEnabledChanged(e);
+            }
+            finally
+            {
+                enabling = false;
             }
         }
 

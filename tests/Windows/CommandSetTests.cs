@@ -109,6 +109,7 @@ namespace BPMNDesigner.Tests.Windows
                 Select(diagram, first);
                 Assert.True(Run(host, StandardCommands.Delete.Guid, StandardCommands.Delete.ID));
                 Assert.DoesNotContain(removed, profiles.GetAllProfiles().Items.Single().ProfXmlDefinition);
+                Assert.DoesNotContain(diagram.ActiveDiagramView.Selection, i => i.Shape == first);   // the deleted shape leaves the view's selection
 
                 Select(diagram, diagram);
                 bool grid = diagram.ShowGrid;

@@ -89,10 +89,16 @@ namespace BPMNDesigner.Tests.Xpdl
             using (DesignerHost host = new DesignerHost())
             {
                 host.AddProject(Path.Combine(folder, "Proceso.pbdproj"));
+                host.Form.Show();
                 process = Summary(host.Open(Path.Combine(folder, "Proceso.pbpx")).Store);
-                subprocess = Summary(host.Open(Path.Combine(folder, "Sub-Processes", "5-Revision.pbpx")).Store);
-                host.Host.DocumentTable.Find(Path.Combine(folder, "Sub-Processes", "5-Revision.pbpx")).Save(); // its input's links go into the export
+                TeldeRaDocData child = host.Open(Path.Combine(folder, "Sub-Processes", "5-Revision.pbpx"));
+                host.Host.DocumentTable.Find(child.FileName).Save(); // its input's links go into the export
+                // An activity dropped in the sub-process's pool, then the parent's tab in front; the save dialog disables and enables the shown window (Mono repaints the view then).
+                host.Form.ToolboxList.SelectedIndex = host.Form.ToolboxList.Items.Cast<System.Drawing.Design.ToolboxItem>().ToList().FindIndex(t => t.DisplayName == "Actividad");
+                Edit.Ui.Click(host.Host.Frames.Single(f => f.HostDocument?.DocData == child).Control, new System.Drawing.Point(432, 60));
+                subprocess = Summary(child.Store);
                 host.Open(Path.Combine(folder, "Proceso.pbpx"));
+                Application.DoEvents();
                 using (AnswerDialogs(Path.Combine(output, "Proceso.xpdl")))
                     host.FindCommand(new Guid("93729CA4-F36F-4D5B-825C-2514F0086557"), 24745).Invoke();
             }
