@@ -117,12 +117,12 @@ namespace TeldeVex
                 new XElement("Versions", g.Select(r =>
                 {
                     XElement oProperties = XElement.Parse(CompressionHelper.Decompress((string)r["PngDefinition"])).Descendants("BusinessProcess").Elements("Properties").FirstOrDefault() ?? new XElement("Properties");
-                    double dUpdate = double.Parse((string)r["LastUpdate"], CultureInfo.InvariantCulture);
+                    string[] arrUpdate = ((string)r["LastUpdate"] + ".0").Split('.'); // the OADate's digits before and after its separator, as the designer writes them
                     DataRow oUser = T("Users").Select().FirstOrDefault(u => Same(u["UsrId"], r["UsrId"] as string ?? ""));
                     XElement oServer = oProperties.Descendants("Server").FirstOrDefault(s => (string)s.Element("ServerId") == r["ServerId"] as string) ?? oProperties.Descendants("Server").FirstOrDefault();
                     return new XElement("Version", new XElement("VersionId", r["VersionId"]), new XElement("Active", r["Active"]),
                         new XElement("Description", oProperties.Element("Description") != null ? oProperties.Element("Description").Elements() : null),
-                        new XElement("LastUpdate", new XElement("DateValue", Math.Floor(dUpdate).ToString(CultureInfo.InvariantCulture)), new XElement("TimeValue", (dUpdate - Math.Floor(dUpdate)).ToString(CultureInfo.InvariantCulture))),
+                        new XElement("LastUpdate", new XElement("DateValue", arrUpdate[0]), new XElement("TimeValue", arrUpdate[1])),
                         new XElement("UsrProperties", new XElement("FirstName", oUser == null ? "" : oUser["FirstName"]), new XElement("LastName", oUser == null ? "" : oUser["LastName"])),
                         oServer != null && oServer.Element("Organizations") != null ? oServer.Element("Organizations") : new XElement("Organizations"));
                 })))));

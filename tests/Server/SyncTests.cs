@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -66,12 +68,28 @@ namespace BPMNDesigner.Tests.Server
                 Assert.NotEqual(oNewVersionUpdate, oVersion["LastUpdate"]);
                 Assert.Equal("0 0 1 1", string.Join(" ", oStates.Single().ItemArray));
 
+                string szLastUpdate = null, szVersionDate = null;
+                Func<frmBusinessProcess, TreeNode[]> fLastUpdate = f => Ui.Get<TreeView>(f, "tvProcesses").Nodes.Find("NodeLastUpdate", true);
+                oMachine.Ui.On<frmBusinessProcess>(f =>
+                {
+                    szLastUpdate = fLastUpdate(f).Single().Text;
+                    Ui.Click(f, "button2");
+                }, f => fLastUpdate(f).Length > 0); // a Load that fails shows its message and closes the dialog unfilled
+                Edit.Ui.Click(oMachine.Host.Host.Frames.Single(f => f.HostDocument != null).Control, new Point(100, 320), true); // Propiedades del proceso
+                oMachine.Done();
+                Assert.InRange(DateTime.Parse(szLastUpdate.Substring("LastUpdate: ".Length), new CultureInfo("es-ES")), DateTime.Now.AddMinutes(-1), DateTime.Now);
+
                 oMachine.RefuseLicence();
-                oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnNewVersion"), f => Ui.Get<DataGridView>(f, "gridAllVersions").Rows.Count == 1);
+                oMachine.Ui.On<frmSync>(f =>
+                {
+                    szVersionDate = (string)Ui.Get<DataGridView>(f, "gridAllVersions").Rows[0].Cells[2].Value;
+                    Ui.Click(f, "btnNewVersion");
+                }, f => Ui.Get<DataGridView>(f, "gridAllVersions").Rows.Count == 1);
                 oMachine.Ui.Answer(DialogResult.Yes);
                 oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnClose"), fIdle);
                 oMachine.Host.FindCommand(DesignerHost.JalrevikMenu, 0x101).Invoke();
                 oMachine.Done();
+                Assert.Equal(DateTime.FromOADate(double.Parse((string)oVersion["LastUpdate"], CultureInfo.InvariantCulture)).ToString(new CultureInfo("es-ES")), szVersionDate);
                 Assert.Equal("1 1, 1 2", string.Join(", ", oMachine.Data("Processes").Select("", "VersionId").Select(r => r["PngId"] + " " + r["VersionId"])));
             }
         }

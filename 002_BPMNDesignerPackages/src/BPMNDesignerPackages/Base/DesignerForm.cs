@@ -49,15 +49,10 @@ namespace BPMNDesignerPackages.Base
             this.Cursor = pCursor;
         }
 
+        /// <summary>LastUpdate's DateValue and TimeValue are the OADate's digits before and after its decimal separator (frmSync.GenNodeServer).</summary>
         public double MergeDateTime(string pDate, string pTime)
         {
-            double dDate, dTime;
-            if (double.TryParse(pDate, NumberStyles.Float, CultureInfo.InvariantCulture, out dDate)
-                && double.TryParse(pTime, NumberStyles.Float, CultureInfo.InvariantCulture, out dTime))
-            {
-                return dDate + dTime;
-            }
-            return DateTime.Parse(pDate + " " + pTime, CultureInfo.InvariantCulture).ToOADate();
+            return double.Parse(pDate + "." + pTime, CultureInfo.InvariantCulture);
         }
 
         public DialogResult ShowDialog(Package pPackage)
