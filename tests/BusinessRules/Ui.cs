@@ -43,6 +43,13 @@ namespace BPMNDesigner.Tests.BusinessRules
 
         public int Pending { get { return m_oSteps.Count; } }
 
+        /// <summary>Drops the steps not taken and the messages recorded after the first piMessages.</summary>
+        public void Drop(int piMessages)
+        {
+            m_oSteps.Clear();
+            Messages.RemoveRange(piMessages, Messages.Count - piMessages);
+        }
+
         private void Tick(object sender, EventArgs e)
         {
             Form oTop = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.InvokeRequired);

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.ServiceModel;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BPMNDesigner.Tests.BusinessRules;
 using BPMNDesigner.Tests.Designer;
@@ -56,6 +57,39 @@ namespace BPMNDesigner.Tests.Server
             Ui.Answer(DialogResult.OK);
             Ui.On<FrmActivation>(f => f.Close());
             Ui.Answer(DialogResult.OK);
+        }
+
+        /// <summary>
+        /// Runs a job that passes the licence check's refusal (pfJob queues its steps and starts it). The refusal ends every
+        /// BPMNDesigner* process by reading the name of each process of the machine (frmSync, FrmActivation, frmNewConnection,
+        /// BPMNDesignerProjectFactory); under Mono a process that exits during that walk makes ProcessName throw
+        /// InvalidOperationException ("Cannot process request because the process (N) has exited" or "Process has exited or is
+        /// inaccessible"; Windows takes the names in GetProcesses' snapshot), and the job ends there: thrown at the test (the
+        /// project factory) or logged in BPMNLOG.txt with the sync error message (frmSync, whose dialog never opens). Another
+        /// process of the machine that ends at that moment is no failure of the job, and CI refuses a red run, so then, and only
+        /// then, the job runs again from its start, a second later so that a burst of ending processes has passed (at most 10
+        /// times); any other failure fails the job as before.
+        /// </summary>
+        public void Refused(Action pfJob)
+        {
+            Func<string, int> fExits = s => Regex.Matches(s, @"Cannot process request because the process \(\d+\) has exited|Process has exited or is inaccessible").Count;
+            string szLog = AppDomain.CurrentDomain.BaseDirectory + @"\BPMNLOG.txt";
+            int iMessages = Ui.Messages.Count;
+            for (int iTry = 1; ; iTry++)
+            {
+                int iExits = File.Exists(szLog) ? fExits(File.ReadAllText(szLog)) : 0;
+                try
+                {
+                    pfJob();
+                    if (iTry == 10 || !File.Exists(szLog) || fExits(File.ReadAllText(szLog)) == iExits)
+                        return;
+                }
+                catch (InvalidOperationException ex) when (iTry < 10 && fExits(ex.Message) == 1)
+                {
+                }
+                System.Threading.Thread.Sleep(1000);
+                Ui.Drop(iMessages);
+            }
         }
 
         /// <summary>Selects a connection to the service as frmNewConnection leaves it after a successful login.</summary>

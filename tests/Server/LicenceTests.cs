@@ -19,10 +19,13 @@ namespace BPMNDesigner.Tests.Server
             using (Installation oMachine = new Installation(false))
             {
                 FrmActivation oActivation = null;
-                oMachine.Ui.Answer(DialogResult.OK);
-                oMachine.Ui.On<FrmActivation>(f => { oActivation = f; f.Close(); });
-                oMachine.Ui.Answer(DialogResult.OK);
-                oMachine.Host.Host.OpenProject(szProject);
+                oMachine.Refused(() =>
+                {
+                    oMachine.Ui.Answer(DialogResult.OK);
+                    oMachine.Ui.On<FrmActivation>(f => { oActivation = f; f.Close(); });
+                    oMachine.Ui.Answer(DialogResult.OK);
+                    oMachine.Host.Host.OpenProject(szProject);
+                });
 
                 Assert.Null(oMachine.Ui.Failure);
                 Assert.Equal(new[] { typeof(FrmActivation).Assembly.GetType("BPMNDesignerPlatform.Properties.Resources").GetProperty("zFirmaDigital", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null), new System.ComponentModel.ComponentResourceManager(typeof(FrmActivation)).GetString("zInvalidSignature") }, oMachine.Ui.Messages);

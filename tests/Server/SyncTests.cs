@@ -26,24 +26,27 @@ namespace BPMNDesigner.Tests.Server
                 oMachine.Host.Open(szProcess);
                 oMachine.Connect();
                 ((WinProfiles)oMachine.Host.Host.Dte.Windows.Item("Perfiles").Object).BraveniaDesignerProfiles.AddNewProfile("Comprador");
-                oMachine.RefuseLicence();
-                oMachine.Ui.On<frmSyncOrganizationsProfiles>(f =>
-                {
-                    Ui.Get<TreeView>(f, "tvOrgProf").Nodes[0].Nodes[0].Checked = true;
-                    Ui.Click(f, "btnOk");
-                    szOrganizations = f.Organizations;
-                });
                 object oNewVersionUpdate = null;
                 Func<frmSync, bool> fIdle = f => f.Cursor == Cursors.Default; // the sync's Application.DoEvents would run the next step inside it
-                oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnNewVersion"));
-                oMachine.Ui.On<frmSync>(f =>
+                oMachine.Refused(() =>
                 {
-                    oNewVersionUpdate = oMachine.Data("Processes").Rows[0]["LastUpdate"];
-                    Ui.Get<DataGridView>(f, "gridAllVersions").Rows[0].Selected = true;
-                    Ui.Click(f, "btnUpdateVersion");
-                    Ui.Click(f, "btnClose");
-                }, fIdle);
-                oMachine.Host.FindCommand(DesignerHost.JalrevikMenu, 0x101).Invoke();
+                    oMachine.RefuseLicence();
+                    oMachine.Ui.On<frmSyncOrganizationsProfiles>(f =>
+                    {
+                        Ui.Get<TreeView>(f, "tvOrgProf").Nodes[0].Nodes[0].Checked = true;
+                        Ui.Click(f, "btnOk");
+                        szOrganizations = f.Organizations;
+                    });
+                    oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnNewVersion"));
+                    oMachine.Ui.On<frmSync>(f =>
+                    {
+                        oNewVersionUpdate = oMachine.Data("Processes").Rows[0]["LastUpdate"];
+                        Ui.Get<DataGridView>(f, "gridAllVersions").Rows[0].Selected = true;
+                        Ui.Click(f, "btnUpdateVersion");
+                        Ui.Click(f, "btnClose");
+                    }, fIdle);
+                    oMachine.Host.FindCommand(DesignerHost.JalrevikMenu, 0x101).Invoke();
+                });
                 oMachine.Done();
                 Assert.Equal(2, oMachine.Ui.Messages.Count);
 
@@ -66,11 +69,14 @@ namespace BPMNDesigner.Tests.Server
                 Assert.NotEqual(oNewVersionUpdate, oVersion["LastUpdate"]);
                 Assert.Equal("0 0 1 1", string.Join(" ", oStates.Single().ItemArray));
 
-                oMachine.RefuseLicence();
-                oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnNewVersion"), f => Ui.Get<DataGridView>(f, "gridAllVersions").Rows.Count == 1);
-                oMachine.Ui.Answer(DialogResult.Yes);
-                oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnClose"), fIdle);
-                oMachine.Host.FindCommand(DesignerHost.JalrevikMenu, 0x101).Invoke();
+                oMachine.Refused(() =>
+                {
+                    oMachine.RefuseLicence();
+                    oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnNewVersion"), f => Ui.Get<DataGridView>(f, "gridAllVersions").Rows.Count == 1);
+                    oMachine.Ui.Answer(DialogResult.Yes);
+                    oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnClose"), fIdle);
+                    oMachine.Host.FindCommand(DesignerHost.JalrevikMenu, 0x101).Invoke();
+                });
                 oMachine.Done();
                 Assert.Equal("1 1, 1 2", string.Join(", ", oMachine.Data("Processes").Select("", "VersionId").Select(r => r["PngId"] + " " + r["VersionId"])));
             }
