@@ -55,20 +55,24 @@ namespace BPMNDesigner.Tests.Server
                     oService.BusinessProcessAdd(7, iVersion, "Compras", "<BPDefinition><JalrevikBPEngine><BusinessProcess><Properties><Description><Languages><Language><Default>1</Default><Description>Compras</Description><LanguageId>Spanish</LanguageId></Language></Languages></Description></Properties></BusinessProcess></JalrevikBPEngine></BPDefinition>", "http://127.0.0.1/pectrasoapport", 1);
                 oService.BusinessProcessBPMNAdd(7, 1, new List<BusinessProcessBPMNDefinition> { Net("Proceso.pbpx", "Compras", 0), Net(@"Sub-Processes\5-Revision.pbpx", "5-Revision", 1) });
                 FolderBrowserDialog oFolders = null;
+                // Activating and deleting refresh the versions with Application.DoEvents, which would run the next step inside the
+                // refresh: that step waits until the refresh has replaced the version node the last one acted on and has ended.
+                TreeNode oActedOn = null;
+                Func<frmProcessManager, bool> fRefreshed = f => f.Cursor == Cursors.Default && Ui.Get<TreeView>(f, "tvProcesses").Nodes.Cast<TreeNode>().All(n => !n.Nodes.Contains(oActedOn));
 
                 oMachine.Ui.On<frmProcessManager>(f =>
                 {
                     TreeView oTree = Ui.Get<TreeView>(f, "tvProcesses");
-                    oTree.SelectedNode = Version(oTree, "Version 1");
+                    oTree.SelectedNode = oActedOn = Version(oTree, "Version 1");
                     Ui.Click(f, "btnSetAsActiveVersion");
                 }, Loaded);
                 oMachine.Ui.Answer(DialogResult.Yes);
                 oMachine.Ui.On<frmProcessManager>(f =>
                 {
                     TreeView oTree = Ui.Get<TreeView>(f, "tvProcesses");
-                    oTree.SelectedNode = Version(oTree, "Version 2");
+                    oTree.SelectedNode = oActedOn = Version(oTree, "Version 2");
                     Ui.Click(f, "btnDeleteVersion");
-                });
+                }, fRefreshed);
                 oMachine.Ui.Answer(DialogResult.Yes);
                 oMachine.Ui.On<frmProcessManager>(f =>
                 {
@@ -77,7 +81,7 @@ namespace BPMNDesigner.Tests.Server
                     oFolders = Ui.Get<FolderBrowserDialog>(f, "fbDialogSaveProcess");
                     oFolders.SelectedPath = szFolder;
                     Ui.Click(f, "btnSaveLocalCopy");
-                });
+                }, fRefreshed);
                 oMachine.Ui.On<Form>(f => Ui.Get<Button>(oFolders, "okButton").PerformClick());
                 oMachine.Ui.Answer(DialogResult.No);
                 oMachine.Ui.On<frmProcessManager>(f => Ui.Click(f, "btnClose"));
