@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -61,7 +60,7 @@ namespace BPMNDesigner.Tests.Edit
         /// <summary>Draws a transition with the toolbox's connect tool from one element's shape to another's.</summary>
         public void Connect(ModelElement source, ModelElement target)
         {
-            SelectTool("Transiciones");
+            Host.SelectTool("Transiciones");
             Ui.Drag(Surface, PixelOf(ShapeOf(source)), PixelOf(ShapeOf(target)));
         }
 
@@ -84,12 +83,6 @@ namespace BPMNDesigner.Tests.Edit
         {
             ShapeElement handle = ShapeOf(element).RelativeChildShapes.OfType<DecoratorHostShape>().Single();
             return Ui.MenuShownBy(() => Ui.Click(Surface, PixelOf(handle)));
-        }
-
-        public void SelectTool(string displayName)
-        {
-            ListBox toolbox = Host.Form.ToolboxList;
-            toolbox.SelectedIndex = toolbox.Items.Cast<ToolboxItem>().ToList().FindIndex(t => t.DisplayName == displayName);
         }
 
         public void Dispose()

@@ -22,13 +22,13 @@ namespace BPMNDesigner.Tests.Edit
             using (EditSession session = new EditSession())
             {
                 Pools pool = session.Element<Pools>("Compras");
-                session.SelectTool("Condición OR");
+                session.Host.SelectTool("Condición OR");
                 Ui.Click(session.Surface, new Point(144, 230)); // empty places of the pool, 96 pixels an inch
                 session.Surface.Refresh();
-                session.SelectTool("Actividad");
+                session.Host.SelectTool("Actividad");
                 Ui.Click(session.Surface, new Point(192, 38));
                 session.Surface.Refresh();
-                session.SelectTool("Subproceso");
+                session.Host.SelectTool("Subproceso");
                 Ui.Click(session.Surface, new Point(672, 230));
                 session.Surface.Refresh();
 
@@ -109,7 +109,7 @@ namespace BPMNDesigner.Tests.Edit
                 Assert.Equal("Aprobado final", approved.Name);
                 Assert.Contains("<ElementGuid>" + buy.Id + "</ElementGuid>", approved.Rules);
 
-                session.SelectTool("Evento script");
+                session.Host.SelectTool("Evento script");
                 Ui.Click(session.Surface, session.PixelOf(session.ShapeOf(buy)));
                 session.Surface.Refresh();
                 EventIntermediateMSG message = buy.ActivityEvents.OfType<EventIntermediateMSG>().Single();
@@ -123,7 +123,7 @@ namespace BPMNDesigner.Tests.Edit
                 Assert.Equal("Aviso", message.Name);
                 Assert.Equal("MsgBox \"Hola\"", message.EventDefinition);
 
-                session.SelectTool("Script Task");
+                session.Host.SelectTool("Script Task");
                 Ui.Click(session.Surface, new Point(192, 38));
                 session.Surface.Refresh();
                 Activities script = session.Store.ElementDirectory.FindElements<Activities>().Single(a => a.WWFLaunch);

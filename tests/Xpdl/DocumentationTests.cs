@@ -29,7 +29,7 @@ namespace BPMNDesigner.Tests.Xpdl
                 DesignerHost host = session.Host;
                 path = session.DocData.FileName;
                 TeldeRaDiagram diagram = session.Diagram;
-                session.SelectTool("Actividad");
+                session.Host.SelectTool("Actividad");
                 Ui.Click(session.Surface, new System.Drawing.Point(192, 38));
                 session.Surface.Refresh();
                 Activities dropped = session.Store.ElementDirectory.FindElements<Activities>().Single();

@@ -94,7 +94,7 @@ namespace BPMNDesigner.Tests.Xpdl
                 TeldeRaDocData child = host.Open(Path.Combine(folder, "Sub-Processes", "5-Revision.pbpx"));
                 host.Host.DocumentTable.Find(child.FileName).Save(); // its input's links go into the export
                 // An activity dropped in the sub-process's pool, then the parent's tab in front; the save dialog disables and enables the shown window (Mono repaints the view then).
-                host.Form.ToolboxList.SelectedIndex = host.Form.ToolboxList.Items.Cast<System.Drawing.Design.ToolboxItem>().ToList().FindIndex(t => t.DisplayName == "Actividad");
+                host.SelectTool("Actividad");
                 Edit.Ui.Click(host.Host.Frames.Single(f => f.HostDocument?.DocData == child).Control, new System.Drawing.Point(432, 60));
                 subprocess = Summary(child.Store);
                 host.Open(Path.Combine(folder, "Proceso.pbpx"));
