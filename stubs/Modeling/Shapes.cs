@@ -316,6 +316,8 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             return child;
         }
 
+        public static readonly object DropPointKey = new object();
+
         private void PlaceInside(ShapeElement parent)
         {
             RectangleD p = parent.AbsoluteBounds;
@@ -323,6 +325,14 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
             if (this is Port)
             {
                 AbsoluteBounds = new RectangleD(p.Right - size.Width / 2, p.Bottom - size.Height / 2, size.Width, size.Height);
+                return;
+            }
+            // The first shape placed in a toolbox drop's transaction goes to the drop point, which the view puts in its context.
+            IDictionary<object, object> context = Store.TransactionManager.CurrentTransaction?.Context.ContextInfo;
+            if (context != null && context.TryGetValue(DropPointKey, out object drop))
+            {
+                context.Remove(DropPointKey);
+                AbsoluteBounds = new RectangleD((PointD)drop, size);
                 return;
             }
             if (this is SwimlaneShape && parent is Diagram)

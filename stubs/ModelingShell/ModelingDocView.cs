@@ -353,6 +353,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
             ElementGroup group;
             using (Transaction transaction = store.TransactionManager.BeginTransaction("Drop " + tool.DisplayName))
             {
+                transaction.Context.ContextInfo[ShapeElement.DropPointKey] = point;
                 group = View.Diagram.ElementOperations.Merge(target.Shape, tool.Prototype);
                 transaction.Commit();
             }

@@ -25,9 +25,11 @@ namespace BPMNDesigner.Tests.Edit
                 session.Host.SelectTool("Condición OR");
                 Ui.Click(session.Surface, new Point(144, 230)); // empty places of the pool, 96 pixels an inch
                 session.Surface.Refresh();
+                RectangleD poolBounds = session.ShapeOf(pool).AbsoluteBounds;
                 session.Host.SelectTool("Actividad");
                 Ui.Click(session.Surface, new Point(192, 38));
                 session.Surface.Refresh();
+                Assert.Equal(poolBounds, session.ShapeOf(pool).AbsoluteBounds); // a drop inside the pool keeps its bounds
                 session.Host.SelectTool("Subproceso");
                 Ui.Click(session.Surface, new Point(672, 230));
                 session.Surface.Refresh();
