@@ -327,24 +327,24 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
                 AbsoluteBounds = new RectangleD(p.Right - size.Width / 2, p.Bottom - size.Height / 2, size.Width, size.Height);
                 return;
             }
-            // The first shape placed in a toolbox drop's transaction goes to the drop point, which the view puts in its context.
-            IDictionary<object, object> context = Store.TransactionManager.CurrentTransaction?.Context.ContextInfo;
-            if (context != null && context.TryGetValue(DropPointKey, out object drop))
-            {
-                context.Remove(DropPointKey);
-                AbsoluteBounds = new RectangleD((PointD)drop, size);
-                return;
-            }
+            RectangleD bounds;
             if (this is SwimlaneShape && parent is Diagram)
             {
                 double bottom = parent.NestedChildShapes.OfType<SwimlaneShape>().Where(l => l != this).Select(l => l.AbsoluteBounds.Bottom).DefaultIfEmpty(p.Y).Max();
-                AbsoluteBounds = new RectangleD(p.X, bottom, Math.Max(size.Width, p.Width), size.Height > 0 ? size.Height : 1.5);
-                return;
+                bounds = new RectangleD(p.X, bottom, Math.Max(size.Width, p.Width), size.Height > 0 ? size.Height : 1.5);
             }
-            double x = p.X + 0.2, y = p.Y + 0.3;
-            foreach (ShapeElement sibling in parent.NestedChildShapes.Where(s => s != this && !(s is LinkShape)))
-                x = Math.Max(x, sibling.AbsoluteBounds.Right + 0.3);
-            AbsoluteBounds = new RectangleD(x, y, size.Width, size.Height);
+            else
+            {
+                double x = p.X + 0.2, y = p.Y + 0.3;
+                foreach (ShapeElement sibling in parent.NestedChildShapes.Where(s => s != this && !(s is LinkShape)))
+                    x = Math.Max(x, sibling.AbsoluteBounds.Right + 0.3);
+                bounds = new RectangleD(x, y, size.Width, size.Height);
+            }
+            // The first shape placed in a toolbox drop's transaction goes to the drop point, which the view puts in its context.
+            IDictionary<object, object> context = Store.TransactionManager.CurrentTransaction?.Context.ContextInfo;
+            if (context != null && context.TryGetValue(DropPointKey, out object drop) && context.Remove(DropPointKey))
+                bounds = new RectangleD((PointD)drop, bounds.Size);
+            AbsoluteBounds = bounds;
         }
 
         internal virtual void PaintSelf(Graphics g)
