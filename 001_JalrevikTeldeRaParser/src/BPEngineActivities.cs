@@ -176,16 +176,16 @@ namespace Jalrevik.TeldeRa.Parser
                 // single root.
                 XmlDoc.LoadXml(pszActivititesNodes);
 
-                // SelectNodes is evaluated from the document node, so "Activity" matches only a
-                // root element with that name.
-                foreach (XmlNode oXmlActivity in XmlDoc.SelectNodes("Activity"))
+                // SelectNodes uses a descendant path, so "//Activity" matches Activity elements at
+                // any depth, the root included.
+                foreach (XmlNode oXmlActivity in XmlDoc.SelectNodes("//Activity"))
                 {
                     // Both the test and the assignment parse the InnerText as an int. Text that is
                     // not a number throws a FormatException, and a missing node throws a
                     // NullReferenceException.
-                    if (int.Parse(oXmlActivity.SelectSingleNode("//ActId").InnerText) > nUltimoActId)
+                    if (int.Parse(oXmlActivity.SelectSingleNode("ActId").InnerText) > nUltimoActId)
                     {
-                        nUltimoActId = int.Parse(oXmlActivity.SelectSingleNode("//ActId").InnerText);
+                        nUltimoActId = int.Parse(oXmlActivity.SelectSingleNode("ActId").InnerText);
                     }
                 }
             }
