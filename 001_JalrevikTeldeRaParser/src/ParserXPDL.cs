@@ -353,9 +353,7 @@ namespace Jalrevik.TeldeRa.Parser
             // other node comes after the root, its name is not used.
             if (oXML.LastChild.Attributes["name"] != null)
             {
-                // Names are added without escaping, so quotes or ampersands in the input produce
-                // XML that is not well-formed. The same applies to activity names.
-                sbXPDLResult.Append("<WorkflowProcess Id=\"1\" Name=\"" + oXML.LastChild.Attributes["name"].Value.ToString() + "\">");
+                sbXPDLResult.Append("<WorkflowProcess Id=\"1\" Name=\"" + System.Security.SecurityElement.Escape(oXML.LastChild.Attributes["name"].Value.ToString()) + "\">");
             }
             else
             {
@@ -399,11 +397,11 @@ namespace Jalrevik.TeldeRa.Parser
 
             if (string.IsNullOrEmpty(szStartMode))
             {
-                sbAct.Append("<Activity Id=\"" + pszId + "\" Name=\"" + pszName + "\"  >");
+                sbAct.Append("<Activity Id=\"" + pszId + "\" Name=\"" + System.Security.SecurityElement.Escape(pszName) + "\"  >");
             }
             else
             {
-                szAux = "<Activity Id=\"" + pszId + "\" Name=\"" + pszName + "\"";
+                szAux = "<Activity Id=\"" + pszId + "\" Name=\"" + System.Security.SecurityElement.Escape(pszName) + "\"";
                 switch (szStartMode)
                 {
                     case "Normal":
@@ -449,6 +447,12 @@ namespace Jalrevik.TeldeRa.Parser
                 case "startNormal":
                     sbAct.Append("<Event>");
                     sbAct.Append(@"<StartEvent Trigger=""None""/>");
+                    sbAct.Append("</Event>");
+                    break;
+
+                case "startTimer":
+                    sbAct.Append("<Event>");
+                    sbAct.Append(@"<StartEvent Trigger=""Timer""/>");
                     sbAct.Append("</Event>");
                     break;
 
@@ -764,7 +768,7 @@ namespace Jalrevik.TeldeRa.Parser
                         oDfBuilder.Append(idCount.ToString());
                         oDfBuilder.Append("\" ");
                         oDfBuilder.Append("Name=\"");
-                        oDfBuilder.Append(oNode.SelectSingleNode("Id").ChildNodes[0].Value.ToString());
+                        oDfBuilder.Append(System.Security.SecurityElement.Escape(oNode.SelectSingleNode("Id").ChildNodes[0].Value.ToString()));
                         oDfBuilder.Append("\">");
                         oDfBuilder.Append("<ParticipantType Type=\"ROLE\"/>");
                         oDfBuilder.Append("</Participant>");
@@ -815,25 +819,24 @@ namespace Jalrevik.TeldeRa.Parser
 
                 if (oNode != null)
                 {
-                    // The indexer throws NullReferenceException if the attribute is missing,
-                    // before the Value check runs. The catch then returns <Pools />.
-                    if (oNode.Attributes["Id"].Value != null)
+                    // A missing attribute leaves the matching Id or Name empty.
+                    if (oNode.Attributes["Id"] != null)
                     {
                         szGuid = oNode.Attributes["Id"].Value;
                     }
-                    if (oNode.Attributes["name"].Value != null)
+                    if (oNode.Attributes["name"] != null)
                     {
                         szName = oNode.Attributes["name"].Value;
                     }
                 }
 
-                sbPoolBuilder.Append("<Pool Id=\"" + szGuid + "\" Name=\"" + szName + "\" BoundaryVisible=\"false\" >");
+                sbPoolBuilder.Append("<Pool Id=\"" + szGuid + "\" Name=\"" + System.Security.SecurityElement.Escape(szName) + "\" BoundaryVisible=\"false\" >");
                 sbPoolBuilder.Append("<Lanes>");
                 foreach (XmlNode lane in pDocument.GetElementsByTagName("pools"))
                 {
                     if (lane.Attributes["Id"] != null)
                     {
-                        sbPoolBuilder.Append("<Lane Id=\"" + lane.Attributes["Id"].Value + "\" Name=\"" + lane.Attributes["name"].Value + "\"/>");
+                        sbPoolBuilder.Append("<Lane Id=\"" + lane.Attributes["Id"].Value + "\" Name=\"" + (lane.Attributes["name"] != null ? System.Security.SecurityElement.Escape(lane.Attributes["name"].Value) : "") + "\"/>");
                     }
 
                 }

@@ -74,6 +74,19 @@ namespace BPMNDesigner.Tests.Parser
         }
 
         [Fact]
+        public void ConvertPBPXToXPDL_EscapesNamesAndWritesTimerStart()
+        {
+            string pbpx = Pbpx.Replace(@"name=""Compras""", @"name=""Compras &amp; Pagos""").Replace(@"name=""Revisar""", @"name=""Revisar &amp; firmar""")
+                .Replace("<startLink ", @"<startTimer identity=""8"" Id=""g8"" name=""Cada lunes"" nextId=""activities|2|g2|14|15""/><startLink ");
+            var d = new XmlDocument();
+            d.LoadXml(new ParserXPDL { ProcessProfiles = Profiles, ProcessAttributes = Attributes }.ConvertPBPXToXPDL(pbpx));
+            XmlNode wp = d.SelectSingleNode("/Package/WorkflowProcesses/WorkflowProcess[@Name='Compras & Pagos']");
+            Assert.NotNull(wp.SelectSingleNode("Activities/Activity[@Name='Revisar & firmar']"));
+            Assert.NotNull(wp.SelectSingleNode("Activities/Activity[@Name='Cada lunes']/Event/StartEvent[@Trigger='Timer']"));
+            Assert.NotNull(wp.SelectSingleNode("Transitions/Transition[@From=../../Activities/Activity[@Name='Cada lunes']/@Id and @To=../../Activities/Activity[@Name='Revisar & firmar']/@Id]"));
+        }
+
+        [Fact]
         public void SaveToEventLog_WritesLogFile()
         {
             string path = Path.GetTempFileName();
