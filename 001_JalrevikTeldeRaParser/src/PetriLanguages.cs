@@ -61,11 +61,11 @@ namespace Jalrevik.TeldeRa.Parser
 
                 doc.SelectSingleNode("//Language").AppendChild(
                      doc.CreateNode(System.Xml.XmlNodeType.Element, const_LanguageId, "")
-                     ).InnerText = "<![CDATA[" + Petri_LanguageId + "]]>";
+                     ).AppendChild(doc.CreateCDataSection(Petri_LanguageId));
                 // Default is written as the integer's text, so 0 when it was never set.
                 doc.SelectSingleNode("//Language").AppendChild(
                      doc.CreateNode(System.Xml.XmlNodeType.Element, const_Default, "")
-                     ).InnerText = "<![CDATA[" + Petri_Default.ToString() + "]]>";
+                     ).AppendChild(doc.CreateCDataSection(Petri_Default.ToString()));
 
                 Lang = doc.SelectSingleNode("//Language").Clone();
 
