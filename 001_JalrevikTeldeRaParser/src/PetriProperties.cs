@@ -103,22 +103,22 @@ namespace Jalrevik.TeldeRa.Parser
                 // duplicate properties. /BPDefinition/Properties must already exist.
                 XmlDocPetriDefinition.SelectSingleNode("/BPDefinition/Properties").AppendChild(
                     XmlDocPetriDefinition.CreateNode(System.Xml.XmlNodeType.Element, const_EntitiesPatternPath, "")
-                    ).InnerText = "<![CDATA[" + Petri_EntitiesPatternPath + "]]>";
+                    ).AppendChild(XmlDocPetriDefinition.CreateCDataSection(Petri_EntitiesPatternPath));
                 XmlDocPetriDefinition.SelectSingleNode("/BPDefinition/Properties").AppendChild(
                     XmlDocPetriDefinition.CreateNode(System.Xml.XmlNodeType.Element, const_BehaviorPatternPath, "")
-                    ).InnerText = "<![CDATA[" + Petri_BehaviorPatternPath + "]]>";
+                    ).AppendChild(XmlDocPetriDefinition.CreateCDataSection(Petri_BehaviorPatternPath));
                 XmlDocPetriDefinition.SelectSingleNode("/BPDefinition/Properties").AppendChild(
                     XmlDocPetriDefinition.CreateNode(System.Xml.XmlNodeType.Element, const_NetPatternPath, "")
-                    ).InnerText = "<![CDATA[" + Petri_NetPatternPath + "]]>";
+                    ).AppendChild(XmlDocPetriDefinition.CreateCDataSection(Petri_NetPatternPath));
                 XmlDocPetriDefinition.SelectSingleNode("/BPDefinition/Properties").AppendChild(
                     XmlDocPetriDefinition.CreateNode(System.Xml.XmlNodeType.Element, const_FileName, "")
-                    ).InnerText = "<![CDATA[" + Petri_FileName + "]]>";
+                    ).AppendChild(XmlDocPetriDefinition.CreateCDataSection(Petri_FileName));
                 XmlDocPetriDefinition.SelectSingleNode("/BPDefinition/Properties").AppendChild(
                     XmlDocPetriDefinition.CreateNode(System.Xml.XmlNodeType.Element, const_Version, "")
-                    ).InnerText = "<![CDATA[" + Petri_Version + "]]>";
+                    ).AppendChild(XmlDocPetriDefinition.CreateCDataSection(Petri_Version));
                 XmlDocPetriDefinition.SelectSingleNode("/BPDefinition/Properties").AppendChild(
                     XmlDocPetriDefinition.CreateNode(System.Xml.XmlNodeType.Element, const_VersionBis, "")
-                    ).InnerText = "<![CDATA[" + Petri_VersionBis + "]]>";
+                    ).AppendChild(XmlDocPetriDefinition.CreateCDataSection(Petri_VersionBis));
 
                 return XmlDocPetriDefinition;
             }
