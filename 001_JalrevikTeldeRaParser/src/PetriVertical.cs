@@ -54,8 +54,8 @@ namespace Jalrevik.TeldeRa.Parser
                 oXmlDocPetriDefinition.SelectSingleNode("/BPDefinition/Vertical").AppendChild(oXmlDocPetriDefinition.CreateNode(XmlNodeType.Element, "Id", ""));
                 oXmlDocPetriDefinition.SelectSingleNode("/BPDefinition/Vertical").AppendChild(oXmlDocPetriDefinition.CreateNode(XmlNodeType.Element, "Description", ""));
 
-                oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/Vertical/Id").InnerXml = Petri_Id;
-                oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/Vertical/Description").InnerXml = Petri_Description;
+                oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/Vertical/Id").InnerText = Petri_Id;
+                oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/Vertical/Description").InnerText = Petri_Description;
                 
 				return oXmlDocPetriDefinition;
 			}
