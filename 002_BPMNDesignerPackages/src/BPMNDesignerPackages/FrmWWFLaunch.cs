@@ -223,6 +223,10 @@ namespace BPMNDesignerPackages
                 // index 1. Here Cells[1] is the attribute Id. In the parameter grid, 1 is the
                 // parameter, 2 the type and 3 the mapped attribute.
                 string attributeName = grAttributes.Rows[rowFrom].Cells[1].Value.ToString();
+                if (RowToXmit >= grdParametersInOut.Rows.Count)
+                {
+                    return;
+                }
                 // The drop writes to the row last clicked (RowToXmit), not the row under the
                 // cursor. Before any click, that is row 0.
                 grdParametersInOut.Rows[RowToXmit].Cells[3].Value = attributeName;
@@ -243,7 +247,8 @@ namespace BPMNDesignerPackages
 
         private void grdParameters_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            RowToXmit = e.RowIndex;
+            if (e.RowIndex > -1)
+                RowToXmit = e.RowIndex;
         }
 
         private void grdParameters_KeyDown(object sender, KeyEventArgs e)
@@ -369,6 +374,7 @@ namespace BPMNDesignerPackages
         {
             //Preparamos el datagridview
             grdParametersInOut.DataSource = null;
+            RowToXmit = 0;
             // The three columns are named from resources and bind after the image column, giving
             // the 1, 2 and 3 cell indexes used elsewhere.
             DataTable dtParameters = new DataTable();
