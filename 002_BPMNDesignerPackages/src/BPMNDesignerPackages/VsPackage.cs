@@ -837,7 +837,9 @@ namespace BPMNDesignerPackages
                     {
                         if (dte.Windows.Item(i).Kind.ToLower() == "document")
                         {
-                            dte.Solution.FindProjectItem(dte.Windows.Item(i).Caption).Save(dte.Windows.Item(i).Caption);
+                            ProjectItem oDocItem = dte.Solution.FindProjectItem(dte.Windows.Item(i).Caption);
+                            if (oDocItem != null)
+                                oDocItem.Save(dte.Windows.Item(i).Caption);
                             break;
                         }
                     }
