@@ -19,6 +19,28 @@ namespace BPMNDesigner.Tests.Server
     public class SyncTests
     {
         [Fact]
+        public void ProcessProperties_RemovingAServerWhoseNameHoldsADash_GivesItsWholeId()
+        {
+            const string Server = "<Server><ServerId>http://{0}/pectrasoapport</ServerId><PngId>{1}</PngId><VersionId>1</VersionId><LastUpdate><DateValue>45000</DateValue><TimeValue>5</TimeValue></LastUpdate><User><FirstName>Ana</FirstName><LastName>García</LastName></User></Server>";
+            using (Ui oUi = new Ui())
+            using (frmBusinessProcess oForm = new frmBusinessProcess { ProcessDESCRIPTION = "Compras", ProcessSERVERS = "<Servers>" + string.Format(Server, "srv-bpm", 3) + string.Format(Server, "127.0.0.1", 4) + "</Servers>" })
+            {
+                oUi.On<frmBusinessProcess>(f =>
+                {
+                    TreeView oServers = Ui.Get<TreeView>(f, "tvProcesses");
+                    oServers.SelectedNode = oServers.Nodes[0];
+                    Ui.Click(f, "button3");
+                });
+                oUi.Answer(DialogResult.Yes);
+                oUi.On<frmBusinessProcess>(f => Ui.Click(f, "button1"));
+                oForm.ShowDialog();
+
+                Assert.True(oUi.Failure == null && oUi.Pending == 0, oUi.Failure);
+                Assert.Equal("http://srv-bpm/pectrasoapport|", oForm.ProcessSERVERDELETE);
+            }
+        }
+
+        [Fact]
         public void Synchronize_AsNewVersionThenAsUpdate_SendsProcessSubProcessesAndRuleStates()
         {
             string szProcess = DesignerHost.CopyProcess(), szOrganizations = null;

@@ -342,6 +342,7 @@ namespace BPMNDesignerPackages
                 // a trailing separator.
                 szServerDelete = szServerDelete + szServerChoose + "|" ;
                 tvProcesses.Nodes.Remove(tvProcesses.SelectedNode);
+                button3.Enabled = tvProcesses.SelectedNode != null && tvProcesses.SelectedNode.Level == 0;
             }
         }
 
@@ -355,12 +356,12 @@ namespace BPMNDesignerPackages
                 if (e.Node.Text != "")
                 {
                     button3.Enabled = true;
-                    index = e.Node.Text.IndexOf("-");
-                    // Node text is "ServerId - PngId: N", so the cut stops one character before
-                    // the first dash to drop the space. "SRV01 - PngId: 7" gives IndexOf = 6 and
-                    // Substring(0, 5) = "SRV01". A server id that itself holds a dash is cut at
-                    // that dash.
-                    szServerChoose = e.Node.Text.Substring(0, index - 1).Trim();
+                    index = e.Node.Text.LastIndexOf(" - PngId: ");
+                    // Node text is "ServerId - PngId: N", so the cut stops at the last
+                    // " - PngId: " separator. "SRV01 - PngId: 7" gives index = 5 and
+                    // Substring(0, 5) = "SRV01". A server id that itself holds a dash is kept
+                    // whole.
+                    szServerChoose = e.Node.Text.Substring(0, index).Trim();
                 }
         }
     }
