@@ -236,6 +236,10 @@ namespace BPMNDesignerPackages
 				int index = Convert.ToInt32(e.Data.GetData(Type.GetType("System.Int32")));
 				// Column 0 of grAttributes is the image column, so cell 1 holds the attribute Id.
 				string drow = grAttributes.Rows[index].Cells[1].Value.ToString();
+				if (RowToXmit >= grdParameters.Rows.Count)
+				{
+					return;
+				}
 				grdParameters.Rows[RowToXmit].Cells[3].Value = drow;
 				// The tint marks the row as assigned. Clearing with Delete does not undo it.
 				grdParameters.Rows[RowToXmit].Cells[1].Style.BackColor = Color.LightSteelBlue;
@@ -363,10 +367,10 @@ namespace BPMNDesignerPackages
 									}
 								}
 								grdParameters.DataSource = dtbParam;
-								if (grdParameters.Rows.Count > 1)
+								if (grdParameters.Rows.Count > 0)
 								{
-									grdParameters.Rows[1].Selected = true;
-									RowToXmit = grdParameters.SelectedRows[1].Index;
+									grdParameters.Rows[0].Selected = true;
+									RowToXmit = 0;
 								}
 							}
 							dtbParam = null;
@@ -475,7 +479,8 @@ namespace BPMNDesignerPackages
 		private void grdParameters_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
 			// This records the drop target for grdParameters_DragDrop.
-			RowToXmit = e.RowIndex;
+			if (e.RowIndex > -1)
+				RowToXmit = e.RowIndex;
 		}
 
 		private void cboBusinessRules_SelectedIndexChanged(object sender, EventArgs e)
@@ -509,10 +514,10 @@ namespace BPMNDesignerPackages
 					}
 				}
 				grdParameters.DataSource = dtbParam;
-				if (grdParameters.Rows.Count > 1)
+				RowToXmit = 0;
+				if (grdParameters.Rows.Count > 0)
 				{
-					grdParameters.Rows[1].Selected = true;
-					RowToXmit = grdParameters.SelectedRows[1].Index;
+					grdParameters.Rows[0].Selected = true;
 				}
 				dtbParam = null;
 				dr = null;
