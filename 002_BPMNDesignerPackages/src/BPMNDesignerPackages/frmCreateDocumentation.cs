@@ -858,7 +858,7 @@ namespace BPMNDesignerPackages
                 {
                     if (int.Parse(ItemRow.Cells["IdFilter"].Value.ToString()) >= pId)
                     {
-                        pId = pId + 1;
+                        pId = int.Parse(ItemRow.Cells["IdFilter"].Value.ToString()) + 1;
                     }
                 }
             }
