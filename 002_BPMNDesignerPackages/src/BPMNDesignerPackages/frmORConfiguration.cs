@@ -269,7 +269,7 @@ namespace BPMNDesignerPackages
                     // fixed 10-character window after it. The text must hold at least 10
                     // characters past the marker, or Substring throws and the catch logs and
                     // rethrows.
-                    szrulxml = this.oCodeEditor.Text.Substring(inipos + 11, 10);
+                    szrulxml = inipos == -1 ? "" : this.oCodeEditor.Text.Substring(inipos + 11, 10);
                     // The rule ID is whatever is left of the window once asterisks, "'/",
                     // surrounding whitespace, line breaks and slashes are removed.
                     szrulxml = szrulxml.Replace("*", "").Replace("'/","").Trim();
@@ -326,7 +326,7 @@ namespace BPMNDesignerPackages
             {
                 // DragOver fires again and again while the pointer hovers, so iAdd lets the text
                 // go in only once per drag. grAttributes_MouseDown resets it when the drag ends.
-                if (this.iAdd == 0)
+                if (this.iAdd == 0 && e.Data.GetDataPresent(Type.GetType("System.Int32")))
                 {
                     // The drag data is the boxed row index passed to DoDragDrop in
                     // grAttributes_MouseDown.
