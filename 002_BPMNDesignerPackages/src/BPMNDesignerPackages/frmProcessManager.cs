@@ -298,6 +298,8 @@ namespace BPMNDesignerPackages
         }
         private void btnRefreshAllBusinessProcesses_Click(object sender, EventArgs e)
         {
+            if (bgWorkerProcess.IsBusy)
+                return;
             // The tree is emptied first, so no node stays selected. The version buttons are
             // disabled by hand because clearing the nodes does not pass through SetEnabledMenu.
             tvProcesses.Nodes.Clear();
@@ -317,8 +319,8 @@ namespace BPMNDesignerPackages
             pgrbConnection.Value = 40;
             Application.DoEvents();
 
-            // Clicking again before the previous load finishes makes RunWorkerAsync throw
-            // InvalidOperationException, because the worker is still busy.
+            // A click before the previous load finishes returns above, because RunWorkerAsync
+            // throws InvalidOperationException while the worker is still busy.
             bgWorkerProcess.RunWorkerAsync();
             Application.DoEvents();
             pgrbConnection.Value = 60;
