@@ -401,10 +401,17 @@ namespace BPMNDesignerPackages
                 }
                 else
                 {
-                    // The new Id is the Id of the last row in table order plus one, not the
-                    // highest Id. Example: rows with Id 1, 3, 2 give 3. The last Id must parse as
-                    // an integer.
-                    index = Convert.ToInt32(moTable.Rows[moTable.Rows.Count - 1]["Id"]) + 1;
+                    // The new Id is the highest Id in the table plus one. Ids that do not parse
+                    // as an integer are skipped.
+                    index = 1;
+                    foreach (DataRow poRow in moTable.Rows)
+                    {
+                        int pliId;
+                        if (int.TryParse(poRow["Id"].ToString(), out pliId))
+                        {
+                            index = Math.Max(index, pliId + 1);
+                        }
+                    }
                 }
 
                 String[] Result;
@@ -440,7 +447,11 @@ namespace BPMNDesignerPackages
             miTablaFiltrada = (DataTable)grdDispatchers.DataSource;
             DataGridViewRow dr = grdDispatchers.CurrentRow;
             List<object> items = new System.Collections.Generic.List<object>();
-            int currentRow = grdDispatchers.CurrentCell.RowIndex;
+            // A sort set from a column header is cleared first, so the grid row index matches
+            // the table row index.
+            DataRow poCurrentRow = ((DataRowView)dr.DataBoundItem).Row;
+            miTablaFiltrada.DefaultView.Sort = string.Empty;
+            int currentRow = miTablaFiltrada.Rows.IndexOf(poCurrentRow);
 
             if (currentRow != 0)
             {
@@ -482,7 +493,9 @@ namespace BPMNDesignerPackages
             miTablaFiltrada = (DataTable)grdDispatchers.DataSource;
             DataGridViewRow dr = grdDispatchers.CurrentRow;
             List<object> items = new System.Collections.Generic.List<object>();
-            int currentRow = grdDispatchers.CurrentCell.RowIndex;
+            DataRow poCurrentRow = ((DataRowView)dr.DataBoundItem).Row;
+            miTablaFiltrada.DefaultView.Sort = string.Empty;
+            int currentRow = miTablaFiltrada.Rows.IndexOf(poCurrentRow);
 
             if (currentRow != grdDispatchers.RowCount - 1)
             {
