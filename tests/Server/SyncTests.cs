@@ -121,5 +121,38 @@ namespace BPMNDesigner.Tests.Server
                 Assert.Equal("1 1, 1 2", string.Join(", ", oMachine.Data("Processes").Select("", "VersionId").Select(r => r["PngId"] + " " + r["VersionId"])));
             }
         }
+
+        [Fact]
+        public void Synchronize_AsNewVersionOfASynchronizedProcess_LeavesTheActiveVersionAsItWas()
+        {
+            string szProcess = DesignerHost.CopyProcess();
+            using (Installation oMachine = new Installation())
+            {
+                oMachine.Host.AddProject(Path.ChangeExtension(szProcess, ".pbdproj"));
+                oMachine.Host.Open(szProcess);
+                oMachine.Connect();
+                Func<frmSync, bool> fIdle = f => f.Cursor == Cursors.Default;
+                Action<bool> fSync = bAgain => oMachine.Refused(() =>
+                {
+                    oMachine.RefuseLicence();
+                    if (!bAgain)
+                        oMachine.Ui.On<frmSyncOrganizationsProfiles>(f => Ui.Click(f, "btnOk"));
+                    oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnNewVersion"), f => fIdle(f) && Ui.Get<DataGridView>(f, "gridAllVersions").Rows.Count == (bAgain ? 1 : 0));
+                    if (bAgain)
+                        oMachine.Ui.Answer(DialogResult.Yes);
+                    oMachine.Ui.On<frmSync>(f => Ui.Click(f, "btnClose"), fIdle);
+                    oMachine.Host.FindCommand(DesignerHost.JalrevikMenu, 0x101).Invoke();
+                });
+                fSync(false);
+                oMachine.Done();
+                object oFirst = oMachine.Data("Processes").Rows[0]["LastUpdate"];
+                fSync(true);
+                oMachine.Done();
+
+                DataRow[] oVersions = oMachine.Data("Processes").Select("", "VersionId");
+                Assert.Equal("1 1, 2 0", string.Join(", ", oVersions.Select(r => r["VersionId"] + " " + r["Active"])));
+                Assert.Equal(oFirst, oVersions[0]["LastUpdate"]);
+            }
+        }
     }
 }

@@ -672,8 +672,6 @@ namespace BPMNDesignerPackages
             NuevaVersion();
             GuardarCambiosXML();
             Cargar();
-
-            ActualizarVersionSeleccionada();
         }
 
         private void NuevaVersion()
@@ -1027,7 +1025,10 @@ namespace BPMNDesignerPackages
                     {
                         foreach (XmlNode oNode in newPetriOrg.SelectNodes("//Organization/Profiles/Profile"))
                         {
-                            newPetriOrg.SelectSingleNode("//Organization/Profiles/Profile[PrfId='" + oNode.SelectSingleNode("PrfId").InnerText + "']/MenuItems").InnerXml = this.NodePBPPetris.SelectSingleNode("BPDefinition/JalrevikBPEngine/BusinessProcess/Profiles/Profile[PrfId='" + oNode.SelectSingleNode("PrfId").InnerText + "']/MenuItems").InnerXml;
+                            if (this.NodePBPPetris.SelectSingleNode("BPDefinition/JalrevikBPEngine/BusinessProcess/Profiles/Profile[PrfId='" + oNode.SelectSingleNode("PrfId").InnerText + "']/MenuItems") != null)
+                            {
+                                newPetriOrg.SelectSingleNode("//Organization/Profiles/Profile[PrfId='" + oNode.SelectSingleNode("PrfId").InnerText + "']/MenuItems").InnerXml = this.NodePBPPetris.SelectSingleNode("BPDefinition/JalrevikBPEngine/BusinessProcess/Profiles/Profile[PrfId='" + oNode.SelectSingleNode("PrfId").InnerText + "']/MenuItems").InnerXml;
+                            }
                         }
                     }
                     this.NodeOrganizations = newPetriOrg.OuterXml;
