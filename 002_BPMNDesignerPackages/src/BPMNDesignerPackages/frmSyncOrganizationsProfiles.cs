@@ -124,6 +124,7 @@ namespace BPMNDesignerPackages
             {
                 MessageBox.Show(BPMNDesignerPackages.Properties.Resources.NoConnection, "Business Process Designer BPMN", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.Close();
+                return;
             }
             // Order matters. The columns must exist before rows are added, the tree is built from
             // both grids, and saved selections can only be ticked once the tree exists.
