@@ -133,8 +133,8 @@ namespace Bravenia.LorneZa.CommonControls
 
 			if (WWFConectors)
 			{
-				// More than one checked workflow is refused and the dialog stays open.
-				if (lstConnectors.Count > 1)
+				// Anything other than exactly one checked workflow is refused and the dialog stays open.
+				if (lstConnectors.Count != 1)
 				{
 					MessageBox.Show(BPMNDesignerPackages.Properties.Resources.zOnlyOneWF, "Business Process Designer BPMN", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
