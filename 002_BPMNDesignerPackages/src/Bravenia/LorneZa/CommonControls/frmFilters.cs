@@ -362,7 +362,8 @@ namespace Bravenia.LorneZa.CommonControls
             {
                 try
                 {
-                    // Set only by the Delete key path. The row then comes from the last CellClick;
+                    // Set only by the Delete key path. The row then comes from the last CellClick,
+                    // or is the current row after an earlier delete;
                     // otherwise it is the single selected row (MultiSelect is off).
                     if (bRowSelected)
                     {
@@ -398,6 +399,7 @@ namespace Bravenia.LorneZa.CommonControls
                     {
                         gridFilters.Rows.RemoveAt(gridFilters.SelectedRows[0].Index);
                     }
+                    iRowSelected = gridFilters.CurrentCell != null ? gridFilters.CurrentCell.RowIndex : 0;
                 }
             }
         }
