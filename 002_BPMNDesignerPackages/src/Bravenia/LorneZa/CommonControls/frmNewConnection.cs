@@ -595,7 +595,7 @@ namespace Bravenia.LorneZa.CommonControls
                             txtUser.Text = Settings.Default.SettingUsrListServer[i][1];
                         }
 
-                        if (Settings.Default.SettingUsrListServer[i][2] != null)
+                        if (!string.IsNullOrEmpty(Settings.Default.SettingUsrListServer[i][2]))
                         {
                             txtPassword.Text = DesignerSecurity.DecryptString(Settings.Default.SettingUsrListServer[i][2], SettingsPasswordKey);
                             ChkRememberPwd.Checked = true;
