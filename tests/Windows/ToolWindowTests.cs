@@ -8,6 +8,7 @@ using BPMNDesignerPackages.TabAttributes;
 using BPMNDesignerPackages.TabDocumentation;
 using Bravenia.LorneZa.CommonControls;
 using Bravenia.TalviVan.CommonControls.Corrector;
+using JALREVIK.BPMSuite.Common.Entities.DesignerAttributes;
 using Jalrevik.TeldeRa;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Shell;
@@ -61,6 +62,17 @@ namespace BPMNDesigner.Tests.Windows
                 Ui.Answer(DialogResult.Yes);
                 Press(attributes, "btnDeleteAttribute");
                 Assert.Equal(6, attributes.GetCantAttributes());
+            }
+        }
+
+        [Fact]
+        public void AttributesWithoutASpanishDescriptionKeepTheirOwnRow()
+        {
+            Func<string, string, AttributesAttribute> fAttribute = (id, language) => new AttributesAttribute { Id = id, Description = new AttributesAttributeDescription { Languages = new[] { new AttributesAttributeDescriptionLanguage { IdLanguage = language, Description = id } } } };
+            using (ucAttributes attributes = new ucAttributes())
+            {
+                attributes.FillDataGridAttributes(new Attributes { Items = new[] { fAttribute("Importe", "Spanish"), fAttribute("Country", "English") } });
+                Assert.Equal(new[] { "Importe", "Country" }, attributes.GetAllAttributes().Items.Select(a => a.Id));
             }
         }
 

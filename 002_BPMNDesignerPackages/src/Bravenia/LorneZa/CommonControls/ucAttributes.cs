@@ -101,6 +101,8 @@ namespace Bravenia.LorneZa.CommonControls
                 // method returns false.
                 bool blnNameExist = true;
                 int intIndex;
+                int intRow;
+                string strDescription = pAttribute.Description.Languages.Length > 0 ? pAttribute.Description.Languages[0].Description : string.Empty;
                 foreach (DataGridViewRow drw in this.grdAttributes.Rows)
                 {
                     if (drw.Cells["Id"].Value.ToString() == pAttribute.Id)
@@ -117,15 +119,16 @@ namespace Bravenia.LorneZa.CommonControls
                         // is shown in the grid.
                         if (pAttribute.Description.Languages[intIndex].IdLanguage.ToLower() == "Spanish".ToLower())
                         {
-                            this.grdAttributes.Rows.Add(pAttribute.Id, pAttribute.Description.Languages[intIndex].Description);
+                            strDescription = pAttribute.Description.Languages[intIndex].Description;
                             break;
                         }
                     }
-                    // This assumes the Rows.Add above ran, so the last row is the one just added.
-                    this.grdAttributes.Rows[this.grdAttributes.Rows.Count - 1].Tag = pAttribute;
+                    // The row is always added; intRow is the index of the row just added.
+                    intRow = this.grdAttributes.Rows.Add(pAttribute.Id, strDescription);
+                    this.grdAttributes.Rows[intRow].Tag = pAttribute;
                     // Attributes owned by the process become read-only rows. That flag later
                     // blocks deletion and makes the edit dialog open with OwnAtrProcess set.
-                    this.grdAttributes.Rows[this.grdAttributes.Rows.Count - 1].ReadOnly = pAttribute.OwnAttributeProcess;
+                    this.grdAttributes.Rows[intRow].ReadOnly = pAttribute.OwnAttributeProcess;
                 } 
                 
 
