@@ -364,6 +364,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                         // Menu_Click continues the walk from there.
                         if (!this.CheckSpelling(str))
                         {
+                            errorCount++;
                             this.Suggerir();
                             break;
                         }
@@ -402,7 +403,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
             bool flag = false;
             try
             {
-                this.CheckSpellingSugerencia(0);
+                flag = this.CheckSpellingSugerencia(0);
             }
             catch (Exception error)
             {
@@ -474,6 +475,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                 flag = false;
                 ProjectData.ClearProjectError();
             }
+            this.mSpellingOK = flag;
             return flag;
         }
 
