@@ -73,7 +73,9 @@ namespace Elrevio.LorneZa.Helpers.Serialization
 				
 				xmlSerializer.Serialize(writer, definition);
 
-				serializedString = encType.GetString(memoryStreamm.ToArray());
+				byte[] serializedBytes = memoryStreamm.ToArray();
+				int preambleLength = encType.GetPreamble().Length;
+				serializedString = encType.GetString(serializedBytes, preambleLength, serializedBytes.Length - preambleLength);
 
 				memoryStreamm.Close();
 				memoryStreamm = null;

@@ -44,6 +44,14 @@ namespace BPMNDesigner.Tests.Helpers
         }
 
         [Fact]
+        public void SerializedStringLoadsAsXml()
+        {
+            var document = new System.Xml.XmlDocument();
+            document.LoadXml(SerializationHelper.Serialize(new Sample { Name = "Proceso", Count = 3 }));
+            Assert.Equal("Proceso", document.DocumentElement["Name"].InnerText);
+        }
+
+        [Fact]
         public void CheckTextColumnShowsAndTogglesTheCellWithItsText()
         {
             using (Form form = new Form { Width = 300, Height = 200 })
