@@ -242,7 +242,7 @@ namespace Jalrevik.TeldeRa
 
         /// <summary>
         /// Creates the chosen element below this gateway, links it with a connector and adds both
-        /// shapes to the first nested shape of the diagram, all inside one transaction.
+        /// shapes to the pool shape that holds this gateway, all inside one transaction.
         /// </summary>
         void wMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
@@ -365,8 +365,8 @@ namespace Jalrevik.TeldeRa
                                 ConditionsReferencesActivities ConditionReference = new ConditionsReferencesActivities(Evaluate, Activity);
                                 Connector.Associate(ConditionReference);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(Connector);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(ActivityShape);
+                                this.ParentShape.NestedChildShapes.Add(Connector);
+                                this.ParentShape.NestedChildShapes.Add(ActivityShape);
 
                                 // The new activity is also linked to the pool that contains this
                                 // gateway, so this gateway's parent shape must be a pool shape.
@@ -470,8 +470,8 @@ namespace Jalrevik.TeldeRa
                                 ConditionsReferencesActivities ConditionReference1 = new ConditionsReferencesActivities(Evaluate, Activity1);
                                 Connector1.Associate(ConditionReference1);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(Connector1);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(ActivityShape1);
+                                this.ParentShape.NestedChildShapes.Add(Connector1);
+                                this.ParentShape.NestedChildShapes.Add(ActivityShape1);
 
                                 new PoolsHasDesignerBPMNElements((Pools)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape).ModelElement, (DesignerBPMNElement)Activity1);
 
@@ -512,8 +512,8 @@ namespace Jalrevik.TeldeRa
                                 ConditionsReferencesSubproConditions ConditionReference2 = new ConditionsReferencesSubproConditions(Evaluate, Subpro);
                                 Connector2.Associate(ConditionReference2);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(SubproShape);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(Connector2);
+                                this.ParentShape.NestedChildShapes.Add(SubproShape);
+                                this.ParentShape.NestedChildShapes.Add(Connector2);
 
                                 new PoolsHasDesignerBPMNElements((Pools)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape).ModelElement, (DesignerBPMNElement)Subpro);
 
@@ -566,8 +566,8 @@ namespace Jalrevik.TeldeRa
                                 ConditionsReferencesEndEvents ConditionReference3 = new ConditionsReferencesEndEvents(Evaluate, ENDLinkId);
                                 Connector3.Associate(ConditionReference3);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(Connector3);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(ENDLinkShape);
+                                this.ParentShape.NestedChildShapes.Add(Connector3);
+                                this.ParentShape.NestedChildShapes.Add(ENDLinkShape);
 
                                 new PoolsHasEndEvents((Pools)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape).ModelElement, (EndEvent)ENDLinkId);
 
@@ -610,8 +610,8 @@ namespace Jalrevik.TeldeRa
                                 ConditionsReferencesEndEvents ConditionReference4 = new ConditionsReferencesEndEvents(Evaluate, GeneraId);
                                 Connector4.Associate(ConditionReference4);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(Connector4);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(GeneraShape);
+                                this.ParentShape.NestedChildShapes.Add(Connector4);
+                                this.ParentShape.NestedChildShapes.Add(GeneraShape);
 
                                 new PoolsHasEndEvents((Pools)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape).ModelElement, (EndEvent)GeneraId);
 
@@ -643,9 +643,10 @@ namespace Jalrevik.TeldeRa
                 }
                 catch (Exception)
                 {
-                    // On failure the current transaction is committed, not rolled back, so partly
-                    // created elements stay in the store.
-                    Evaluate.Store.TransactionManager.CurrentTransaction.Commit();
+                    // On failure the transaction begun above has already been rolled back by its
+                    // disposal; any other transaction still open is committed.
+                    if (Evaluate.Store.TransactionManager.CurrentTransaction != null)
+                        Evaluate.Store.TransactionManager.CurrentTransaction.Commit();
                 }
             }
         }
@@ -743,7 +744,8 @@ namespace Jalrevik.TeldeRa
                                 // and the transaction is committed with the name and description
                                 // already set but the rules unchanged.
                                 System.Windows.Forms.MessageBox.Show(global::TeldeRa.Properties.Resource.zErrorOrShape, "Business Process Designer BPMN", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
-                                Store.TransactionManager.CurrentTransaction.Commit();
+                                if (Store.TransactionManager.CurrentTransaction != null)
+                                    Store.TransactionManager.CurrentTransaction.Commit();
                                 Store.UndoManager.UndoState = UndoState.Disabled;
                                 return;
                             }

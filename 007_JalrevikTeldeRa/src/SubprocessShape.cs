@@ -333,10 +333,9 @@ namespace Jalrevik.TeldeRa
                                     MyActivitySub.Associate(MyItem);
                                     SubprocessReferencesActivities MyReferenceActivity = new SubprocessReferencesActivities(MyEventModelElement, MyItem);
                                     MyLinkSubproToActivity.Associate(MyReferenceActivity);
-                                    // Shapes are added to the first nested child of the diagram,
-                                    // so the diagram must already hold at least one nested shape.
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyLinkSubproToActivity);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyActivitySub);
+                                    // Shapes are added to the pool shape that holds this shape.
+                                    this.ParentShape.NestedChildShapes.Add(MyLinkSubproToActivity);
+                                    this.ParentShape.NestedChildShapes.Add(MyActivitySub);
                                     // ParentShape must be a Pools shape for this cast to succeed.
                                     // The relationship makes the pool own the new element.
                                     PoolsHasDesignerBPMNElements MyPoolElement = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MyItem);
@@ -368,8 +367,8 @@ namespace Jalrevik.TeldeRa
                                     MyActivitySubTask.Associate(MyItemTask);
                                     SubprocessReferencesActivities MyReferenceActivityTask = new SubprocessReferencesActivities(MyEventModelElement, MyItemTask);
                                     MyLinkSubproToActivityTask.Associate(MyReferenceActivityTask);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyLinkSubproToActivityTask);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyActivitySubTask);
+                                    this.ParentShape.NestedChildShapes.Add(MyLinkSubproToActivityTask);
+                                    this.ParentShape.NestedChildShapes.Add(MyActivitySubTask);
                                     PoolsHasDesignerBPMNElements MyPoolElementTask = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MyItemTask);
                                     MyActivitySubTask.IsExpanded = true;
                                     MyActivitySubTask.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 1.22, 0.55);
@@ -389,8 +388,8 @@ namespace Jalrevik.TeldeRa
                                     MyLinkSubproToSubproSub.Associate(MyReferenceSubprocessSub);
                                     // Unlike the other cases, the shape is added before its
                                     // connector.
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MySubprocessSub);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyLinkSubproToSubproSub);
+                                    this.ParentShape.NestedChildShapes.Add(MySubprocessSub);
+                                    this.ParentShape.NestedChildShapes.Add(MyLinkSubproToSubproSub);
                                     PoolsHasDesignerBPMNElements MyPoolElementSub = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MySubItem);
                                     MySubprocessSub.IsExpanded = true;
                                     MySubprocessSub.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 1.22, 0.55);
@@ -461,8 +460,8 @@ namespace Jalrevik.TeldeRa
                                     MyOr.Associate(MyOrItem);
                                     SubprocessReferencesConditions MySubproRefOR = new SubprocessReferencesConditions(MyEventModelElement, MyOrItem);
                                     MyLinkSubproToOR.Associate(MySubproRefOR);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyLinkSubproToOR);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyOr);
+                                    this.ParentShape.NestedChildShapes.Add(MyLinkSubproToOR);
+                                    this.ParentShape.NestedChildShapes.Add(MyOr);
                                     PoolsHasDesignerBPMNElements MyPoolElementOR = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MyOrItem);
                                     MyOr.IsExpanded = true;
                                     MyOr.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 0.3, 0.3);
@@ -528,8 +527,8 @@ namespace Jalrevik.TeldeRa
                                     MyAnd.Associate(MyAndItem);
                                     SubprocessReferencesConditions MySubproRefAND = new SubprocessReferencesConditions(MyEventModelElement, MyAndItem);
                                     MyLinkSubproToAND.Associate(MySubproRefAND);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyLinkSubproToAND);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyAnd);
+                                    this.ParentShape.NestedChildShapes.Add(MyLinkSubproToAND);
+                                    this.ParentShape.NestedChildShapes.Add(MyAnd);
                                     PoolsHasDesignerBPMNElements MyPoolElementAND = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MyAndItem);
                                     MyAnd.IsExpanded = true;
                                     MyAnd.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 0.3, 0.3);
@@ -554,8 +553,8 @@ namespace Jalrevik.TeldeRa
                                     MyEndLinkSub.Associate(MyEndLinkItem);
                                     SubprocessReferencesEndEvent MyRefEndLinkSub = new SubprocessReferencesEndEvent(MyEventModelElement, MyEndLinkItem);
                                     MyLinkSubproToEL.Associate(MyRefEndLinkSub);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyLinkSubproToEL);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyEndLinkSub);
+                                    this.ParentShape.NestedChildShapes.Add(MyLinkSubproToEL);
+                                    this.ParentShape.NestedChildShapes.Add(MyEndLinkSub);
                                     // End events join the pool through PoolsHasEndEvents, not
                                     // PoolsHasDesignerBPMNElements.
                                     PoolsHasEndEvents MyPoolElementEL = new PoolsHasEndEvents((Pools)ParentShape.ModelElement, (EndEvent)MyEndLinkItem);
@@ -582,8 +581,8 @@ namespace Jalrevik.TeldeRa
                                     MyTerSub.Associate(MyTerItem);
                                     SubprocessReferencesEndEvent MyRefEndTerminateSub = new SubprocessReferencesEndEvent(MyEventModelElement, MyTerItem);
                                     MyLinkSubprotoET.Associate(MyRefEndTerminateSub);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyLinkSubprotoET);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(MyTerSub);
+                                    this.ParentShape.NestedChildShapes.Add(MyLinkSubprotoET);
+                                    this.ParentShape.NestedChildShapes.Add(MyTerSub);
                                     PoolsHasEndEvents MyPoolElementEndET = new PoolsHasEndEvents((Pools)ParentShape.ModelElement, (EndEvent)MyTerItem);
                                     MyTerSub.IsExpanded = true;
                                     MyTerSub.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 0.3, 0.3);
