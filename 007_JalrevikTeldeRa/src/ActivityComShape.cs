@@ -368,11 +368,10 @@ namespace Jalrevik.TeldeRa
                                 ActivitiesReferencesTargetActivities refActVisNuevas = new ActivitiesReferencesTargetActivities(oTargetActivities, actModelElement);
                                 cnnAA.Associate(refActVisNuevas);
 
-                                // Shapes are added under the first nested child of the diagram,
-                                // and the model element is then linked to the pool that holds this
-                                // shape.
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(cnnAA);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(actShape);
+                                // Shapes are added to the pool shape that holds this shape, and
+                                // the model element is then linked to that pool.
+                                this.ParentShape.NestedChildShapes.Add(cnnAA);
+                                this.ParentShape.NestedChildShapes.Add(actShape);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)actModelElement);
 
                                 ActivityComShape oActComData = actShape as ActivityComShape;
@@ -412,8 +411,8 @@ namespace Jalrevik.TeldeRa
                                 ActivitiesReferencesTargetActivities refActActNuevos = new ActivitiesReferencesTargetActivities(oTargetActivities, actMoldeAct);
                                 cnnActAct.Associate(refActActNuevos);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(cnnActAct);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(actFlowShape);
+                                this.ParentShape.NestedChildShapes.Add(cnnActAct);
+                                this.ParentShape.NestedChildShapes.Add(actFlowShape);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)actMoldeAct);
 
                                 ActivityFlowShape oActFLowCom = actFlowShape as ActivityFlowShape;
@@ -442,8 +441,8 @@ namespace Jalrevik.TeldeRa
                                 ActivitiesReferencesSubproActivity refActVisSubpro = new ActivitiesReferencesSubproActivity(oTargetActivities, spModelElement);
                                 cnnActSp.Associate(refActVisSubpro);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(spShape);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(cnnActSp);
+                                this.ParentShape.NestedChildShapes.Add(spShape);
+                                this.ParentShape.NestedChildShapes.Add(cnnActSp);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)spModelElement);
 
                                 SubprocessShape oSpCom = spShape as SubprocessShape;
@@ -531,8 +530,8 @@ namespace Jalrevik.TeldeRa
                                 ActivitiesReferencesConditions refActVisCondNuevos = new ActivitiesReferencesConditions(oTargetActivities, conModelElement);
                                 cnnActCond.Associate(refActVisCondNuevos);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(cnnActCond);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(orShape);
+                                this.ParentShape.NestedChildShapes.Add(cnnActCond);
+                                this.ParentShape.NestedChildShapes.Add(orShape);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)conModelElement);
 
                                 ORShape oCom = orShape as ORShape;
@@ -619,8 +618,8 @@ namespace Jalrevik.TeldeRa
                                 ActivitiesReferencesConditions refActVisCondANDNuevos = new ActivitiesReferencesConditions(oTargetActivities, conModelElementAND);
                                 cnnActCondAND.Associate(refActVisCondANDNuevos);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(cnnActCondAND);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(andShape);
+                                this.ParentShape.NestedChildShapes.Add(cnnActCondAND);
+                                this.ParentShape.NestedChildShapes.Add(andShape);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)conModelElementAND);
 
                                 ANDShape oCom1 = andShape as ANDShape;
@@ -656,8 +655,8 @@ namespace Jalrevik.TeldeRa
                                 ActivitiesReferencesEndEvent refActEnd = new ActivitiesReferencesEndEvent(oTargetActivities, endModelElement);
                                 cnnAct.Associate(refActEnd);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(cnnAct);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(EFShape);
+                                this.ParentShape.NestedChildShapes.Add(cnnAct);
+                                this.ParentShape.NestedChildShapes.Add(EFShape);
                                 // End events are linked to the pool through PoolsHasEndEvents
                                 // rather than the general element link.
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, endModelElement);
@@ -695,8 +694,8 @@ namespace Jalrevik.TeldeRa
                                 ActivitiesReferencesEndEvent refActEndNorm = new ActivitiesReferencesEndEvent(oTargetActivities, endModelElementEnd);
                                 cnnActEnd.Associate(refActEndNorm);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(cnnActEnd);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(ENKShape);
+                                this.ParentShape.NestedChildShapes.Add(cnnActEnd);
+                                this.ParentShape.NestedChildShapes.Add(ENKShape);
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, endModelElementEnd);
 
                                 EndTerminateShape oCom3 = ENKShape as EndTerminateShape;
@@ -724,7 +723,8 @@ namespace Jalrevik.TeldeRa
                 catch (Exception err)
                 {
                     // Cerrar la transacción que se ha iniciado inmediatamente antes
-                    oTargetActivities.Store.TransactionManager.CurrentTransaction.Commit();
+                    if (oTargetActivities.Store.TransactionManager.CurrentTransaction != null)
+                    { oTargetActivities.Store.TransactionManager.CurrentTransaction.Commit(); }
                 }
 
                 // Any transaction still open, whether after the catch or not, is committed so the
@@ -844,6 +844,9 @@ namespace Jalrevik.TeldeRa
                 }
                 catch (Exception err)
                 {
+                    if (this.Store.TransactionManager.CurrentTransaction != null)
+                    { this.Store.TransactionManager.CurrentTransaction.Rollback(); }
+                    this.Store.UndoManager.UndoState = UndoState.Disabled;
                 }
             }
 
