@@ -269,9 +269,8 @@ namespace Jalrevik.TeldeRa
         }
         /// <summary>
         /// Creates the element chosen in the quick-add menu. It links that element from this
-        /// activity, puts its shape into the first top-level shape of the diagram, adds it to the
-        /// pool that holds this shape, and places it just below this shape. All of this happens in
-        /// one transaction.
+        /// activity, puts its shape into the pool shape that holds this shape, adds it to that
+        /// pool, and places it just below this shape. All of this happens in one transaction.
         /// </summary>
         private void wMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
@@ -335,11 +334,10 @@ namespace Jalrevik.TeldeRa
                                 _ActivityComShape.Associate(_Act);
                                 ActivitiesReferencesTargetActivities _ActRefer = new ActivitiesReferencesTargetActivities(_Activity, _Act);
                                 _ActToAct.Associate(_ActRefer);
-                                // Shapes go into the first nested child of the diagram, which
-                                // holds the pools' contents; the diagram must have at least one
-                                // top-level shape.
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ActToAct);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ActivityComShape);
+                                // Shapes go into the pool shape that holds this shape, the pool
+                                // the new element is linked to below.
+                                this.ParentShape.NestedChildShapes.Add(_ActToAct);
+                                this.ParentShape.NestedChildShapes.Add(_ActivityComShape);
 
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _Act);
 
@@ -390,8 +388,8 @@ namespace Jalrevik.TeldeRa
                                 _ActFlow.Associate(_Actv);
                                 ActivitiesReferencesTargetActivities _AR1 = new ActivitiesReferencesTargetActivities(_Activity, _Actv);
                                 _ActToAct1.Associate(_AR1);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ActToAct1);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ActFlow);
+                                this.ParentShape.NestedChildShapes.Add(_ActToAct1);
+                                this.ParentShape.NestedChildShapes.Add(_ActFlow);
 
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _Actv);
 
@@ -423,8 +421,8 @@ namespace Jalrevik.TeldeRa
                                 _ActToAct2.Associate(_AR2);
                                 // For a sub-process the shape is added before its connector, the
                                 // reverse of the other cases.
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_SubShape);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ActToAct2);
+                                this.ParentShape.NestedChildShapes.Add(_SubShape);
+                                this.ParentShape.NestedChildShapes.Add(_ActToAct2);
 
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _Subprocess);
 
@@ -516,8 +514,8 @@ namespace Jalrevik.TeldeRa
                                 _ORShape.Associate(_ConditionOR);
                                 ActivitiesReferencesConditions _ActRefer1 = new ActivitiesReferencesConditions(_Activity, (Conditions)_ConditionOR);
                                 _ActToOR.Associate(_ActRefer1);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ActToOR);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ORShape);
+                                this.ParentShape.NestedChildShapes.Add(_ActToOR);
+                                this.ParentShape.NestedChildShapes.Add(_ORShape);
 
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _ConditionOR);
 
@@ -606,8 +604,8 @@ namespace Jalrevik.TeldeRa
                                 _ANDShape.Associate(_ConditionAND);
                                 ActivitiesReferencesConditions _ActReferConAND = new ActivitiesReferencesConditions(_Activity, (Conditions)_ConditionAND);
                                 _ActTComAND.Associate(_ActReferConAND);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ActTComAND);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ANDShape);
+                                this.ParentShape.NestedChildShapes.Add(_ActTComAND);
+                                this.ParentShape.NestedChildShapes.Add(_ANDShape);
 
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _ConditionAND);
 
@@ -650,8 +648,8 @@ namespace Jalrevik.TeldeRa
                                 _EndLinkShape.Associate(_EndLink);
                                 ActivitiesReferencesEndEvent _ActReferences = new ActivitiesReferencesEndEvent(_Activity, _EndLink);
                                 _ActTComEndLink.Associate(_ActReferences);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ActTComEndLink);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_EndLinkShape);
+                                this.ParentShape.NestedChildShapes.Add(_ActTComEndLink);
+                                this.ParentShape.NestedChildShapes.Add(_EndLinkShape);
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, _EndLink);
 
                                 EndLinkShape _shape5 = _EndLinkShape;
@@ -688,8 +686,8 @@ namespace Jalrevik.TeldeRa
                                 _EndTerminateShape.Associate(_EndTerminate);
                                 ActivitiesReferencesEndEvent _ActRefeEndEvent = new ActivitiesReferencesEndEvent(_Activity, _EndTerminate);
                                 _ActTComEnd.Associate(_ActRefeEndEvent);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_ActTComEnd);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(_EndTerminateShape);
+                                this.ParentShape.NestedChildShapes.Add(_ActTComEnd);
+                                this.ParentShape.NestedChildShapes.Add(_EndTerminateShape);
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, _EndTerminate);
 
                                 EndTerminateShape _shape6 = _EndTerminateShape;
@@ -711,9 +709,12 @@ namespace Jalrevik.TeldeRa
                 }
                 catch (Exception)
                 {
-                    // On failure, whatever part of the new element was already created is
-                    // committed rather than rolled back.
-                    _Activity.Store.TransactionManager.CurrentTransaction.Commit();
+                    // On failure, whatever part of the new element was already created has been
+                    // rolled back by the using block; a transaction still open is committed.
+                    if (_Activity.Store.TransactionManager.CurrentTransaction != null)
+                    {
+                        _Activity.Store.TransactionManager.CurrentTransaction.Commit();
+                    }
                 }
                 // This commits any transaction still open after the using block, whether opened
                 // here or elsewhere.
@@ -832,6 +833,11 @@ namespace Jalrevik.TeldeRa
                 }
                 catch (Exception)
                 {
+                    if (Store.TransactionManager.CurrentTransaction != null)
+                    {
+                        Store.TransactionManager.CurrentTransaction.Rollback();
+                    }
+                    Store.UndoManager.UndoState = UndoState.Disabled;
                 }
             }
             base.OnPaintShape(e);
