@@ -126,8 +126,8 @@ namespace Jalrevik.TeldeRa
 		#endregion
 
 		/// <summary>
-		/// Unlike the delete closure, a copy also filters relationships: only links whose source
-		/// role is registered are walked, and all others return DoNotCare.
+		/// Unlike the delete closure, a copy also filters relationships: only links whose role
+		/// opposite the source is registered are walked, and all others return DoNotCare.
 		/// </summary>
 		public virtual Microsoft.VisualStudio.Modeling.VisitorFilterResult ShouldVisitRelationship(Microsoft.VisualStudio.Modeling.ElementWalker walker, Microsoft.VisualStudio.Modeling.ModelElement sourceElement, Microsoft.VisualStudio.Modeling.DomainRoleInfo sourceRoleInfo, Microsoft.VisualStudio.Modeling.DomainRelationshipInfo domainRelationshipInfo, Microsoft.VisualStudio.Modeling.ElementLink targetRelationship)
 		{
@@ -137,7 +137,7 @@ namespace Jalrevik.TeldeRa
 				throw new global::System.ArgumentNullException("sourceRoleInfo");
 			}
 
-			if (!this.DomainRoles.Contains(sourceRoleInfo.Id))
+			if (!this.DomainRoles.Contains(sourceRoleInfo.OppositeDomainRole.Id))
 			{
 				return Microsoft.VisualStudio.Modeling.VisitorFilterResult.DoNotCare;
 			}
