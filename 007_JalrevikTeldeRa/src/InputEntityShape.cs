@@ -144,10 +144,10 @@ namespace Jalrevik.TeldeRa
                                 var fId1 = new InputEntityReferencesActivities(model, actactivity);
                                 c.Associate(fId1);
 
-                                // Both shapes are added under the first top-level shape of the
-                                // diagram, not under this shape's parent.
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(c);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(actsComShape);
+                                // Both shapes are added to this shape's parent, the pool the
+                                // activity is registered in below.
+                                this.ParentShape.NestedChildShapes.Add(c);
+                                this.ParentShape.NestedChildShapes.Add(actsComShape);
 
                                 // Registers the activity in the pool that owns this shape.
                                 // ParentShape must therefore be a Pools shape.
@@ -189,8 +189,8 @@ namespace Jalrevik.TeldeRa
                                 var fId2 = new InputEntityReferencesActivities(model, actScript);
                                 c2.Associate(fId2);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(c2);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(actsComShape2);
+                                this.ParentShape.NestedChildShapes.Add(c2);
+                                this.ParentShape.NestedChildShapes.Add(actsComShape2);
 
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)actScript);
 
@@ -215,9 +215,9 @@ namespace Jalrevik.TeldeRa
                 }
                 catch (Exception ex)
                 {
-                    // On any failure, the current transaction is committed rather than rolled
-                    // back, so partly created elements stay in the model.
-                    model.Store.TransactionManager.CurrentTransaction.Commit();
+                    // On any failure, the transaction above has already been rolled back by the
+                    // using block; any other transaction still open is committed.
+                    if (model.Store.TransactionManager.CurrentTransaction != null) model.Store.TransactionManager.CurrentTransaction.Commit();
                 }
 
                 // Commits any transaction still open after the handler runs.
