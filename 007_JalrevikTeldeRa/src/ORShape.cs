@@ -324,10 +324,10 @@ namespace Jalrevik.TeldeRa
                                     ConditionsReferencesActivities oObjConditionsReferencesActivities = new ConditionsReferencesActivities(oObjConditionOR, oObjActivity);
                                     oObjcnnConditionToAct.Associate(oObjConditionsReferencesActivities);
 
-                                    // Connector and shape are added to the first nested child of
-                                    // the diagram, the container the new elements are drawn in.
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjcnnConditionToAct);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjActivityPrt);
+                                    // Connector and shape are added to the pool shape that holds
+                                    // this shape, the container the new elements are drawn in.
+                                    this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToAct);
+                                    this.ParentShape.NestedChildShapes.Add(oObjActivityPrt);
 
                                     // Creating this link places the new element in the pool that
                                     // is this shape's parent; the cast fails if the parent is not
@@ -432,8 +432,8 @@ namespace Jalrevik.TeldeRa
                                     oObjConditionsReferencesActivities.TargetOrId = oObjConditionOR1.Id.ToString();
                                     oObjCnnConditionToCondition.Associate(oObjConditionsReferencesActivities);
 
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjCnnConditionToCondition);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjORShapePrt);
+                                    this.ParentShape.NestedChildShapes.Add(oObjCnnConditionToCondition);
+                                    this.ParentShape.NestedChildShapes.Add(oObjORShapePrt);
                                     
 
                                     PoolsHasDesignerBPMNElements oObjPoolsHasDesignerBPMNElements = new PoolsHasDesignerBPMNElements((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjConditionOR1);
@@ -534,8 +534,8 @@ namespace Jalrevik.TeldeRa
                                     ConditionsReferencesActivities oObjConditionsReferencesActivities1 = new ConditionsReferencesActivities(oObjConditionOR, oObjActivity1);
                                     oObjcnnConditionToAct1.Associate(oObjConditionsReferencesActivities1);
 
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjcnnConditionToAct1);
-                                    this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjActivityPrt1);
+                                    this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToAct1);
+                                    this.ParentShape.NestedChildShapes.Add(oObjActivityPrt1);
                                     PoolsHasDesignerBPMNElements oObjPoolsHasDesignerBPMNElements1 = new PoolsHasDesignerBPMNElements((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjActivity1);
 
                                     ActivityFlowShape customShape = oObjActivityPrt1;
@@ -575,8 +575,8 @@ namespace Jalrevik.TeldeRa
                                 oObjcnnConditionToSubpro.Associate(oObjConditionsReferencesSubproConditions);
                                 // Here the shape is added before its connector, the opposite order
                                 // from the other cases.
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjSubprocessShapePrt);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjcnnConditionToSubpro);
+                                this.ParentShape.NestedChildShapes.Add(oObjSubprocessShapePrt);
+                                this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToSubpro);
 
                                 PoolsHasDesignerBPMNElements oObjPoolsHasDesignerBPMNElements2 = new PoolsHasDesignerBPMNElements((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjSubprocess);
                                 SubprocessShape customShape1 = oObjSubprocessShapePrt;
@@ -624,8 +624,8 @@ namespace Jalrevik.TeldeRa
                                 oObjEndLinkShapePrt.Associate(oObjEndLink);
                                 ConditionsReferencesEndEvents oObjConditionsReferencesEndEvents = new ConditionsReferencesEndEvents(oObjConditionOR, oObjEndLink);
                                 oObjcnnConditionToEnd.Associate(oObjConditionsReferencesEndEvents);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjcnnConditionToEnd);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjEndLinkShapePrt);
+                                this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToEnd);
+                                this.ParentShape.NestedChildShapes.Add(oObjEndLinkShapePrt);
 
                                 PoolsHasEndEvents oObjPoolsHasEndEvents = new PoolsHasEndEvents((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjEndLink);
 
@@ -667,8 +667,8 @@ namespace Jalrevik.TeldeRa
                                 ConditionsReferencesEndEvents oObjConditionsReferencesEndEvents2 = new ConditionsReferencesEndEvents(oObjConditionOR, oObjEndTerminate);
                                 oObjcnnConditionToEnd2.Associate(oObjConditionsReferencesEndEvents2);
 
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjcnnConditionToEnd2);
-                                this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(oObjEndTerminateShapePrt);
+                                this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToEnd2);
+                                this.ParentShape.NestedChildShapes.Add(oObjEndTerminateShapePrt);
 
                                 PoolsHasEndEvents oObjPoolsHasEndEvents2 = new PoolsHasEndEvents((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjEndTerminate);
 
@@ -691,9 +691,12 @@ namespace Jalrevik.TeldeRa
                 }
                 catch (Exception)
                 {
-                    // On failure the current transaction is committed rather than rolled back, so
-                    // changes made before the error are kept.
-                    oObjConditionOR.Store.TransactionManager.CurrentTransaction.Commit();
+                    // On failure any transaction still open is committed; the one opened above has
+                    // already been rolled back by its using block.
+                    if (oObjConditionOR.Store.TransactionManager.CurrentTransaction != null)
+                    {
+                        oObjConditionOR.Store.TransactionManager.CurrentTransaction.Commit();
+                    }
                 }
             }
         }

@@ -221,5 +221,27 @@ namespace BPMNDesigner.Tests.Edit
                 session.OpenQuickAddMenu(added).Close();
             }
         }
+
+        [Fact]
+        public void TheQuickAddMenuPutsTheNewShapeInThePoolOfItsShape()
+        {
+            using (EditSession session = new EditSession())
+            {
+                Pools first = session.Element<Pools>("Compras");
+                session.Host.SelectTool("Pool");
+                Ui.Click(session.Surface, new Point(100, 320));   // below the process's pool
+                session.Surface.Refresh();
+                Pools second = session.Store.ElementDirectory.FindElements<Pools>().Single(p => p != first);
+                session.Host.SelectTool("Condición OR");
+                Ui.Click(session.Surface, new Point(200, 360));
+                session.Surface.Refresh();
+                ConditionOR or = second.DesignerBPMNElements.OfType<ConditionOR>().Single();
+                Ui.ClickItem(session.OpenQuickAddMenu(or), "Activity");
+
+                Activities added = or.Activities.Single();
+                Assert.Same(second, added.Pools);
+                Assert.Same(session.ShapeOf(second), session.ShapeOf(added).ParentShape);
+            }
+        }
     }
 }
