@@ -393,18 +393,19 @@ namespace Jalrevik.TeldeRa.PetriParser
             if (tmpRules.Length > 0)
             {
                 // The Store is built with the core design-surface and TeldeRa domain models,
-                // which loading a TeldeRa model with its diagram needs. A using block disposes it
-                // on every exit, including the early return.
-                using (Store _Store = new Store(typeof(Microsoft.VisualStudio.Modeling.Diagrams.CoreDesignSurfaceDomainModel), typeof(TeldeRaDomainModel)))
+                // which loading a TeldeRa model with its diagram needs. It has no using block
+                // because the returned model lives in it; the caller owns it.
+                Store _Store = new Store(typeof(Microsoft.VisualStudio.Modeling.Diagrams.CoreDesignSurfaceDomainModel), typeof(TeldeRaDomainModel));
                 {
                     using (Microsoft.VisualStudio.Modeling.Transaction _Transaction = _Store.TransactionManager.BeginTransaction("B"))
                     {
                         // The load runs inside a transaction because reading a model creates
-                        // elements in the Store. The transaction is never committed, so leaving
-                        // the using block rolls it back.
+                        // elements in the Store. The transaction is committed when a model is
+                        // loaded, so its elements stay in the Store.
                         _DesignerModel = TeldeRaSerializationHelper.Instance.LoadModelAndDiagram(_Store, tmpRules[0], tmpRules[1], null, null);
                         if (_DesignerModel != null)
                         {
+                            _Transaction.Commit();
                             return _DesignerModel;
                         }
                     }
@@ -435,6 +436,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                     _DesignerModel = TeldeRaSerializationHelper.Instance.LoadModel(_tmpStore, tmpRules[0], null, null);
                     if (_DesignerModel != null)
                     {
+                        _Transaction.Commit();
                         _Store = _DesignerModel.Store;
                         return _Store;
                     }
