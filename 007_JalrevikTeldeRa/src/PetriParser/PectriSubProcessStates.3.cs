@@ -92,10 +92,10 @@ namespace Jalrevik.TeldeRa.PetriParser
 
             #region "subprocess"
             // No InsideCondition means the branch gets its own subprocess, sized by the number of
-            // conditions; Conditions must be non-null here because its Length is read.
+            // conditions; a null Conditions counts as zero.
             if (string.IsNullOrEmpty(_ConditionORDSL.InsideCondition))
             {
-                _lstSubprocess.Add(GetSubprocessNode(_ConditionORDSL, pBusinessProcess, _StatePetri.Conditions.Condition.Length));
+                _lstSubprocess.Add(GetSubprocessNode(_ConditionORDSL, pBusinessProcess, _StatePetri.Conditions == null ? 0 : _StatePetri.Conditions.Condition.Length));
             }
             else
             {
@@ -203,11 +203,10 @@ namespace Jalrevik.TeldeRa.PetriParser
                             {
                                 if ((string)_Act.GUID == ElemAct[2])
                                 {
-                                    // InsideCondition is read without a null check here, so a
-                                    // PreviousId naming an activity needs a non-null
-                                    // InsideCondition. With 'A', the activity only gets this state
+                                    // A null or empty InsideCondition takes the subprocess path
+                                    // below. With 'A', the activity only gets this state
                                     // as its single post-state.
-                                    if (_ConditionORDSL.InsideCondition.Contains('A'))
+                                    if (!string.IsNullOrEmpty(_ConditionORDSL.InsideCondition) && _ConditionORDSL.InsideCondition.Contains('A'))
                                     {
                                         List<ActivityPosStatesState> _lstActivityPostStatesState = new List<ActivityPosStatesState>();
                                         ActivityPosStatesState _ActivityPostStatesState = new ActivityPosStatesState();
