@@ -86,7 +86,7 @@ namespace Jalrevik.TeldeRa.PetriParser
 				// The whole build runs only when no activity with the condition's IdActPetri
 				// exists yet; otherwise the existing activity is reused and nothing new is created
 				// for it.
-				if (!pBusinessProcess.Activities.Activity.ToList().Exists(_item => _item.ActId == pConditionAND.IdActPetri)) //Verifica si no existe la actividad
+				if (!lstActivity.Exists(_item => _item.ActId == pConditionAND.IdActPetri)) //Verifica si no existe la actividad
 				{
 					// Output conditions link the automatic activity to the condition's state and
 					// subprocess on its output side; input conditions use that state as the
@@ -120,9 +120,9 @@ namespace Jalrevik.TeldeRa.PetriParser
 							}
 						}
 
-						// This comparison ignores case, unlike the "IN" test above, and throws
-						// when InOutProperty is null, although a null value was accepted above.
-						if (pConditionAND.InOutProperty.ToLower() == "in")
+						// This comparison ignores case, unlike the "IN" test above; a null
+						// InOutProperty does not match, as with an empty one.
+						if (pConditionAND.InOutProperty != null && pConditionAND.InOutProperty.ToLower() == "in")
 						{
 							idLastStatePetri = pConditionAND.IdSttPetri;
 						}
@@ -229,7 +229,7 @@ namespace Jalrevik.TeldeRa.PetriParser
 
 						lstState.Add(_StatePetri);
 						/* Set PreState en la actividad */
-						pBusinessProcess.Activities.Activity.ToList().ForEach(_item =>
+						lstActivity.ForEach(_item =>
 						{
 							if (_item.ActId == _ActDSL.IdActPetri)
 							{
@@ -435,10 +435,11 @@ namespace Jalrevik.TeldeRa.PetriParser
 						foreach (Activities _ActDSL in pConditionAND.Activity)
 						{
 							// _FlagSubPro is never set, so one subprocess entry is added per
-							// incoming activity, all sharing the single _Subpro object declared at
-							// the top.
+							// incoming activity, each with its own _Subpro and state objects.
 							if (!_FlagSubPro)
 							{
+								_Subpro = new SubProcess();
+								_StateSubPro = new SubProcessStatesState();
 								foreach (var item in pStore.ElementDirectory.FindElements<ActivitiesReferencesConditions>(false))
 								{
 									if (_ActDSL.IdActPetri == item.Activities.IdActPetri)
@@ -598,7 +599,7 @@ namespace Jalrevik.TeldeRa.PetriParser
 
 			// Adds the new activity only when absent; for an existing one the reused reference is
 			// already in the array.
-			if (!pBusinessProcess.Activities.Activity.ToList().Exists(_item => _item.ActId == pConditionAND.IdActPetri))
+			if (!lstActivity.Exists(_item => _item.ActId == pConditionAND.IdActPetri))
 			{
 				lstActivity.Add(_ActivityAND);
 				pBusinessProcess.Activities.Activity = lstActivity.ToArray();
