@@ -255,10 +255,11 @@ namespace Jalrevik.TeldeRa.PetriParser
             {
                 if (((string)_Act.GUID) == (_pActivitiesReferencesTargetActivities.SourceActivities.Id.ToString()))
                 {
-                    // This line throws NullReferenceException if the source's InsideCondition is
-                    // null, unlike the target check above, which guards against null. Sources
+                    // A null or empty source InsideCondition is treated as not marked, as in the
+                    // target check above. Sources
                     // marked with 'A' point straight at the target's state.
-                    if (_pActivitiesReferencesTargetActivities.SourceActivities.InsideCondition.Contains('A'))
+                    if (!String.IsNullOrEmpty(_pActivitiesReferencesTargetActivities.SourceActivities.InsideCondition)
+                        && _pActivitiesReferencesTargetActivities.SourceActivities.InsideCondition.Contains('A'))
                     {
                         // Se encarga de actualizar la referencia a los estados tanto del origen como del destino
                         _lstActivityPostStatesState = new List<ActivityPosStatesState>();
