@@ -631,7 +631,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                 {
                     // An activity followed by an AND gets only a post state. Its post subprocesses
                     // are reset to empty.
-                    if (pInsideConditionActNext.Contains('A'))
+                    if (!string.IsNullOrEmpty(pInsideConditionActNext) && pInsideConditionActNext.Contains('A'))
                     {
                         _lstActivityPostStatesState = new List<ActivityPosStatesState>();
                         _ActivityPostStatesState = new ActivityPosStatesState();
@@ -697,7 +697,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                 {
                     if (_Act.ActId == pActIdPrevious)
                     {
-                        if (pInsideConditionActNext.Contains('A'))
+                        if (!string.IsNullOrEmpty(pInsideConditionActNext) && pInsideConditionActNext.Contains('A'))
                         {
                             _lstActivityPostStatesState = new List<ActivityPosStatesState>();
                             _ActivityPostStatesState = new ActivityPosStatesState();
