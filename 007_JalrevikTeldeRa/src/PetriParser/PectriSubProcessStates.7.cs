@@ -446,11 +446,16 @@ namespace Jalrevik.TeldeRa.PetriParser
                     { /*#################################################################################################
                         /// GRAFO:
                         /// ParametroEntire01 -> Parametro01 que llama a la actividad: desde el primer estado del diagrama*/
+                        _Activity = _Act;
                         if (pInsideCondicionNext.Contains("A"))
                         {
-                            // This assumes PosStates already exists. Unlike the branch below, it
-                            // is not recreated, so a null PosStates throws here.
+                            // PosStates is only created when missing. Unlike the branch below, an
+                            // existing one is not recreated.
                             _Act.PosSubProcesses = new ActivityPosSubProcesses();
+                            if (_Act.PosStates == null)
+                            {
+                                _Act.PosStates = new ActivityPosStates();
+                            }
                             List<ActivityPosStatesState> _lstActivityStatesState = new List<ActivityPosStatesState>();
                             _lstActivityStatesState.Add(new ActivityPosStatesState() { SttId = pSttIdNext });
                             _Act.PosStates.State = _lstActivityStatesState.ToArray();
@@ -496,8 +501,7 @@ namespace Jalrevik.TeldeRa.PetriParser
             }
 
             // Every still-unassigned condition (ActId 0) of the previous state now notifies the
-            // activity. When the activity already existed, _Activity is a blank new object, so its
-            // default ActId is used here.
+            // activity, the existing one or the one created above.
             pBusinessProcess.States.State.ToList().ForEach(_Stt =>
             {
                 if (_Stt.SttId == pSttIdPrevious)
