@@ -168,10 +168,9 @@ namespace Jalrevik.TeldeRa.PetriParser
                                   {
                                       List<SubProcessActivitiesActivity> _lstActivitys = new List<SubProcessActivitiesActivity>();
                                       SubProcessActivitiesActivity _SubProcessActivitiesActivity = new SubProcessActivitiesActivity();
-                                      // Unlike the EndTerminate and condition branches, this one
-                                      // does not create Activities when it is null, so a matching
-                                      // sub-process without an Activities object makes this line
-                                      // throw.
+                                      // Like the EndTerminate and condition branches, this one
+                                      // creates Activities when it is null.
+                                      if (_Subprocess.Activities == null) { _Subprocess.Activities = new SubProcessActivities(); }
                                       if (_Subprocess.Activities.Activity != null) { _lstActivitys = _Subprocess.Activities.Activity.ToList(); }
                                       _SubProcessActivitiesActivity.ActId = _ActivityDSL.IdActPetri;
                                       // Activities are keyed by ActId; a second shape carrying the
@@ -212,8 +211,9 @@ namespace Jalrevik.TeldeRa.PetriParser
                               {
                                   List<SubProcessActivitiesActivity> _lstActivitys = new List<SubProcessActivitiesActivity>();
                                   SubProcessActivitiesActivity _SubProcessActivitiesActivity = new SubProcessActivitiesActivity();
-                                  // As in the task branch, Activities must already exist on the
-                                  // sub-process here.
+                                  // As in the task branch, a missing Activities object is
+                                  // created first.
+                                  if (_Subprocess.Activities == null) { _Subprocess.Activities = new SubProcessActivities(); }
                                   if (_Subprocess.Activities.Activity != null) { _lstActivitys = _Subprocess.Activities.Activity.ToList(); }
                                   _SubProcessActivitiesActivity.ActId = _ActivityDSL.IdActPetri;
                                   SubProcessActivitiesActivity _actExist = _lstActivitys.Find(delegate(SubProcessActivitiesActivity _a) { return _a.ActId == _SubProcessActivitiesActivity.ActId; });
@@ -229,8 +229,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                           }
                     );
                 }
-                // End terminations are merged the same way as end links, except that a missing
-                // Activities object is created first.
+                // End terminations are merged the same way as end links.
                 if (currentType == new EndTerminate().GetType())
                 {
 
