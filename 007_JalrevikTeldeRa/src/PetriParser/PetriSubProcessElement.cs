@@ -138,10 +138,10 @@ namespace Jalrevik.TeldeRa.PetriParser
                         //Asigna States a condiciones de actividades de subprocesos
                         PectriSubProcessStates.AddActivitiesStateInSubProcessAND(_appContext.Store, ref pBusinessProcess);
 
-                        // Recurses into the loaded diagram once for each Subprocess it contains,
+                        // Recurses into the loaded diagram once when it contains any Subprocess,
                         // passing the loaded store. This makes nested subprocesses merge into the
                         // same parent process.
-                        foreach (Subprocess _SPinter in _appContext.Store.ElementDirectory.FindElements<Subprocess>())
+                        if (_appContext.Store.ElementDirectory.FindElements<Subprocess>().Any())
                         {
                             GetElementsFromSubprocessElement(_appContext.Store, ref pBusinessProcess);
                         }
@@ -391,6 +391,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                                                 }
                                                 _objActivityPosStatesState.SttId = _StatePetri.SttId;
                                                 _lstActivityPosStatesState.Add(_objActivityPosStatesState);
+                                                if (_Act.PosStates == null) _Act.PosStates = new ActivityPosStates();
                                                 _Act.PosStates.State = _lstActivityPosStatesState.ToArray();
                                                 _lstActivityPosStatesState = null;
                                                 _objActivityPosStatesState = null;
@@ -425,6 +426,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                                                 _objsubProcessState.Conditions.Condition = _lstSubProcessStatesStateConditionsCondition.ToArray();
                                                 _lstSubProcessStatesStateConditionsCondition = null;
                                                 _lstSubprocessStates.Add(_objsubProcessState);
+                                                if (_SubPro.States == null) _SubPro.States = new SubProcessStates();
                                                 _SubPro.States.State = _lstSubprocessStates.ToArray();
                                             }
                                         };
