@@ -267,7 +267,7 @@ namespace Jalrevik.TeldeRa
                             {
                                 // The Synchronize node must exist at this exact path; if
                                 // SelectSingleNode returns null this throws and the outer catch
-                                // swallows it with the transaction still open.
+                                // rolls the transaction back.
                                 xmlDocument.SelectSingleNode("BPDefinition/JalrevikBPEngine/BusinessProcess/Properties/Synchronize").InnerXml = _Model.ServersInfo;
                             }                            
                         }
@@ -319,6 +319,11 @@ namespace Jalrevik.TeldeRa
             }
             catch (Exception)
             {
+                if (this.Store.TransactionManager.CurrentTransaction != null)
+                {
+                    this.Store.TransactionManager.CurrentTransaction.Rollback();
+                    this.Store.UndoManager.UndoState = UndoState.Enabled;
+                }
                
             }
             finally
