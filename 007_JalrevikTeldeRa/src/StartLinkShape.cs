@@ -222,8 +222,8 @@ namespace Jalrevik.TeldeRa
 			}
 		}
 		/// <summary>
-		/// Creates an activity below this StartLink, connects it and adds it to the first top-level
-		/// shape of the diagram, all in one transaction.
+		/// Creates an activity below this StartLink, connects it and adds it to the pool shape that
+		/// holds this shape, all in one transaction.
 		/// </summary>
 		private void wMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
 		{
@@ -276,9 +276,9 @@ namespace Jalrevik.TeldeRa
 								StartEventReferencesActivities StartEventReferencesActivitiesElement = new StartEventReferencesActivities((StartEvent)modelElement, (Activities)Activity);
 								cnnToAct.Associate(StartEventReferencesActivitiesElement);
 
-								((ShapeElement)this.ParentShape.Diagram).NestedChildShapes[0].NestedChildShapes.Add(cnnToAct);
+								this.ParentShape.NestedChildShapes.Add(cnnToAct);
 
-								((ShapeElement)this.ParentShape.Diagram).NestedChildShapes[0].NestedChildShapes.Add(ActivityForm);
+								this.ParentShape.NestedChildShapes.Add(ActivityForm);
 								// The activity is also linked to the pool whose shape is this
 								// shape's parent.
 								new PoolsHasDesignerBPMNElements((Pools)((PresentationElement)(this.ParentShape)).ModelElement, Activity);
@@ -299,9 +299,10 @@ namespace Jalrevik.TeldeRa
 				catch (Exception)
 				{
 
-					// On any failure the partial transaction is committed, not rolled back, so
-					// elements already created stay in the store.
-					modelElement.Store.TransactionManager.CurrentTransaction.Commit();
+					// On any failure the partial transaction is rolled back, so no
+					// half-built elements stay in the store.
+					if (modelElement.Store.TransactionManager.CurrentTransaction != null)
+						modelElement.Store.TransactionManager.CurrentTransaction.Rollback();
 
 				}
 				if (modelElement.Store.TransactionManager.CurrentTransaction != null)
@@ -394,8 +395,8 @@ namespace Jalrevik.TeldeRa
 							ActivityForm.Associate(Activity);
 							StartEventReferencesActivities StartEventReferencesActivitiesElement = new StartEventReferencesActivities((StartEvent)modelElementAct, (Activities)Activity);
 							cnnToAct.Associate(StartEventReferencesActivitiesElement);
-							((ShapeElement)e.View.InvokeDragDropTarget.ParentShape.Diagram).NestedChildShapes[0].NestedChildShapes.Add(cnnToAct);
-							((ShapeElement)e.View.InvokeDragDropTarget.ParentShape.Diagram).NestedChildShapes[0].NestedChildShapes.Add(ActivityForm);
+							e.View.InvokeDragDropTarget.ParentShape.NestedChildShapes.Add(cnnToAct);
+							e.View.InvokeDragDropTarget.ParentShape.NestedChildShapes.Add(ActivityForm);
 
 							new PoolsHasDesignerBPMNElements((Pools)((PresentationElement)(e.View.InvokeDragDropTarget.ParentShape)).ModelElement, Activity);
 
@@ -409,8 +410,14 @@ namespace Jalrevik.TeldeRa
 					modelElement = null;
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				Debug.WriteLine(ex.ToString());
+				if (this.Store.TransactionManager.CurrentTransaction != null)
+				{
+					this.Store.TransactionManager.CurrentTransaction.Rollback();
+					this.Store.UndoManager.UndoState = UndoState.Enabled;
+				}
 			}
 			base.OnPaintShape(e);
 		}
