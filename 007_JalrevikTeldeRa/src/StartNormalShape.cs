@@ -465,10 +465,10 @@ namespace Jalrevik.TeldeRa
 							activityShape.Associate(activity);
 							StartEventReferencesActivities link = new StartEventReferencesActivities(startEvent, activity);
 							connector.Associate(link);
-							this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(connector);
-							this.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(activityShape);
+							this.ParentShape.NestedChildShapes.Add(connector);
+							this.ParentShape.NestedChildShapes.Add(activityShape);
 							// This shape's parent element must be a Pools, or the cast throws and
-							// the catch below commits.
+							// the catch below rolls back.
 							new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, activity);
 							activityShape.IsExpanded = true;
 							// The new shape is placed 0.4 below the start event's bottom edge, at
@@ -485,9 +485,9 @@ namespace Jalrevik.TeldeRa
 				}
 				catch (Exception)
 				{
-					// The catch commits the open transaction, so elements created before the
-					// failure stay in the store.
-					startEvent.Store.TransactionManager.CurrentTransaction.Commit();
+					// The catch rolls back the open transaction, so elements created before the
+					// failure are removed from the store.
+					startEvent.Store.TransactionManager.CurrentTransaction.Rollback();
 				}
 				// Anything still open after the catch is committed here.
 				if (startEvent.Store.TransactionManager.CurrentTransaction != null)
@@ -508,12 +508,12 @@ namespace Jalrevik.TeldeRa
 			// activity only while its Identity is still 0; once Identity is set, later paints skip
 			// the whole block.
 			int identity = 0;
-			// Any transaction still open on the store is committed first, so the transactions
-			// begun below are not nested inside it.
+			// While another transaction is open on the store, only the base paint runs, so the
+			// transactions begun below are not nested inside it.
 			if (this.Store.TransactionManager.CurrentTransaction != null)
 			{
-				this.Store.TransactionManager.CurrentTransaction.Commit();
-				this.Store.UndoManager.UndoState = UndoState.Enabled;
+				base.OnPaintShape(e);
+				return;
 			}
 			try
 			{
@@ -576,10 +576,9 @@ namespace Jalrevik.TeldeRa
 						activityShape.Associate(activity);
 						StartEventReferencesActivities link = new StartEventReferencesActivities(startNormal, activity);
 						connector.Associate(link);
-						// Connector and activity shapes are added to the first nested child of the
-						// diagram, not to this shape's parent. This assumes that index 0 exists.
-						e.View.InvokeDragDropTarget.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(connector);
-						e.View.InvokeDragDropTarget.ParentShape.Diagram.NestedChildShapes[0].NestedChildShapes.Add(activityShape);
+						// Connector and activity shapes are added to the dropped shape's parent.
+						e.View.InvokeDragDropTarget.ParentShape.NestedChildShapes.Add(connector);
+						e.View.InvokeDragDropTarget.ParentShape.NestedChildShapes.Add(activityShape);
 						// The activity joins the pool that is the dropped shape's parent, so that
 						// parent's model element must be a Pools.
 						new PoolsHasDesignerBPMNElements((Pools)e.View.InvokeDragDropTarget.ParentShape.ModelElement, activity);
@@ -591,6 +590,11 @@ namespace Jalrevik.TeldeRa
 			}
 			catch (Exception)
 			{
+				if (this.Store.TransactionManager.CurrentTransaction != null)
+				{
+					this.Store.TransactionManager.CurrentTransaction.Rollback();
+				}
+				this.Store.UndoManager.UndoState = UndoState.Enabled;
 			}
 			// The base paint always runs, even when numbering threw, so the shape is still drawn.
 			base.OnPaintShape(e);
