@@ -51,7 +51,7 @@ namespace Jalrevik.TeldeRa
 		[DisplayNameResource("Jalrevik.TeldeRa.SubprocessReferencesTargetSubprocess/SourceSubprocess.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[Browsable(false)]
 		[DescriptionResource("Jalrevik.TeldeRa.SubprocessReferencesTargetSubprocess/SourceSubprocess.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[DomainRole(DomainRoleOrder.Source, PropertyName = "TargetSubprocess", PropertyDisplayNameKey = "Jalrevik.TeldeRa.SubprocessReferencesTargetSubprocess/SourceSubprocess.PropertyDisplayName", Multiplicity = Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Source, PropertyName = "TargetSubprocess", PropertyDisplayNameKey = "Jalrevik.TeldeRa.SubprocessReferencesTargetSubprocess/SourceSubprocess.PropertyDisplayName", Multiplicity = Multiplicity.ZeroOne)]
 		public virtual global::Jalrevik.TeldeRa.Subprocess SourceSubprocess
 		{
 			[DebuggerStepThrough()]
@@ -135,7 +135,7 @@ namespace Jalrevik.TeldeRa
 		[DisplayNameResource("Jalrevik.TeldeRa.SubprocessReferencesTargetSubprocess/TargetSubprocess.DisplayName", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
 		[Browsable(false)]
 		[DescriptionResource("Jalrevik.TeldeRa.SubprocessReferencesTargetSubprocess/TargetSubprocess.Description", typeof(global::Jalrevik.TeldeRa.TeldeRaDomainModel), "TeldeRa.GeneratedCode.DomainModelResx")]
-		[DomainRole(DomainRoleOrder.Target, PropertyName = "SourceSubprocess", PropertyDisplayNameKey = "Jalrevik.TeldeRa.SubprocessReferencesTargetSubprocess/TargetSubprocess.PropertyDisplayName", Multiplicity = Multiplicity.ZeroOne)]
+		[DomainRole(DomainRoleOrder.Target, PropertyName = "SourceSubprocess", PropertyDisplayNameKey = "Jalrevik.TeldeRa.SubprocessReferencesTargetSubprocess/TargetSubprocess.PropertyDisplayName", Multiplicity = Multiplicity.ZeroMany)]
 		public virtual global::Jalrevik.TeldeRa.Subprocess TargetSubprocess
 		{
 			[DebuggerStepThrough()]
