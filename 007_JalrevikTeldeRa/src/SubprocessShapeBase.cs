@@ -476,7 +476,7 @@ namespace Jalrevik.TeldeRa
 			// Decorator mapping: IconDiseño
 			global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField iconDiseñoField = new global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField("IconDiseño");
 			iconDiseñoField.DefaultImage = global::Microsoft.VisualStudio.Modeling.Diagrams.ImageHelper.GetImage(global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetObject("SubprocessShapeIconDiseñoDefaultImage"));
-			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator bottomleftdecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(iconDiseñoField, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.InnerBottomLeft, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator bottomleftdecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(iconDiseñoField, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.OuterTopRight, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
 			decorators.Add(bottomleftdecorator);
 		}
 		#endregion

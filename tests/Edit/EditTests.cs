@@ -203,6 +203,25 @@ namespace BPMNDesigner.Tests.Edit
         }
 
         [Fact]
+        public void TheQuickAddMenuOfASubProcessCreatesTheElementWithItsConnector()
+        {
+            using (EditSession session = new EditSession())
+            {
+                ConditionOR approved = session.Element<ConditionOR>("Aprobado");
+                Ui.ClickItem(session.OpenQuickAddMenu(approved), "Sub-Process");
+                Subprocess subprocess = approved.SubproConditions.Single(s => s.Name != "Revision");
+                ContextMenuStrip menu = session.OpenQuickAddMenu(subprocess);
+                Assert.Equal(new[] { "Activity", "Script Task", "Sub-Process", "Condition OR", "Condition AND", "End", "End Link" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                Ui.ClickItem(menu, "Activity");
+
+                Activities added = subprocess.Activities;
+                Assert.Equal("Actividad " + added.Identity, added.Name);
+                Assert.Same(approved.Pools, added.Pools);
+                Assert.Same(session.ShapeOf(subprocess).ParentShape, session.ShapeOf(added).ParentShape);
+            }
+        }
+
+        [Fact]
         public void TheQuickAddMenuOfAShapeCreatesTheElementWithItsConnector()
         {
             using (EditSession session = new EditSession())
