@@ -47,9 +47,8 @@ namespace TeldeRa.Service
 
                     if (dte.Windows.Item(i).Kind.ToLower() == "document")
                     {
-                        // Document.Path holds only the folder, and the caption is appended as the
-                        // file name.
-                        path = dte.Windows.Item(i).Document.Path + dte.Windows.Item(i).Caption;
+                        // Document.FullName holds the folder and the file name of the document.
+                        path = dte.Windows.Item(i).Document.FullName;
                         break;
                     }
                 }
