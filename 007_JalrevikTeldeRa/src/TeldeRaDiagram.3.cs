@@ -100,11 +100,11 @@ namespace Jalrevik.TeldeRa
                 {
                     // The guid is marked as visited before the element is handled and unmarked
                     // after its successors are walked. This stops a loop back into the current
-                    // path. When an element is already marked, the method returns and the
-                    // remaining '^' branches of this call are not processed. An element reached
+                    // path. When an element is already marked, that branch is skipped and the
+                    // remaining '^' branches of this call are still processed. An element reached
                     // later by a separate path is processed again once it has been unmarked.
                     if (ElementExists(szNextElementType[2]))
-                        return;
+                        continue;
 
                     Array.Resize(ref m_szElementsModif, m_szElementsModif.Length + 1);
                     m_szElementsModif[m_szElementsModif.Length - 1] = szNextElementType[2];
@@ -293,6 +293,8 @@ namespace Jalrevik.TeldeRa
                                         }
                                     }
                                 }
+                                if (model == null)
+                                    this.Store.TransactionManager.CurrentTransaction.Commit();
                                 break;
                             }
                         case ("conditionor"):
@@ -514,7 +516,7 @@ namespace Jalrevik.TeldeRa
                     // The visited check reads the field, which is the same array as the ref
                     // parameter along every call path shown.
                     if (ElementExists(szNextElementType[2]))
-                        return;
+                        continue;
 
                     Array.Resize(ref m_szElementsModif, m_szElementsModif.Length + 1);
                     m_szElementsModif[m_szElementsModif.Length - 1] = szNextElementType[2];
@@ -682,6 +684,8 @@ namespace Jalrevik.TeldeRa
                                         }
                                     }
                                 }
+                                if (model == null)
+                                    pStore.TransactionManager.CurrentTransaction.Commit();
                                 break;
                             }
                         case ("conditionor"):

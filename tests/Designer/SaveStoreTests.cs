@@ -71,5 +71,17 @@ namespace BPMNDesigner.Tests.Designer
                 Assert.NotNull(scheme.SelectSingleNode("/BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[ActId='56']"));
             }
         }
+
+        [Fact]
+        public void SavingAProcessWhoseSubprocessFileIsNotInTheSolutionLeavesNoTransactionOpen()
+        {
+            using (DesignerHost host = new DesignerHost())
+            using (Edit.Ui.AnswerEach("No", "OK"))   // "¿Desea eliminar el subproceso y sus archivos?" and the graph error that follows
+            {
+                Store store = host.Open(DesignerHost.CopyProcess()).Store;
+                new ValidationController().Validate(store, ValidationCategories.Save);
+                Assert.False(store.TransactionManager.InTransaction);
+            }
+        }
     }
 }
