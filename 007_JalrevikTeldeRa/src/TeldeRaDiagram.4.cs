@@ -216,9 +216,10 @@ namespace Jalrevik.TeldeRa
             {
                 // On any failure the transaction is committed with whatever changes were already
                 // made, not rolled back, and the code then goes on to the model reset and the
-                // second commit below.
+                // second commit below, in a new transaction.
                 this.Store.TransactionManager.CurrentTransaction.Commit();
                 this.Store.UndoManager.UndoState = global::Microsoft.VisualStudio.Modeling.UndoState.Enabled;
+                this.Store.TransactionManager.BeginTransaction("ClearProperties");
             }
 
             // Participants and Attributes of the model are emptied after the per-element reset, so
@@ -792,6 +793,11 @@ namespace Jalrevik.TeldeRa
                             case "endterminate":
                                 EndTerminate endterminate = this.Store.ElementDirectory.FindElement(Id) as EndTerminate;
                                 endterminate.Documentation = items[1];
+                                break;
+
+                            case "sub-process":
+                                Subprocess subproceso = this.Store.ElementDirectory.FindElement(Id) as Subprocess;
+                                subproceso.Documentation = items[1];
                                 break;
 
                             case "eventintermediaterule":

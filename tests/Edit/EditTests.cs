@@ -166,6 +166,20 @@ namespace BPMNDesigner.Tests.Edit
         }
 
         [Fact]
+        public void ClickOnTheDiagramKeepsWhatWasWrittenForTheSubprocess()
+        {
+            using (EditSession session = new EditSession())
+            {
+                Subprocess review = session.Element<Subprocess>("Revision");
+                session.Click(review);
+                Control document = session.Host.Documentation.BraveniaDesignerDocument;
+                Ui.Find<Control>(document, "rtxtDocumentation").Controls.OfType<RichTextBox>().Single().Text = "Revisar el pedido";
+                Ui.Click(session.Surface, new Point(100, 320));   // the diagram, outside the pool
+                Assert.Contains("Revisar el pedido", review.Documentation);
+            }
+        }
+
+        [Fact]
         public void TheTransitionsToolConnectsOnlyThePairsTheRulesAccept()
         {
             using (EditSession session = new EditSession())
