@@ -229,6 +229,7 @@ namespace Jalrevik.TeldeRa
         {
             ///1) Seleccionar en el diagrama, el BProcess a configurar
             DesignerModel iModel;
+            Transaction tx = null;
 
             try
             {
@@ -238,7 +239,7 @@ namespace Jalrevik.TeldeRa
                 string szName = iSrvDesigner.ShowBusinessProcessConfig(iModel.Name, iModel.ServersInfo);
 
                 this.Store.UndoManager.UndoState = UndoState.DisabledNoFlush;
-                this.Store.TransactionManager.BeginTransaction("diagram doble click");
+                tx = this.Store.TransactionManager.BeginTransaction("diagram doble click");
 
                 if (szName != "")
                 {
@@ -287,7 +288,13 @@ namespace Jalrevik.TeldeRa
                 iModel = null;
             }
             catch (Exception)
-            { }
+            {
+                if (tx != null)
+                {
+                    tx.Dispose();
+                    this.Store.UndoManager.UndoState = UndoState.Enabled;
+                }
+            }
         }
 
         #endregion Double Click
