@@ -38,8 +38,8 @@ namespace Jalrevik.TeldeRa
       // before the merged elements arrive.
       base.MergeIntoStore(sourceStore, targetStore, mergeDisposition);
       // FindElements with true also returns elements of types derived from DesignerModel. The
-      // result is cast to ICollection so it can be walked with foreach.
-      foreach (Microsoft.VisualStudio.Modeling.ModelElement modelElement in (System.Collections.Generic.ICollection<Microsoft.VisualStudio.Modeling.ModelElement>)targetStore.ElementDirectory.FindElements<DesignerModel>(true))
+      // result is cast to IEnumerable so it can be walked with foreach.
+      foreach (Microsoft.VisualStudio.Modeling.ModelElement modelElement in (System.Collections.Generic.IEnumerable<Microsoft.VisualStudio.Modeling.ModelElement>)targetStore.ElementDirectory.FindElements<DesignerModel>(true))
       {
         // Only the first DesignerModel the directory returns is removed. If the store holds none,
         // the loop body never runs and nothing changes.
