@@ -124,9 +124,8 @@ namespace Jalrevik.TeldeRa
 								{
 									reader.MoveToContent();
 									retVal = rootSerializer.TryCreateInstance(serializationContext, reader, partition) as DesignerModel;
-									// ReadRootElement is skipped once the result has failed, so a
-									// failed load can return a root that was created but never
-									// read.
+									// ReadRootElement is skipped once the result has failed, and
+									// the partly created root is then discarded below.
 									if (retVal != null && !serializationResult.Failed)
 									{
                                         // The serializer is looked up again by the actual domain
@@ -143,9 +142,18 @@ namespace Jalrevik.TeldeRa
 								// The XML content of the Model data could not be loaded.
 								SerializationUtilities.AddMessage(serializationContext, SerializationMessageKind.Error, ex);
 							}
+
+							// If an error occurred while consuming the Xml, retVal may not be consistent.
+							// Don't use it, and rollback the transaction to prevent inconsistent data from getting
+							// into the model.
+							if (serializationResult.Failed)
+							{
+								retVal = null;
+								loadTransaction.Rollback();
+							}
 						}
 						// An empty model is created only when nothing was read and no error was
-						// recorded. After a failure the caller gets null or the unread root.
+						// recorded. After a failure the caller gets null.
 						if (retVal == null && !serializationResult.Failed)
 						{
 							// If the model file does not exist or
@@ -153,8 +161,8 @@ namespace Jalrevik.TeldeRa
 							// create an empty model.
 							retVal = CreateModelHelper(partition);
 						}
-						// Nothing here rolls back on failure, unlike diagram loading, so whatever
-						// was created during the read is committed.
+						// After a failure the transaction has already been rolled back, so the
+						// IsActive check skips the commit.
 						if (loadTransaction.IsActive)
 						{
 							loadTransaction.Commit();
