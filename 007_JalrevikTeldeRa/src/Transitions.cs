@@ -847,12 +847,12 @@ namespace Jalrevik.TeldeRa
 				{
 					// Cambiar el objeto para poner el InsideCondition.
 					targetActivities.Store.UndoManager.UndoState = UndoState.Disabled;
-					// The target's own values are written back inside a transaction; no branch
-					// state comes from the subprocess here.
+					// The target takes over the subprocess's branch markers and AND group inside
+					// a transaction.
 					using(Transaction t = targetActivities.Store.TransactionManager.BeginTransaction())
 					{
-						targetActivities.InsideCondition = targetActivities.InsideCondition;
-						targetActivities.AndGuid = targetActivities.AndGuid;
+						targetActivities.InsideCondition = sourceSubprocess.InsideCondition;
+						targetActivities.AndGuid = sourceSubprocess.AndGuid;
 						t.Commit();
 					}
 					targetActivities.Store.UndoManager.UndoState = UndoState.Enabled;
