@@ -419,6 +419,9 @@ namespace Jalrevik.TeldeRa
 			}
 			overriddenPenSettings.Color = newValue;
 			this.StyleSet.OverridePen(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLineDecorator, overriddenPenSettings);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings decoratorBrushSettings = this.StyleSet.GetOverriddenBrushSettings(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramBrushes.ConnectionLineDecorator) ?? new global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings();
+			decoratorBrushSettings.Color = overriddenPenSettings.Color;
+			this.StyleSet.OverrideBrush(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramBrushes.ConnectionLineDecorator, decoratorBrushSettings);
 			// Changing the style set does not repaint by itself. Without Invalidate the old look
 			// would stay on screen until something else redraws the link.
 			this.Invalidate();

@@ -531,6 +531,9 @@ namespace Jalrevik.TeldeRa
 			}
 			penSettings.Color = newValue;
 			StyleSet.OverridePen(DiagramPens.ConnectionLineDecorator, penSettings);
+			BrushSettings decoratorBrushSettings = StyleSet.GetOverriddenBrushSettings(DiagramBrushes.ConnectionLineDecorator) ?? new BrushSettings();
+			decoratorBrushSettings.Color = penSettings.Color;
+			StyleSet.OverrideBrush(DiagramBrushes.ConnectionLineDecorator, decoratorBrushSettings);
 			Invalidate();
 		}
 		#endregion		

@@ -528,6 +528,9 @@ namespace Jalrevik.TeldeRa
 			}
 			penSettings.Color = (global::System.Drawing.Color)newValue;
 			StyleSet.OverridePen(DiagramPens.ConnectionLineDecorator, penSettings);
+			BrushSettings decoratorBrushSettings = StyleSet.GetOverriddenBrushSettings(DiagramBrushes.ConnectionLineDecorator) ?? new BrushSettings();
+			decoratorBrushSettings.Color = penSettings.Color;
+			StyleSet.OverrideBrush(DiagramBrushes.ConnectionLineDecorator, decoratorBrushSettings);
 			Invalidate();
 		}
 		#endregion

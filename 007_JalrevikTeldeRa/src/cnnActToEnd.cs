@@ -433,9 +433,9 @@ namespace Jalrevik.TeldeRa
 			// OverridePen is called again even when an existing override was found and changed.
 			// This keeps one code path for both the found and the newly created override.
 			this.StyleSet.OverridePen(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLine, connectionLineSettings);
-			// The arrow head is drawn with the ConnectionLineDecorator pen, so the colour is
-			// copied there as well. Without this step the line would change colour while the arrow
-			// kept the old one.
+			// The arrow head is drawn with the ConnectionLineDecorator pen and filled with the
+			// ConnectionLineDecorator brush, so the colour is copied to both as well. Without this
+			// step the line would change colour while the arrow kept the old one.
 			global::Microsoft.VisualStudio.Modeling.Diagrams.PenSettings decoratorSettings = this.StyleSet.GetOverriddenPenSettings(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLineDecorator);
 			if (decoratorSettings == null)
 			{
@@ -443,6 +443,13 @@ namespace Jalrevik.TeldeRa
 			}
 			decoratorSettings.Color = newValue;
 			this.StyleSet.OverridePen(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLineDecorator, decoratorSettings);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings decoratorBrushSettings = this.StyleSet.GetOverriddenBrushSettings(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramBrushes.ConnectionLineDecorator);
+			if (decoratorBrushSettings == null)
+			{
+				decoratorBrushSettings = new global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings();
+			}
+			decoratorBrushSettings.Color = newValue;
+			this.StyleSet.OverrideBrush(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramBrushes.ConnectionLineDecorator, decoratorBrushSettings);
 			this.Invalidate();
 		}
 		#endregion

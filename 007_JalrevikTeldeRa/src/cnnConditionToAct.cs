@@ -281,6 +281,9 @@ namespace Jalrevik.TeldeRa
 			}
 			penSettings.Color = newValue;
 			this.StyleSet.OverridePen(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLineDecorator, penSettings);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings decoratorBrushSettings = this.StyleSet.GetOverriddenBrushSettings(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramBrushes.ConnectionLineDecorator) ?? new global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings();
+			decoratorBrushSettings.Color = penSettings.Color;
+			this.StyleSet.OverrideBrush(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramBrushes.ConnectionLineDecorator, decoratorBrushSettings);
 			// The line pen to connect shapes isn't a "real" pen that resolves through
 			// the stock pens, so it won't be updated automatically. Invalidate the
 			// entire shape.

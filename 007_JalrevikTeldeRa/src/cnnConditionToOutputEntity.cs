@@ -318,6 +318,9 @@ namespace Jalrevik.TeldeRa
       }
       settings.Color = newValue;
       this.StyleSet.OverridePen(DiagramPens.ConnectionLineDecorator, settings);
+      BrushSettings decoratorBrushSettings = this.StyleSet.GetOverriddenBrushSettings(DiagramBrushes.ConnectionLineDecorator) ?? new BrushSettings();
+      decoratorBrushSettings.Color = settings.Color;
+      this.StyleSet.OverrideBrush(DiagramBrushes.ConnectionLineDecorator, decoratorBrushSettings);
       this.Invalidate();
     }
     #endregion

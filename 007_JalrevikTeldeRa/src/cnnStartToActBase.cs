@@ -275,6 +275,9 @@ namespace Jalrevik.TeldeRa
 			}
 			penSettings.Color = newValue;
 			this.StyleSet.OverridePen(DiagramPens.ConnectionLineDecorator,penSettings);
+			BrushSettings decoratorBrushSettings = this.StyleSet.GetOverriddenBrushSettings(DiagramBrushes.ConnectionLineDecorator) ?? new BrushSettings();
+			decoratorBrushSettings.Color = penSettings.Color;
+			this.StyleSet.OverrideBrush(DiagramBrushes.ConnectionLineDecorator, decoratorBrushSettings);
 			this.Invalidate();
 		}
 
