@@ -419,12 +419,15 @@ namespace Jalrevik.TeldeRa
 			global::Microsoft.VisualStudio.Modeling.Diagrams.PenSettings penSetting = this.StyleSet.GetOverriddenPenSettings(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLine) ?? new global::Microsoft.VisualStudio.Modeling.Diagrams.PenSettings();
 			penSetting.Color = newValue;
 			this.StyleSet.OverridePen(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLine, penSetting);
-			// The arrowhead is drawn with the decorator pen, not the line pen, so the colour is
+			// The arrowhead is drawn with the decorator pen and brush, not the line pen, so the colour is
 			// copied there as well. Without this step a recoloured connector would keep a black
 			// arrow. Dash style and thickness are applied only to the line pen.
 			penSetting = this.StyleSet.GetOverriddenPenSettings(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLineDecorator) ?? new global::Microsoft.VisualStudio.Modeling.Diagrams.PenSettings();
 			penSetting.Color = newValue;
 			this.StyleSet.OverridePen(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLineDecorator, penSetting);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings brushSetting = this.StyleSet.GetOverriddenBrushSettings(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramBrushes.ConnectionLineDecorator) ?? new global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings();
+			brushSetting.Color = newValue;
+			this.StyleSet.OverrideBrush(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramBrushes.ConnectionLineDecorator, brushSetting);
 			this.Invalidate();
 		}
 		
