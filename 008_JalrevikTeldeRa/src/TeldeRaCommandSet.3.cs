@@ -345,6 +345,7 @@ namespace Jalrevik.TeldeRa
                 // m_iLastIdentity is set to the highest Activities.Identity across all open
                 // documents before any of them is exported.
                 m_iLastIdentity = 0;
+                bool bRootFileUsed = false;
 
                 foreach (var documentData in documents)
                 {
@@ -632,12 +633,13 @@ namespace Jalrevik.TeldeRa
 
                         string szPathFile = string.Empty;
 
-                        // A root-level document is written to the file chosen in the dialog. Any
+                        // The first root-level document is written to the file chosen in the dialog. Any
                         // other document is written to its mirrored folder under its own name; for
                         // example Sol\Sub\P.dsl becomes Out\Orders\Sub\P.xpdl.
-                        if (bNoPath)
+                        if (bNoPath && !bRootFileUsed)
                         {
                             szPathFile = oSaveFileDialog.FileName;
+                            bRootFileUsed = true;
                         }
                         else
                         {

@@ -129,5 +129,27 @@ namespace BPMNDesigner.Tests.Xpdl
                 Assert.Equal(subprocess, Summary(((ModelingDocData)host.Host.DocumentTable.Find(Path.Combine(project, "Sub-Processes", "5-Revision.pbpx")).DocData).Store));
             }
         }
+
+        [Fact]
+        public void ExportWritesEachProcessOfTheSolutionFolderToItsOwnFile()
+        {
+            string folder = CopyProject();
+            File.Copy(Path.Combine(folder, "Proceso.pbpx"), Path.Combine(folder, "Pedido.pbpx"));
+            File.Copy(Path.Combine(folder, "Proceso.pbpx.diagram"), Path.Combine(folder, "Pedido.pbpx.diagram"));
+            string output = Path.Combine(folder, "out");
+            Directory.CreateDirectory(output);
+            using (DesignerHost host = new DesignerHost())
+            {
+                host.AddProject(Path.Combine(folder, "Proceso.pbdproj"));
+                host.Form.Show();
+                host.Open(Path.Combine(folder, "Proceso.pbpx"));
+                host.Open(Path.Combine(folder, "Pedido.pbpx"));
+                Application.DoEvents();
+                using (AnswerDialogs(Path.Combine(output, "Proceso.xpdl")))
+                    host.FindCommand(new Guid("93729CA4-F36F-4D5B-825C-2514F0086557"), 24745).Invoke();
+            }
+            Assert.True(File.Exists(Path.Combine(output, "Proceso", "Proceso.xpdl")));
+            Assert.True(File.Exists(Path.Combine(output, "Proceso", "Pedido.xpdl")));
+        }
     }
 }
