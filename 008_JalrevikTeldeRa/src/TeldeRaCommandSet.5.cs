@@ -119,7 +119,7 @@ namespace Jalrevik.TeldeRa
                     oExtendedAttribute1.Name = "Documentation";
                     System.IO.MemoryStream ms = new System.IO.MemoryStream();
                     System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(oProfile.Documentation.GetType());
-                    System.Xml.XmlTextWriter xtw = new System.Xml.XmlTextWriter(ms, Encoding.UTF8);
+                    System.Xml.XmlTextWriter xtw = new System.Xml.XmlTextWriter(ms, new System.Text.UTF8Encoding(false));
                     xs.Serialize(xtw, oProfile.Documentation);
                     // Reads back the stream the writer wraps; the bytes are decoded as UTF-8 to
                     // match the writer's encoding.
@@ -416,6 +416,8 @@ namespace Jalrevik.TeldeRa
                     hayError = true;
                     // The form is updated through Invoke, so it must have a handle, which exists
                     // once it has been shown.
+                    if (!oFrmImport.IsHandleCreated)
+                        oFrmImport.Show();
                     oFrmImport.Invoke(new UpdateResultDelegate(oFrmImport.UpdateResult), string.Format(global::TeldeRa.ResourceDSL.zErrorDesconocido, ex.Message), frmImportXpdl.ResultIcon.Critical);                    
                     oSaveLog.SaveToEventLog(const_LogPath, GetType().FullName, "Importación de XPDL", "Error desconocido.", ex.Message + Environment.NewLine + ex.StackTrace);
                 }
