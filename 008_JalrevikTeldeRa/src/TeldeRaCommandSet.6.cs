@@ -122,6 +122,7 @@ namespace Jalrevik.TeldeRa
                   }
                   else
                   {
+                    isFirstPool = false;
                     oPoolSwin = new PoolSwin(oDesignerModel.Store.DefaultPartition);
                     oPool = new Pools(oDesignerModel.Store);
 
@@ -1218,10 +1219,11 @@ namespace Jalrevik.TeldeRa
                     JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttribute oAtribute = new JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttribute();
                     oAtribute.Id = oXpdlField.Name;
 
-                    // The data type item is cast directly to BasicType.
-                    BasicTypeType oType = ((BasicType)oXpdlField.DataType.Item).Type;
+                    // The data type item is read as a BasicType when it is one.
+                    BasicType oBasicType = oXpdlField.DataType.Item as BasicType;
+                    BasicTypeType? oType = oBasicType != null ? oBasicType.Type : (BasicTypeType?)null;
 
-                    // INTEGER maps to 1 and DATE maps to 2. Every other basic type maps to 0.
+                    // INTEGER maps to 1 and DATE maps to 2. Every other type maps to 0.
                     switch (oType)
                     {
                       case BasicTypeType.INTEGER:
