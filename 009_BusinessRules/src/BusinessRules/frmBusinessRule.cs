@@ -651,7 +651,7 @@ namespace BusinessRules
 
                     // m_iAccion is 1 for a new rule and 2 for an edit; AddNewRule or EditRule sets
                     // it before the dialog opens.
-                    if (m_iAccion == 1)
+                    if (m_iAccion == 1 && txtId.Text == "")
                     {
                         oRequest.MethodName = "BusinessRulesInterface|BR_Brules_AddNew";
                         ParamList oPList = new ParamList();
@@ -1223,11 +1223,11 @@ namespace BusinessRules
             {
              
                 //si es nueva regla, checkeamos si ya existe el mismo nombre
-                if (m_iAccion == 1 && !string.IsNullOrEmpty(txtName.Text.Trim()))
+                if (m_iAccion == 1 && txtId.Text == "" && !string.IsNullOrEmpty(txtName.Text.Trim()))
                 {
                     
-                    // The duplicate-name check runs only for a new rule with a non-empty name; a
-                    // true result means the name is taken.
+                    // The duplicate-name check runs only for a new rule not yet inserted with a
+                    // non-empty name; a true result means the name is taken.
                     oRequest.MethodName = "BusinessRulesInterface|SearchByName";
                     ParamList oPList = new ParamList();
                     oPList.Add("Name", txtName.Text.Trim());
