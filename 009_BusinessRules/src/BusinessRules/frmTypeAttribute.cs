@@ -545,13 +545,14 @@ namespace BusinessRules
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Cursor = Cursors.Default;
+                return;
             }
             finally
             {
                 this.Cursor = Cursors.Default;
             }
-            // The result is set to OK and the dialog closes even when the save threw, because this
-            // runs after the catch. Clearing m_bChanges first keeps FormClosing from asking again.
+            // The result is set to OK and the dialog closes only when the save did not throw, since
+            // the catch returns early. Clearing m_bChanges first keeps FormClosing from asking again.
             m_bChanges = false;
             DialogResult = DialogResult.OK;
             Close();
@@ -580,9 +581,9 @@ namespace BusinessRules
             }
             try
             {
-                // The duplicate-name lookup only runs when adding. In edit mode the name box is
-                // disabled.
-                if (m_iAccion == 1 && !string.IsNullOrEmpty(txtTypeAttrName.Text.Trim()))
+                // The duplicate-name lookup only runs when adding an attribute not yet inserted. In
+                // edit mode the name box is disabled.
+                if (m_iAccion == 1 && txtTypeAttrId.Text == "" && !string.IsNullOrEmpty(txtTypeAttrName.Text.Trim()))
                 {
                     this.oRequest.MethodName = "TypesAttributesInterface|SearchByName";
                     TeldeVex.InvokeResponse oResponse;
@@ -1002,9 +1003,9 @@ namespace BusinessRules
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 
