@@ -34,6 +34,15 @@ namespace Elrevio.LorneZa.Controls
             this.Style = style;
         }
         /// <summary>
+        /// New rows get clones of the column's template cell, so the caption goes with the clone.
+        /// </summary>
+        public override object Clone()
+        {
+            DataGridViewCheckTextCell cell = (DataGridViewCheckTextCell)base.Clone();
+            cell.checkBoxText = this.checkBoxText;
+            return cell;
+        }
+        /// <summary>
         /// The base paint runs first so the caption is drawn on top of the background and checkbox
         /// rather than being covered by them.
         /// </summary>

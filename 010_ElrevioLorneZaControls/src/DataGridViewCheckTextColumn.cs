@@ -4,15 +4,20 @@ namespace Elrevio.LorneZa.Controls
 {
     public class DataGridViewCheckTextColumn : System.Windows.Forms.DataGridViewCheckBoxColumn
     {
+        public DataGridViewCheckTextColumn()
+        {
+            base.CellTemplate = new DataGridViewCheckTextCell();
+        }
+
         /// <summary>
-        /// Each read of the template builds a fresh cell, so each column gets its own
+        /// The template is a cell held by the column, so each column gets its own
         /// check-and-caption cell.
         /// </summary>
         public override DataGridViewCell CellTemplate
         {
             get
             {
-                return new DataGridViewCheckTextCell();
+                return base.CellTemplate;
             }
         }
 
