@@ -15,6 +15,7 @@ namespace Elrevio.LorneZa.Helpers.Data
     {
         #region Fields.
         private const string C_PECTRACNNMANAGER = @"PECTRACNNManager.Engine";
+        [ThreadStatic]
         private static Database m_xHelper;
         #endregion
 
@@ -196,7 +197,7 @@ namespace Elrevio.LorneZa.Helpers.Data
             }
             finally
             {
-                // The field is static and shared by every method of this class. It is cleared on
+                // The field is per thread and shared by every method of this class. It is cleared on
                 // both success and failure so no Database instance outlives the call.
                 m_xHelper = null;
                 GC.Collect();
