@@ -13,6 +13,7 @@ namespace Microsoft.Office.Interop.Word
 {
     public interface _Document
     {
+        Range Content { get; }
         Sentences Sentences { get; }
         void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password,
             ref object AddToRecentFiles, ref object WritePassword, ref object ReadOnlyRecommended, ref object EmbedTrueTypeFonts,
@@ -46,6 +47,9 @@ namespace Microsoft.Office.Interop.Word
         internal MainDocumentPart Main => package.MainDocumentPart;
 
         internal Body Body => Main.Document.Body;
+
+        // Only its end is used: the range reaches from the last paragraph to the end of the document.
+        public Range Content => new Range(this, LastParagraph(), 0);
 
         public Sentences Sentences => new Sentences(this);
 
@@ -137,6 +141,11 @@ namespace Microsoft.Office.Interop.Word
                 paragraph = paragraph.InsertAfterSelf(new Paragraph(run));
             else
                 paragraph.AppendChild(run);
+        }
+
+        public void InsertParagraphAfter()
+        {
+            paragraph = paragraph.InsertAfterSelf(new Paragraph());
         }
 
         // The file's body replaces the range's text; an emptied paragraph is replaced whole.

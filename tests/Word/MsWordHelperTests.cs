@@ -36,5 +36,18 @@ namespace BPMNDesigner.Tests.Word
                 Assert.Empty(paragraphs.Take(a).SelectMany(p => p.Descendants<Break>()));
             }
         }
+
+        [Fact]
+        public void MergeKeepsTheLastSentenceBeforeEachInsertedFile()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string output = Path.Combine(folder, "salida.docx");
+            var files = new SortedList<int, string> { { 1, NewDocx(folder, "a.docx", "Parte A. Revisada por calidad.") }, { 2, NewDocx(folder, "b.docx", "Parte B.") } };
+
+            MsWordHelper.Merge(NewDocx(folder, "portada.docx", "Compras. Versión 2."), files, output, false);
+
+            using (var merged = WordprocessingDocument.Open(output, false))
+                Assert.Equal(new[] { "Compras. Versión 2.", "Parte A. Revisada por calidad.", "Parte B." }, merged.MainDocumentPart.Document.Body.Elements<Paragraph>().Select(p => p.InnerText).Where(t => t != "").ToArray());
+        }
     }
 }

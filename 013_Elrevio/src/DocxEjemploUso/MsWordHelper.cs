@@ -124,10 +124,11 @@ namespace DocxEjemploUso
                     // Each file is inserted at the document's last sentence, so sections end up in
                     // ascending key order of the SortedList. With an empty list nothing is
                     // inserted and the container is saved unchanged under the output name.
+                    objDocument.Content.InsertParagraphAfter();
                     objDocument.Sentences.Last.InsertAfter("---[Texto a pisar]----");
-                    // InsertFile targets the last sentence, which now holds the marker text just
-                    // appended. The marker gives the insertion a fixed anchor at the end of the
-                    // document.
+                    // InsertFile targets the last sentence, which is now the marker alone in the
+                    // paragraph just added, so the previous text stays. The marker gives the
+                    // insertion a fixed anchor at the end of the document.
                     objDocument.Sentences.Last.InsertFile(fileToMerge.Value, ref missingObject, ref missingObject, ref missingObject, ref missingObject);
 
                     //Inserción de salto de Página a partir de flag en Formulario
