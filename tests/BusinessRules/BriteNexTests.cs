@@ -15,7 +15,7 @@ using Xunit;
 namespace BPMNDesigner.Tests.BusinessRules
 {
     /// <summary>
-    /// J12 through BriteNex's forms, against the TeldeVex stand-in hosted on a loopback port with
+    /// Business-rules administration through BriteNex's forms, against the TeldeVex stand-in hosted on a loopback port with
     /// a fresh data file started from its seed (rule types General, Riesgo; attributes Importe,
     /// Pais with ES and AR; rule ImporteAlto of type Riesgo).
     /// </summary>
