@@ -386,9 +386,8 @@ namespace BPMNDesignerPackages
 
                     frm = new frmSync(rdt);
 
-                    XmlDocument xmlTmp = new XmlDocument();
-                    XmlDocument xmlTmp1 = new XmlDocument();
-                    XmlDocument xmlTmp2 = new XmlDocument();
+                    XmlDocument xmlServers = new XmlDocument();
+                    XmlDocument xmlScheme = new XmlDocument();
 
                     // Sync settings are stored as attributes on the document's last child node.
                     // Without a pBPScheme attribute no form is shown and the method ends silently.
@@ -397,9 +396,9 @@ namespace BPMNDesignerPackages
 
                         // The scheme is stored HTML-encoded inside the attribute and is decoded
                         // before being parsed as XML.
-                        xmlTmp2.LoadXml(HttpUtility.HtmlDecode(oPBPetris.LastChild.Attributes["pBPScheme"].Value.ToString()));
+                        xmlScheme.LoadXml(HttpUtility.HtmlDecode(oPBPetris.LastChild.Attributes["pBPScheme"].Value.ToString()));
 
-                        frm.NodePBPPetris = xmlTmp2;
+                        frm.NodePBPPetris = xmlScheme;
 
                         iGuidProblem = 1;
 
@@ -415,19 +414,19 @@ namespace BPMNDesignerPackages
                             if (oPBPetris.LastChild.Attributes["serversInfo"].Value.ToString() != "" &&
                             oPBPetris.LastChild.Attributes["serversInfo"].Value.ToString() != "<Servers></Servers>")
                             {
-                                xmlTmp.LoadXml(oPBPetris.LastChild.Attributes["serversInfo"].Value.ToString());
+                                xmlServers.LoadXml(oPBPetris.LastChild.Attributes["serversInfo"].Value.ToString());
                             }
                             else
                             {
-                                xmlTmp = null;
+                                xmlServers = null;
                             }
                         }
                         else
                         {
-                            xmlTmp = null;
+                            xmlServers = null;
                         }
 
-                        frm.NodeServers = xmlTmp;
+                        frm.NodeServers = xmlServers;
 
                         frm.NodePBPX = oPBPetris.OuterXml;
                         frm.NodePBPXDiagram = oPetrisDiagram.OuterXml;
@@ -799,7 +798,7 @@ namespace BPMNDesignerPackages
                 {
                     frm = new frmCreateDocumentation();
 
-                    XmlDocument xmlTmp2 = new XmlDocument();
+                    XmlDocument xmlScheme = new XmlDocument();
 
                     if (oPBPD.LastChild.Attributes["pBPScheme"] != null)
                     {
@@ -807,11 +806,11 @@ namespace BPMNDesignerPackages
                         // decoding; it is then written back with the entity references for angle
                         // brackets turned into literal characters before the document is handed to
                         // the form.
-                        xmlTmp2.LoadXml(oPBPD.LastChild.Attributes["pBPScheme"].Value);
-                        oPBPD.LastChild.Attributes["pBPScheme"].Value = xmlTmp2.OuterXml.Replace("&lt;", "<").Replace("&gt;", ">");
+                        xmlScheme.LoadXml(oPBPD.LastChild.Attributes["pBPScheme"].Value);
+                        oPBPD.LastChild.Attributes["pBPScheme"].Value = xmlScheme.OuterXml.Replace("&lt;", "<").Replace("&gt;", ">");
                     }
 
-                    xmlTmp2 = null;
+                    xmlScheme = null;
 
                     frm.XmlDefinition = oPBPD;
                     frm.PathAndProcessName = szProcessName;

@@ -147,7 +147,7 @@ namespace BPMNDesignerPackages
             // Format is type|identity|guid per element, joined by '^', e.g.
             // "Activity|A1|<guid>^OutputEntity|E2|<guid>".
             char[] delimiterChars = { '^' }; // Separador de elementos
-            char[] delimiterChars2 = { '|' }; // Separador de atributos del elemento
+            char[] attributeDelimiterChars = { '|' }; // Separador de atributos del elemento
             string[] words = CondOrRELATIONS.Split(delimiterChars);
 
             DataTable dtSource = new DataTable();
@@ -167,7 +167,7 @@ namespace BPMNDesignerPackages
                 // A bad element is logged and skipped, and the remaining elements still load.
                 try
                 {
-                    string[] Act = s.Split(delimiterChars2);
+                    string[] Act = s.Split(attributeDelimiterChars);
 
                     dr = dtSource.NewRow();
 

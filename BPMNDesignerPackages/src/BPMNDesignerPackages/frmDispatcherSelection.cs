@@ -228,46 +228,46 @@ namespace BPMNDesignerPackages
                 ServersServer selectedCurrentServer;
                 FrmWWFLaunch launch;
                 DialogResult result;
-                string str2;
-                str2 = this.grdDispatchersType.CurrentRow.Cells["colInterface"].Value.ToString();
-                if (str2 != null)
+                string dispatcherInterface;
+                dispatcherInterface = this.grdDispatchersType.CurrentRow.Cells["colInterface"].Value.ToString();
+                if (dispatcherInterface != null)
                 {
                     frmScriptBusinessRules businessRules;
-                    EnvDTE.DTE dte2;
-                    frmScriptLaunch launch2;
-                    DialogResult result3;
+                    EnvDTE.DTE rulesDte;
+                    frmScriptLaunch scriptLaunch;
+                    DialogResult scriptResult;
                     bool flag;
-                    if (str2 != "WorkFlow Foundation")
+                    if (dispatcherInterface != "WorkFlow Foundation")
                     {
-                        if (str2 == "Robot Script")
+                        if (dispatcherInterface == "Robot Script")
                         {
-                            launch2 = new frmScriptLaunch();
-                            result3 = launch2.ShowDialog();
-                            if (result3 == DialogResult.OK)
+                            scriptLaunch = new frmScriptLaunch();
+                            scriptResult = scriptLaunch.ShowDialog();
+                            if (scriptResult == DialogResult.OK)
                             {
                                 // Values are read before Dispose below. Reading them after
                                 // disposal would depend on how the launcher keeps its state.
-                                this.szReturn[0] = launch2.EventMSGNAME;
-                                this.szReturn[1] = launch2.EventMSGDESCRIPTION;
+                                this.szReturn[0] = scriptLaunch.EventMSGNAME;
+                                this.szReturn[1] = scriptLaunch.EventMSGDESCRIPTION;
                                 this.szReturn[2] = this.grdDispatchersType.CurrentRow.Cells["colInterface"].Value.ToString();
-                                this.szReturn[3] = launch2.EventMSGSCRIPT;
+                                this.szReturn[3] = scriptLaunch.EventMSGSCRIPT;
                                 this.szReturn[4] = this.grdDispatchersType.CurrentRow.Cells["colTipo"].Value.ToString();
-                                this.szReturn[5] = launch2.EventMSGCONDITION;
+                                this.szReturn[5] = scriptLaunch.EventMSGCONDITION;
                                 base.DialogResult = DialogResult.OK;
                                 base.Close();
                             }
                             // The launcher is disposed whether or not it returned OK.
-                            launch2.Dispose();
+                            scriptLaunch.Dispose();
                         }
-                        else if (str2 == "Business Rule")
+                        else if (dispatcherInterface == "Business Rule")
                         {
                             try
                             {
                                 // If the DTE service or the server explorer window cannot be
                                 // obtained, the user is warned and the form stays open without a
                                 // result.
-                                dte2 = (EnvDTE.DTE) Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE));
-                                service = (ServersExplorer.WinServersExplorer) dte2.Windows.Item(BPMNDesignerPackages.Properties.Resources.zServerExplorer).Object;
+                                rulesDte = (EnvDTE.DTE) Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE));
+                                service = (ServersExplorer.WinServersExplorer) rulesDte.Windows.Item(BPMNDesignerPackages.Properties.Resources.zServerExplorer).Object;
                             }
                             catch
                             {
@@ -310,8 +310,8 @@ namespace BPMNDesignerPackages
                     {
                         try
                         {
-                            EnvDTE.DTE dte3 = (EnvDTE.DTE) Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE));
-                            service = (ServersExplorer.WinServersExplorer) dte3.Windows.Item(BPMNDesignerPackages.Properties.Resources.zServerExplorer).Object;
+                            EnvDTE.DTE workflowDte = (EnvDTE.DTE) Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE));
+                            service = (ServersExplorer.WinServersExplorer) workflowDte.Windows.Item(BPMNDesignerPackages.Properties.Resources.zServerExplorer).Object;
                         }
                         catch
                         {

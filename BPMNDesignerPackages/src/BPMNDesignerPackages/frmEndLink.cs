@@ -508,9 +508,9 @@ namespace BPMNDesignerPackages
 
                     int nOrgId = szOrgText.IndexOf("- OrgId:");
                     int nUOId = szOrgText.IndexOf("- UOId:");                    
-                    string szData1 = szOrgText.Substring( nOrgId + 8  ).Trim();
-                    nOrgId = szData1.IndexOf("-");
-                    szORG = szData1.Substring(0, nOrgId - 1);
+                    string szOrgData = szOrgText.Substring( nOrgId + 8  ).Trim();
+                    nOrgId = szOrgData.IndexOf("-");
+                    szORG = szOrgData.Substring(0, nOrgId - 1);
                     szUO = szOrgText.Substring(nUOId + 8).Trim();                    
                     szPRF = e.Node.Text;
                     lbOrgUoProfData.Text = "..:: OrgId: " + szORG + " - UOId: " + szUO + " - PrfId: " + szPRF + " ::..";

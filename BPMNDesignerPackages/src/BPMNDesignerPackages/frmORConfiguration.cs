@@ -375,7 +375,7 @@ namespace BPMNDesignerPackages
             try
             {
             sc.Language = "vbscript";
-            string temporalTetx = this.oCodeEditor.Text;
+            string scriptText = this.oCodeEditor.Text;
             // These stubs declare BRULE, DataRiver, BRULEOPE and cLng so that scripts calling them
             // compile. Validation checks syntax only and never runs the condition.
             sc.AddCode("Function BRULE(AtrId):BRULE=\"\":End Function");
@@ -384,7 +384,7 @@ namespace BPMNDesignerPackages
             sc.AddCode("Function cLng(AtrId):cLng=0:End Function");
             // A script containing BRULEOPE is never added, so the success message shows for it
             // without any compile.
-            if (temporalTetx.IndexOf("BRULEOPE") == -1)
+            if (scriptText.IndexOf("BRULEOPE") == -1)
             {
                 sc.AddCode(this.oCodeEditor.Text);            
             }

@@ -886,7 +886,7 @@ namespace BPMNDesignerPackages
         /// Opens the saved solution and the main process file in the IDE. Any exception is ignored,
         /// and the dialog is always closed with Cancel, whether or not opening succeeded.
         /// </summary>
-        private void AbrirProyecto(string path, string path2)
+        private void AbrirProyecto(string path, string processPath)
         {
             try
             {
@@ -896,7 +896,7 @@ namespace BPMNDesignerPackages
                 // File.OpenProject.
                 path = "\"" + path + "\"";
                 applicationObject.ExecuteCommand("File.OpenProject", path);
-                applicationObject.ItemOperations.OpenFile(path2, EnvDTE.Constants.vsViewKindPrimary);
+                applicationObject.ItemOperations.OpenFile(processPath, EnvDTE.Constants.vsViewKindPrimary);
             }
             catch (Exception) { }
             finally
@@ -1065,11 +1065,11 @@ EndGlobal";
                                     proj_result = proj_result.Replace("[ITEMGROUPSUBPROCESSFOLDER*]", pszItemGroupSutprocessFolders);
 
                                     //Guardamos Project
-                                    System.IO.StreamWriter sw1 = new System.IO.StreamWriter(
+                                    System.IO.StreamWriter projectWriter = new System.IO.StreamWriter(
                                         pszFolderPath + "\\" + pszProjectFolderName + "\\" + pszProjectFolderName + "\\" + pszName + ".pbdproj");
-                                    sw1.WriteLine(proj_result);
-                                    sw1.Close();
-                                    sw1 = null;
+                                    projectWriter.WriteLine(proj_result);
+                                    projectWriter.Close();
+                                    projectWriter = null;
 
                                     //Guardamos pbpx del proceso principal
                                     XmlDocument oDocResult = new XmlDocument();
@@ -1094,14 +1094,14 @@ EndGlobal";
                                     // .pbdsln in the root folder and the main .pbpx in the inner
                                     // project folder.
                                     string path = pszFolderPath + "\\" + pszProjectFolderName + "\\" + pszName + ".pbdsln";
-                                    string path2 = pszFolderPath + "\\" + pszProjectFolderName + "\\" + pszProjectFolderName + "\\" + pszName + ".pbpx";
+                                    string processPath = pszFolderPath + "\\" + pszProjectFolderName + "\\" + pszProjectFolderName + "\\" + pszName + ".pbpx";
 
                                     //Mostramos dialogo para abrir el proyecto
                                     string pszSaveResult = m_oResources.GetString("zProcessSave1") + " '" + pszName + "' " + m_oResources.GetString("zProcessSave2");
                                     pszSaveResult = pszSaveResult + System.Environment.NewLine + System.Environment.NewLine + m_oResources.GetString("zProcessOpen");
                                     if (MessageBox.Show(pszSaveResult, "Business Process Designer BPMN", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                     {
-                                        AbrirProyecto(path, path2);
+                                        AbrirProyecto(path, processPath);
                                     }
                                 }
                             }

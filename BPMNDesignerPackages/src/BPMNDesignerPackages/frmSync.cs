@@ -428,7 +428,7 @@ namespace BPMNDesignerPackages
             System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(culture, false);
             System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture, false);
 
-            XmlDocument auxDocument = new XmlDocument();
+            XmlDocument oXmlMainProcess = new XmlDocument();
             XmlDocument oXmlFilePetriPBP = new XmlDocument();
 
             DTE dte = (DTE)Package.GetGlobalService(typeof(DTE));
@@ -495,12 +495,12 @@ namespace BPMNDesignerPackages
             if (item != null)
             {
                 item.Save(item.Name);
-                auxDocument.Load(item.Properties.Item("FullPath").Value.ToString());
+                oXmlMainProcess.Load(item.Properties.Item("FullPath").Value.ToString());
                 oXmlFilePetriPBP.Load(item.Properties.Item("FullPath").Value.ToString() + ".diagram");
             }
 
             #region Node PetriProcess
-            string strHTML = auxDocument.LastChild.Attributes["pBPScheme"].Value.ToString();
+            string strHTML = oXmlMainProcess.LastChild.Attributes["pBPScheme"].Value.ToString();
             oXmlFilePetriProcess = new XmlDocument();
             oXmlFilePetriProcess.LoadXml(HttpUtility.HtmlDecode(strHTML));
 
@@ -509,11 +509,11 @@ namespace BPMNDesignerPackages
 
             #region Node PetriServers
             string strHTMLInc;
-            if (auxDocument.LastChild.Attributes["serversInfo"] != null)
+            if (oXmlMainProcess.LastChild.Attributes["serversInfo"] != null)
             {
-                if (auxDocument.LastChild.Attributes["serversInfo"].Value.ToString() != "" && auxDocument.LastChild.Attributes["serversInfo"].Value.ToString() != "<Servers></Servers>")
+                if (oXmlMainProcess.LastChild.Attributes["serversInfo"].Value.ToString() != "" && oXmlMainProcess.LastChild.Attributes["serversInfo"].Value.ToString() != "<Servers></Servers>")
                 {
-                    strHTMLInc = auxDocument.LastChild.Attributes["serversInfo"].Value.ToString();
+                    strHTMLInc = oXmlMainProcess.LastChild.Attributes["serversInfo"].Value.ToString();
 
                     oXmlFilePetriPBPX.LoadXml(strHTMLInc);
                 }
@@ -530,7 +530,7 @@ namespace BPMNDesignerPackages
             #endregion
 
             #region Node PBPX
-            this.NodePBPX = auxDocument.OuterXml;
+            this.NodePBPX = oXmlMainProcess.OuterXml;
             this.NodePBPXDiagram = oXmlFilePetriPBP.OuterXml;
             #endregion
 
@@ -539,13 +539,13 @@ namespace BPMNDesignerPackages
             #endregion
             #region Node Links
             this.StarLinks = "";
-            if (auxDocument.LastChild.Attributes["startLinksSubPro"] != null)
+            if (oXmlMainProcess.LastChild.Attributes["startLinksSubPro"] != null)
             {
-                this.StarLinks = auxDocument.LastChild.Attributes["startLinksSubPro"].Value.ToString();
+                this.StarLinks = oXmlMainProcess.LastChild.Attributes["startLinksSubPro"].Value.ToString();
             }
-            if (auxDocument.LastChild.Attributes["bRulesStates"] != null)
+            if (oXmlMainProcess.LastChild.Attributes["bRulesStates"] != null)
             {
-                this.NodeBRules = auxDocument.LastChild.Attributes["bRulesStates"].Value.ToString();
+                this.NodeBRules = oXmlMainProcess.LastChild.Attributes["bRulesStates"].Value.ToString();
             }
             #endregion
             

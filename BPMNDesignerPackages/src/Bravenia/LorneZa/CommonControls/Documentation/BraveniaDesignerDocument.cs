@@ -187,9 +187,9 @@ namespace Bravenia.LorneZa.CommonControls.Documentation
 		{
            try
            {
-			Bitmap Auxiliar1 = new Bitmap(aux1.Image);
+			Bitmap swappedImage = new Bitmap(aux1.Image);
 			aux1.Image =btnBold.Image;
-			btnBold.Image = Auxiliar1;
+			btnBold.Image = swappedImage;
 
             if (btnBold.Tag.ToString() == "0")
             {
@@ -217,9 +217,9 @@ namespace Bravenia.LorneZa.CommonControls.Documentation
 		{
            try
            {
-              Bitmap Auxiliar2 = new Bitmap(aux2.Image);
+              Bitmap swappedImage = new Bitmap(aux2.Image);
 			aux2.Image =btnItalic.Image;
-			btnItalic.Image = Auxiliar2;
+			btnItalic.Image = swappedImage;
 
             if (btnItalic.Tag.ToString() == "0")
             {
@@ -248,9 +248,9 @@ namespace Bravenia.LorneZa.CommonControls.Documentation
 		{
            try
            {
-			Bitmap Auxiliar3 = new Bitmap(aux3.Image);
+			Bitmap swappedImage = new Bitmap(aux3.Image);
 			aux3.Image =btnUnder.Image;
-			btnUnder.Image = Auxiliar3;
+			btnUnder.Image = swappedImage;
             if (btnUnder.Tag.ToString() == "0")
             {
                btnUnder.Tag = "1";
@@ -499,25 +499,25 @@ namespace Bravenia.LorneZa.CommonControls.Documentation
            //BOLD
            if (this.btnBold.Tag.ToString() == "1")
            {
-               Bitmap Auxiliar1 = new Bitmap(aux1.Image);
+               Bitmap swappedImage = new Bitmap(aux1.Image);
                aux1.Image = btnBold.Image;
-               btnBold.Image = Auxiliar1;
+               btnBold.Image = swappedImage;
                btnBold.Tag = "0";
            }
            //Italic
            if (btnItalic.Tag.ToString() == "1")
            {
-               Bitmap Auxiliar1 = new Bitmap(aux2.Image);
+               Bitmap swappedImage = new Bitmap(aux2.Image);
                aux2.Image = btnItalic.Image;
-               btnItalic.Image = Auxiliar1;
+               btnItalic.Image = swappedImage;
                btnItalic.Tag = "0";
            }
            //UNDERLINE
            if (btnUnder.Tag.ToString() == "1")
            {
-               Bitmap Auxiliar1 = new Bitmap(aux3.Image);
+               Bitmap swappedImage = new Bitmap(aux3.Image);
                aux3.Image = btnUnder.Image;
-               btnUnder.Image = Auxiliar1;
+               btnUnder.Image = swappedImage;
                btnUnder.Tag = "0";
            }
        
