@@ -241,7 +241,7 @@ namespace BPMNDesignerPackages
                 // description, 5 code, 6 GUID, 7 rule id.
                 txtId_RO.Text = grdConditions.Rows[grdConditions.SelectedRows[0].Index].Cells[2].Value.ToString();
                 txtName_RO.Text = grdConditions.Rows[grdConditions.SelectedRows[0].Index].Cells[3].Value.ToString();
-                pictureBox3.Image = (Image)GetImageByType(grdConditions.Rows[grdConditions.SelectedRows[0].Index].Cells[1].Value.ToString());
+                pictureBox3.Image = GetImageByType(grdConditions.Rows[grdConditions.SelectedRows[0].Index].Cells[1].Value.ToString());
             }
             
             dtSource = null;
@@ -463,7 +463,7 @@ namespace BPMNDesignerPackages
             {
                 txtId_RO.Text = grdConditions.Rows[e.RowIndex].Cells[2].Value.ToString();
                 txtName_RO.Text = grdConditions.Rows[e.RowIndex].Cells[3].Value.ToString();
-                pictureBox3.Image = (Image)GetImageByType(grdConditions.Rows[e.RowIndex].Cells[1].Value.ToString());
+                pictureBox3.Image = GetImageByType(grdConditions.Rows[e.RowIndex].Cells[1].Value.ToString());
             }
             catch (System.Exception ex)
             {

@@ -268,7 +268,7 @@ namespace BPMNDesignerPackages
                             ,(int)ImagesIndex.Description, (int)ImagesIndex.Description);
                         }
                         oNewNodeVersion.Nodes.Add(oNewNodeDescription);
-                        DateTime oNewDate = DateTime.FromOADate((double)MergeDateTime(oNodeVersion.SelectSingleNode("LastUpdate/DateValue").InnerText, oNodeVersion.SelectSingleNode("LastUpdate/TimeValue").InnerText));
+                        DateTime oNewDate = DateTime.FromOADate(MergeDateTime(oNodeVersion.SelectSingleNode("LastUpdate/DateValue").InnerText, oNodeVersion.SelectSingleNode("LastUpdate/TimeValue").InnerText));
                         oNewNodeVersion.Nodes.Add("NodeLastUpdate", "LastUpdate: " + oNewDate.ToShortDateString() + " " + oNewDate.ToLongTimeString(), (int)ImagesIndex.Calendar, (int)ImagesIndex.Calendar);
                         oNewNodeVersion.Nodes.Add("NodeUser" , "User: " + oNodeVersion.SelectSingleNode("UsrProperties/LastName").InnerText + ", " + oNodeVersion.SelectSingleNode("UsrProperties/FirstName").InnerText , (int)ImagesIndex.User, (int)ImagesIndex.User);
                         System.Windows.Forms.TreeNode oNewNodeOrganizations = new System.Windows.Forms.TreeNode();
@@ -339,7 +339,7 @@ namespace BPMNDesignerPackages
                     {
                         if (oNodeVersion.SelectSingleNode("Active") != null)
                         {
-                            DateTime oVersionLastUpdateDateTime = DateTime.FromOADate((double)MergeDateTime(oNodeVersion.SelectSingleNode("LastUpdate/DateValue").InnerText, oNodeVersion.SelectSingleNode("LastUpdate/TimeValue").InnerText));
+                            DateTime oVersionLastUpdateDateTime = DateTime.FromOADate(MergeDateTime(oNodeVersion.SelectSingleNode("LastUpdate/DateValue").InnerText, oNodeVersion.SelectSingleNode("LastUpdate/TimeValue").InnerText));
                             if (oVersionLastUpdateDateTime > oVersionDateTime)
                             {
                                 oVersionDateTime = oVersionLastUpdateDateTime;

@@ -534,7 +534,7 @@ namespace BPMNDesignerPackages
                             ImagesIndex oImageIndex;
                             // Active must be present, or this throws. Only "1" counts as active;
                             // any other value shows a plain version.
-                            oImageIndex = (ImagesIndex)(oNodeVersion.SelectSingleNode("Active").InnerText == "1" ? ImagesIndex.VersionActive : ImagesIndex.Version);
+                            oImageIndex = oNodeVersion.SelectSingleNode("Active").InnerText == "1" ? ImagesIndex.VersionActive : ImagesIndex.Version;
                             oTreeNodeVersion.SelectedImageIndex = (int)oImageIndex;
                             oTreeNodeVersion.ImageIndex = (int)oImageIndex;
                             if (oNodeVersion.SelectSingleNode("Active").InnerText == "1")
@@ -578,7 +578,7 @@ namespace BPMNDesignerPackages
                                 // part counts days and the fractional part is the time of day, so
                                 // a fraction of .75 is shown as 18:00. The text is formatted with
                                 // the thread culture set in the constructor.
-                                DateTime oDateUpdate = DateTime.FromOADate((double)MergeDateTime(oNodeVersion.SelectSingleNode("LastUpdate/DateValue").InnerText, oNodeVersion.SelectSingleNode("LastUpdate/TimeValue").InnerText));
+                                DateTime oDateUpdate = DateTime.FromOADate(MergeDateTime(oNodeVersion.SelectSingleNode("LastUpdate/DateValue").InnerText, oNodeVersion.SelectSingleNode("LastUpdate/TimeValue").InnerText));
                                 oTreeNodeVersion.Nodes.Add(
                                     "NodeLastUpdate",
                                     "LastUpdate: " + oDateUpdate.ToShortDateString() + " " + oDateUpdate.ToLongTimeString(),
@@ -721,7 +721,7 @@ namespace BPMNDesignerPackages
                                 // on every version that has an Active element. Unlike
                                 // AddVersionsToProcess, it reads them without a presence check, so
                                 // a missing one throws to the caller.
-                                DateTime dDateUpdate = DateTime.FromOADate((double)MergeDateTime(oNodeVersion.SelectSingleNode("LastUpdate/DateValue").InnerText, oNodeVersion.SelectSingleNode("LastUpdate/TimeValue").InnerText));
+                                DateTime dDateUpdate = DateTime.FromOADate(MergeDateTime(oNodeVersion.SelectSingleNode("LastUpdate/DateValue").InnerText, oNodeVersion.SelectSingleNode("LastUpdate/TimeValue").InnerText));
                                 if (dDateUpdate > dMaxDate)
                                 {
                                     dMaxDate = dDateUpdate;

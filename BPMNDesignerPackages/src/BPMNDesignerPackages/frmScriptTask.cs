@@ -139,32 +139,32 @@ namespace BPMNDesignerPackages
                         pszScript = string.Empty;
                         pszCondition = string.Empty;
 
-                        if ((System.Xml.XmlNode)poTask.SelectSingleNode("Id") != null)
+                        if (poTask.SelectSingleNode("Id") != null)
                         {
                             pszId = string.Format("{0}", poTask.SelectSingleNode("Id").InnerText);
                         }
 
-                        if ((System.Xml.XmlNode)poTask.SelectSingleNode("Name") != null)
+                        if (poTask.SelectSingleNode("Name") != null)
                         {
                             pszName = string.Format("{0}", poTask.SelectSingleNode("Name").InnerText);
                         }
 
-                        if ((System.Xml.XmlNode)poTask.SelectSingleNode("Description") != null)
+                        if (poTask.SelectSingleNode("Description") != null)
                         {
                             pszDescription = string.Format("{0}", poTask.SelectSingleNode("Description").InnerText);
                         }
 
-                        if ((System.Xml.XmlNode)poTask.SelectSingleNode("Interface") != null)
+                        if (poTask.SelectSingleNode("Interface") != null)
                         {
                             pszInterface = string.Format("{0}", poTask.SelectSingleNode("Interface").InnerText);
                         }
 
-                        if ((System.Xml.XmlNode)poTask.SelectSingleNode("Script") != null)
+                        if (poTask.SelectSingleNode("Script") != null)
                         {
                             pszScript = string.Format("{0}", poTask.SelectSingleNode("Script").InnerText);
                         }
 
-                        if ((System.Xml.XmlNode)poTask.SelectSingleNode("Condition") != null)
+                        if (poTask.SelectSingleNode("Condition") != null)
                         {
                             pszCondition = string.Format("{0}", poTask.SelectSingleNode("Condition").InnerText);
                         }

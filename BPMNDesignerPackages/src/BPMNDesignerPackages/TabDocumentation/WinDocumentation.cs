@@ -55,7 +55,7 @@ namespace BPMNDesignerPackages.TabDocumentation
             {
                 // The shell hosts whatever control is stored here; replacing it through the
                 // property after the window is shown does not move the hosted handle.
-                return (IWin32Window)control;
+                return control;
             }
         }
 
