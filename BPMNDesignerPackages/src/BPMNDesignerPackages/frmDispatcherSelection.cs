@@ -227,7 +227,6 @@ namespace BPMNDesignerPackages
                 ServersExplorer.WinServersExplorer service;
                 ServersServer selectedCurrentServer;
                 FrmWWFLaunch launch;
-                DialogResult result;
                 string dispatcherInterface;
                 dispatcherInterface = this.grdDispatchersType.CurrentRow.Cells["colInterface"].Value.ToString();
                 if (dispatcherInterface != null)
@@ -235,15 +234,12 @@ namespace BPMNDesignerPackages
                     frmScriptBusinessRules businessRules;
                     EnvDTE.DTE rulesDte;
                     frmScriptLaunch scriptLaunch;
-                    DialogResult scriptResult;
-                    bool flag;
                     if (dispatcherInterface != "WorkFlow Foundation")
                     {
                         if (dispatcherInterface == "Robot Script")
                         {
                             scriptLaunch = new frmScriptLaunch();
-                            scriptResult = scriptLaunch.ShowDialog();
-                            if (scriptResult == DialogResult.OK)
+                            if (scriptLaunch.ShowDialog() == DialogResult.OK)
                             {
                                 // Values are read before Dispose below. Reading them after
                                 // disposal would depend on how the launcher keeps its state.
@@ -298,8 +294,7 @@ namespace BPMNDesignerPackages
                                 // If no server is selected, a connection is opened. When that
                                 // succeeds, onAceptar runs again, so the check is repeated against
                                 // the new selection. When it fails, nothing more happens.
-                                flag = service.DesignerServerExplorer.abrirConexion();
-                                if (flag)
+                                if (service.DesignerServerExplorer.abrirConexion())
                                 {
                                     this.onAceptar();
                                 }
@@ -331,8 +326,7 @@ namespace BPMNDesignerPackages
                             else
                             {
                                 launch = new FrmWWFLaunch();
-                                result = launch.ShowDialog();
-                                if (result == DialogResult.OK)
+                                if (launch.ShowDialog() == DialogResult.OK)
                                 {
                                     this.szReturn[0] = launch.ConectorName;
                                     this.szReturn[1] = launch.DescripcionConector;
@@ -347,8 +341,7 @@ namespace BPMNDesignerPackages
                         }
                         else
                         {
-                            flag = service.DesignerServerExplorer.abrirConexion();
-                            if (flag)
+                            if (service.DesignerServerExplorer.abrirConexion())
                             {
                                 this.onAceptar();
                             }

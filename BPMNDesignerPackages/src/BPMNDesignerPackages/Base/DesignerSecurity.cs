@@ -24,8 +24,7 @@ namespace BPMNDesignerPackages.Base
                 Byte[] _Result = _MemoryStream.ToArray();
                 _MemoryStream.Close();
                 _CryptoStream.Close();
-                string _InputTextEncrypt = Convert.ToBase64String(_Result);
-                return _InputTextEncrypt;
+                return Convert.ToBase64String(_Result);
             }
             catch
             {
