@@ -153,7 +153,7 @@ namespace BPMNDesignerPackages
             try
             {
                 //Validacion de version de Word
-                PropertyInfo wommandProperties;
+                PropertyInfo versionProperty;
 
                 // Word is reached late-bound through its ProgID. If Word.Application is not
                 // registered, CreateObject throws. That lands
@@ -163,8 +163,8 @@ namespace BPMNDesignerPackages
                 // This starts a real Word process only to read Version. The finally block quits it
                 // again whatever happens here.
                 objTypeWord = objWord.GetType();
-                wommandProperties = objTypeWord.GetProperty("Version");
-                oVersionWord = wommandProperties.GetValue(objWord, null);
+                versionProperty = objTypeWord.GetProperty("Version");
+                oVersionWord = versionProperty.GetValue(objWord, null);
 
                 if (decimal.TryParse(oVersionWord.ToString(), out iVersionWord))
                 {
@@ -219,20 +219,20 @@ namespace BPMNDesignerPackages
             {
                 if (objWord != null)
                 {
-                    MethodInfo wommandMethods;
+                    MethodInfo quitMethod;
                     Object[] pMissingValue;
                     Object pMissingValueObject = Type.Missing;
                     try
                     {
                         // Errors from Quit are swallowed so they cannot replace the outcome
                         // already decided in the try or catch.
-                        wommandMethods = objTypeWord.GetMethod("Quit");
+                        quitMethod = objTypeWord.GetMethod("Quit");
                         // Word's Quit takes SaveChanges, OriginalFormat and RouteDocument.
                         // Type.Missing leaves each at Word's default.
                         pMissingValue = new object[] { pMissingValueObject, pMissingValueObject, pMissingValueObject };
-                        wommandMethods.Invoke(objWord, pMissingValue);
+                        quitMethod.Invoke(objWord, pMissingValue);
                         pMissingValue = null;
-                        wommandMethods = null;
+                        quitMethod = null;
                     }
                     catch
                     {

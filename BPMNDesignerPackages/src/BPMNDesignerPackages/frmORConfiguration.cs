@@ -416,18 +416,18 @@ namespace BPMNDesignerPackages
             this.Cursor = Cursors.WaitCursor;
             try 
 	        {	        
-                frmConditionWizard ow = new frmConditionWizard();
-                ow.ShowDialog();
+                frmConditionWizard oWizard = new frmConditionWizard();
+                oWizard.ShowDialog();
 
                 // An empty result means the wizard gave no condition. The script is then left as
                 // it was. A wizard script is not tied to a business rule, so the rule ID is
                 // cleared.
-                if (ow.CondOrReturn != "")
+                if (oWizard.CondOrReturn != "")
                 {
-                    this.oCodeEditor.Text = ow.CondOrReturn;
+                    this.oCodeEditor.Text = oWizard.CondOrReturn;
                     CondOr_BRuleId = "";
                 }
-                ow = null;
+                oWizard = null;
 	        }
 	        catch (Exception ex)
 	        {
@@ -479,16 +479,16 @@ namespace BPMNDesignerPackages
                 {
                     return;
                 }
-                frmBRules ow = new frmBRules();
-                ow.ShowDialog();
+                frmBRules oBRules = new frmBRules();
+                oBRules.ShowDialog();
                 // A chosen rule replaces the script and sets the rule ID together, so the two stay
                 // consistent.
-                if (ow.BRuleConfiguration != "")
+                if (oBRules.BRuleConfiguration != "")
                 {
-                    this.oCodeEditor.Text = ow.BRuleConfiguration;
-                    this.CondOr_BRuleId = ow.BRuleId;
+                    this.oCodeEditor.Text = oBRules.BRuleConfiguration;
+                    this.CondOr_BRuleId = oBRules.BRuleId;
                 }
-                ow = null;
+                oBRules = null;
             }
             catch (Exception ex)
             {

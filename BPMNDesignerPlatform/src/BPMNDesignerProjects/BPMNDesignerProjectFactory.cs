@@ -257,11 +257,11 @@ namespace BPMNDesignerPlatform.BPMNDesignerProjects
                 // type name of the servers explorer control.
                 if ((dte.Windows.Item(i).Object != null && (dte.Windows.Item(i).Object).ToString() == "BPMNDesignerPackages.ServersExplorer.WinServersExplorer") == true)
                 {
-                    WinServersExplorer syEampleUserControl = (WinServersExplorer)dte.Windows.Item(i).Object;
-                    syEampleUserControl.GetNodeServers = "";
-                    syEampleUserControl.IsFullProcessOpening = true;
+                    WinServersExplorer oServerExplorer = (WinServersExplorer)dte.Windows.Item(i).Object;
+                    oServerExplorer.GetNodeServers = "";
+                    oServerExplorer.IsFullProcessOpening = true;
                     dte = null;
-                    syEampleUserControl = null;
+                    oServerExplorer = null;
                     break;
                 }
             }
