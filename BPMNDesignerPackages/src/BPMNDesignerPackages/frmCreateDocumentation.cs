@@ -1005,10 +1005,10 @@ namespace BPMNDesignerPackages
         /// <summary>
         /// Según el idioma seleccionado, ejecuta la generación de documentación.
         /// </summary>
-        /// <param name="pPahtSaveDoc">Ruta donde se guardará  el documento.</param>
+        /// <param name="pPathSaveDoc">Ruta donde se guardará  el documento.</param>
         /// <param name="pLanguage">Español si el documento es en Español o Ingles en caso contrario.</param>
         /// <param name="pFilterId">Filtro.</param>
-        private void GenDocumentation(string pPahtSaveDoc, string pLanguage, string pFilterId)
+        private void GenDocumentation(string pPathSaveDoc, string pLanguage, string pFilterId)
         {
             try
             {
@@ -1040,7 +1040,7 @@ namespace BPMNDesignerPackages
 
                     DocumentationProvider objGeneration =
                         new DocumentationProvider(lstProcesos,
-                                                    pLenguageGen, pPahtSaveDoc, ConfigurationSettings.AppSettings["pathDocumentation"] + @"\Templates\" + pLanguage);
+                                                    pLenguageGen, pPathSaveDoc, ConfigurationSettings.AppSettings["pathDocumentation"] + @"\Templates\" + pLanguage);
 
 
                     BPMNDesignerPackages.TabDocumentation.WinDocumentation winDocument = (BPMNDesignerPackages.TabDocumentation.WinDocumentation)dte.Windows.Item(BPMNDesignerPackages.Properties.Resources.Documentation).Object;
@@ -1050,7 +1050,7 @@ namespace BPMNDesignerPackages
                     MessageBox.Show(m_oResources.GetString("zDocumentGenerated"), "Business Process Designer BPMN", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     // The extension is forced to docx, e.g. "Report.doc" becomes "Report.docx".
-                    pPahtSaveDoc = Path.ChangeExtension(pPahtSaveDoc, "docx");
+                    pPathSaveDoc = Path.ChangeExtension(pPathSaveDoc, "docx");
 
 
                     // Opening the file needs both the preview box and a true result from
@@ -1059,7 +1059,7 @@ namespace BPMNDesignerPackages
                     if (chkPreviewDocument.Checked)
                     {
                         if (pGenOk)
-                            System.Diagnostics.Process.Start(pPahtSaveDoc);
+                            System.Diagnostics.Process.Start(pPathSaveDoc);
                     }
 
                     DialogResult = DialogResult.OK;
