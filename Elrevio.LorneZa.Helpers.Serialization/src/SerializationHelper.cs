@@ -68,17 +68,17 @@ namespace Elrevio.LorneZa.Helpers.Serialization
 
 			try 
 			{
-				MemoryStream memoryStreamm = new MemoryStream();
-                StreamWriter writer = new StreamWriter(memoryStreamm, encType);
+				MemoryStream memoryStream = new MemoryStream();
+                StreamWriter writer = new StreamWriter(memoryStream, encType);
 				
 				xmlSerializer.Serialize(writer, definition);
 
-				byte[] serializedBytes = memoryStreamm.ToArray();
+				byte[] serializedBytes = memoryStream.ToArray();
 				int preambleLength = encType.GetPreamble().Length;
 				serializedString = encType.GetString(serializedBytes, preambleLength, serializedBytes.Length - preambleLength);
 
-				memoryStreamm.Close();
-				memoryStreamm = null;
+				memoryStream.Close();
+				memoryStream = null;
 			} 
 			catch { }
 			   
