@@ -21,12 +21,12 @@ namespace Elrevio.LorneZa.Helpers.Compression
                 // Read only after the using block ends; before disposal the gzip trailer may not
                 // be written yet.
                 poResultStream.Position = 0;
-                byte[] temp = new byte[poResultStream.Length];
-                poResultStream.Read(temp, 0, temp.Length);
+                byte[] pbytCompressed = new byte[poResultStream.Length];
+                poResultStream.Read(pbytCompressed, 0, pbytCompressed.Length);
                 // Layout is a 4-byte length of the UTF-8 input, then the gzip bytes. Example: 1000
                 // input bytes compressing to 60 gives 64 bytes, then 88 Base64 characters.
-                byte[] pbytResult = new byte[temp.Length + 4];
-                Buffer.BlockCopy(temp, 0, pbytResult, 4, temp.Length);
+                byte[] pbytResult = new byte[pbytCompressed.Length + 4];
+                Buffer.BlockCopy(pbytCompressed, 0, pbytResult, 4, pbytCompressed.Length);
                 // BitConverter uses machine byte order, so Decompress must run on the same
                 // endianness.
                 Buffer.BlockCopy(BitConverter.GetBytes(pbytTemp.Length), 0, pbytResult, 0, 4);
