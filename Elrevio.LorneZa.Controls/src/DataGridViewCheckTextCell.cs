@@ -62,7 +62,7 @@ namespace Elrevio.LorneZa.Controls
 
             // Identify the location for the checkbox painted by the 
             // DataGridViewCheckBoxCell class.
-            System.Drawing.Rectangle tmp = base.GetContentBounds(rowIndex);
+            System.Drawing.Rectangle checkBoxBounds = base.GetContentBounds(rowIndex);
 
             // Determine the location for painting our custom content.
             System.Drawing.Point textLocation = new System.Drawing.Point();
@@ -71,7 +71,7 @@ namespace Elrevio.LorneZa.Controls
             // The content bounds are relative to the cell, so adding cellBounds.X places the
             // caption in grid coordinates. For example, a cell at X=100 with a box ending at 20
             // puts the text at 122.
-            textLocation.X = cellBounds.X + tmp.Right + 2;
+            textLocation.X = cellBounds.X + checkBoxBounds.Right + 2;
 
             // Create a format object for right-aligning the text.
             System.Drawing.StringFormat fmt =
