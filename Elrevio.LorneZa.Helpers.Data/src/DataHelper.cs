@@ -53,7 +53,6 @@ namespace Elrevio.LorneZa.Helpers.Data
             // late-bound manager object.
             string szMiddleware = "";
             object xObj;
-            string szCnnString;
 
             // The connection manager is reached only through COM late binding by ProgID. If that
             // ProgID is not registered, CreateObject throws before any query runs.
@@ -67,8 +66,7 @@ namespace Elrevio.LorneZa.Helpers.Data
                 szMiddleware = xObj.GetType().InvokeMember("GetCnnString", System.Reflection.BindingFlags.InvokeMethod, null, xObj, new object[] { pszService }).ToString();
 
                 //Removemos el "SERVER=" que viene desde el manager.
-                szCnnString = szMiddleware.Remove(0, szMiddleware.IndexOf(";") + 1);
-                return szCnnString;
+                return szMiddleware.Remove(0, szMiddleware.IndexOf(";") + 1);
             }
             catch
             {
@@ -613,7 +611,7 @@ namespace Elrevio.LorneZa.Helpers.Data
                 }
                 // Reached only if the query yields no row at all. The result then defaults to 1,
                 // the usual first identity value.
-                return System.Convert.ToInt32(1);
+                return 1;
             }
             catch
             {
