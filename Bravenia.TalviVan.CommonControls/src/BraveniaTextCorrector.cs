@@ -99,21 +99,21 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                 // Moving the handlers from the old box to the new one keeps exactly one
                 // subscription per box. Enter and Leave use the same handlers as the control's own
                 // events, so both sources change the background.
-                MouseEventHandler handler = new MouseEventHandler(this.txtText_MouseDown);
-                EventHandler handler2 = new EventHandler(this.BraveniaTextCorrector_Leave);
-                EventHandler handler3 = new EventHandler(this.BraveniaTextCorrector_Enter);
+                MouseEventHandler mouseDownHandler = new MouseEventHandler(this.txtText_MouseDown);
+                EventHandler leaveHandler = new EventHandler(this.BraveniaTextCorrector_Leave);
+                EventHandler enterHandler = new EventHandler(this.BraveniaTextCorrector_Enter);
                 if (this._txtText != null)
                 {
-                    this._txtText.MouseDown -= handler;
-                    this._txtText.Leave -= handler2;
-                    this._txtText.Enter -= handler3;
+                    this._txtText.MouseDown -= mouseDownHandler;
+                    this._txtText.Leave -= leaveHandler;
+                    this._txtText.Enter -= enterHandler;
                 }
                 this._txtText = value;
                 if (this._txtText != null)
                 {
-                    this._txtText.MouseDown += handler;
-                    this._txtText.Leave += handler2;
-                    this._txtText.Enter += handler3;
+                    this._txtText.MouseDown += mouseDownHandler;
+                    this._txtText.Leave += leaveHandler;
+                    this._txtText.Enter += enterHandler;
                 }
             }
         }
@@ -335,24 +335,24 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                 // separator is one character, so adding Length + 1 keeps selectionStart equal to
                 // the word's offset in Text. Runs of whitespace give empty strings that still
                 // advance the offset by 1: "ab  cd" gives offsets 0, 3 and 4.
-                foreach (string str in this.txtText.Text.Split(new char[0]))
+                foreach (string word in this.txtText.Text.Split(new char[0]))
                 {
                     // Words that start before indice are only counted past. Checking resumes at
                     // the first word whose offset is at or after indice.
                     if (selectionStart < indice)
                     {
-                        selectionStart += str.Length + 1;
+                        selectionStart += word.Length + 1;
                     }
                     else
                     {
                         this.txtText.SelectionStart = selectionStart;
-                        this.txtText.SelectionLength = str.Length;
+                        this.txtText.SelectionLength = word.Length;
                         // The word's current colour is saved into the same field that
                         // ErrorFontColor exposes and then written back. The word keeps its colour,
                         // and the property afterwards reports the colour of the last word visited.
                         this.mErrorFontColor = this.txtText.SelectionColor;
                         // Only the selection is trimmed of trailing punctuation, so only that
-                        // narrower range gets restyled. The word passed to Word is still str
+                        // narrower range gets restyled. The word passed to Word is still word
                         // exactly as split.
                         while ((this.txtText.SelectionLength > 0) && char.IsPunctuation(this.txtText.Text.ToCharArray()[(selectionStart + this.txtText.SelectionLength) - 1]))
                         {
@@ -362,7 +362,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                         }
                         // The walk stops at the first misspelt word and opens the suggestion menu.
                         // Menu_Click continues the walk from there.
-                        if (!this.CheckSpelling(str))
+                        if (!this.CheckSpelling(word))
                         {
                             errorCount++;
                             this.Suggerir();
@@ -372,7 +372,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                         // which clears marks left by an earlier CheckSpelling.
                         this.txtText.SelectionFont = new Font(this.txtText.SelectionFont.Name, this.txtText.SelectionFont.Size, this.txtText.SelectionFont.Style & ~FontStyle.Strikeout);
                         this.txtText.SelectionColor = this.mErrorFontColor;
-                        selectionStart += str.Length + 1;
+                        selectionStart += word.Length + 1;
                     }
                 }
                 if (errorCount > 0)
@@ -432,10 +432,10 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                 this.txtText.SelectionStart = 0;
                 this.txtText.SelectionLength = this.txtText.Text.Length;
                 int selectionStart = 0;
-                foreach (string str in this.txtText.Text.Split(new char[0]))
+                foreach (string word in this.txtText.Text.Split(new char[0]))
                 {
                     this.txtText.SelectionStart = selectionStart;
-                    this.txtText.SelectionLength = str.Length;
+                    this.txtText.SelectionLength = word.Length;
                     this.mErrorFontColor = this.txtText.SelectionColor;
                     while ((this.txtText.SelectionLength > 0) && char.IsPunctuation(this.txtText.Text.ToCharArray()[(selectionStart + this.txtText.SelectionLength) - 1]))
                     {
@@ -443,7 +443,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                         int newLength = textBox.SelectionLength - 1;
                         textBox.SelectionLength = newLength;
                     }
-                    if (this.CheckSpelling(str))
+                    if (this.CheckSpelling(word))
                     {
                         this.txtText.SelectionFont = new Font(this.txtText.SelectionFont.Name, this.txtText.SelectionFont.Size, this.txtText.SelectionFont.Style & ~FontStyle.Strikeout);
                         this.txtText.SelectionColor = this.mErrorFontColor;
@@ -456,7 +456,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                         this.txtText.SelectionColor = this.mErrorFontColor;
                         errorCount++;
                     }
-                    selectionStart += str.Length + 1;
+                    selectionStart += word.Length + 1;
                 }
                 if (errorCount > 0)
                 {
@@ -707,7 +707,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
         /// </summary>
         private void CambiarFuenteStrikeLine()
         {
-            foreach (string str in this.txtText.Text.Split(new char[0]))
+            foreach (string word in this.txtText.Text.Split(new char[0]))
             {
                 if (this.txtText.SelectionFont.Strikeout)
                 {
@@ -832,9 +832,9 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                         this.txtText.SelectionStart = selectionStart;
                         this.txtText.SelectionLength = selectionLength;
                         this.ctxMenu.MenuItems.Clear();
-                        foreach (Microsoft.Office.Interop.Word.SpellingSuggestion current in this.GetSpellingSuggestions(this.txtText.SelectedText))
+                        foreach (Microsoft.Office.Interop.Word.SpellingSuggestion suggestion in this.GetSpellingSuggestions(this.txtText.SelectedText))
                         {
-                            this.ctxMenu.MenuItems.Add(current.Name, this.wMenuHandler);
+                            this.ctxMenu.MenuItems.Add(suggestion.Name, this.wMenuHandler);
                         }
                         if (this.ctxMenu.MenuItems.Count == 0)
                         {
