@@ -277,10 +277,9 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                 this.wApp = new Microsoft.Office.Interop.Word.Application();
                 this.wApp.Documents.Add(ref this.wMissing, ref this.wMissing, ref this.wMissing, ref this.wMissing);
             }
-            catch (COMException comError)
+            catch (COMException exception)
             {
-                ProjectData.SetProjectError(comError);
-                COMException exception = comError;
+                ProjectData.SetProjectError(exception);
                 // This one COM error code gets the "Word required" message. Every other COM
                 // failure gets the generic initialisation message.
                 if (exception.ErrorCode == -2147221164)
@@ -293,10 +292,9 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                 }
                 ProjectData.ClearProjectError();
             }
-            catch (Exception error)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(error);
-                Exception exception = error;
+                ProjectData.SetProjectError(exception);
                 MessageBox.Show("Error de inicialización inesperado. " + exception.Message + "\n\nDetalle:\n" + exception.ToString(), "Error de inicialización inesperado", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 ProjectData.ClearProjectError();
             }
@@ -316,8 +314,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
 
         private object GetBackColorFromForm()
         {
-            Color emptyColor = Color.Empty;
-            return emptyColor;
+            return Color.Empty;
         }
 
         /// <summary>
@@ -356,9 +353,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                         // exactly as split.
                         while ((this.txtText.SelectionLength > 0) && char.IsPunctuation(this.txtText.Text.ToCharArray()[(selectionStart + this.txtText.SelectionLength) - 1]))
                         {
-                            RichTextBox textBox = this.txtText;
-                            int newLength = textBox.SelectionLength - 1;
-                            textBox.SelectionLength = newLength;
+                            this.txtText.SelectionLength -= 1;
                         }
                         // The walk stops at the first misspelt word and opens the suggestion menu.
                         // Menu_Click continues the walk from there.
@@ -384,10 +379,9 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                     flag = true;
                 }
             }
-            catch (Exception error)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(error);
-                Exception exception = error;
+                ProjectData.SetProjectError(exception);
                 MessageBox.Show("Imposible verificar la ortografía. " + exception.Message + "\n\nDetalle:\n" + exception.ToString(), "Imposible verificar la ortografía.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 flag = false;
                 ProjectData.ClearProjectError();
@@ -405,10 +399,9 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
             {
                 flag = this.CheckSpellingSugerencia(0);
             }
-            catch (Exception error)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(error);
-                Exception exception = error;
+                ProjectData.SetProjectError(exception);
                 MessageBox.Show("Imposible verificar la ortografía. " + exception.Message + "\n\nDetalle:\n" + exception.ToString(), "Imposible verificar la ortografía.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 flag = false;
                 ProjectData.ClearProjectError();
@@ -439,9 +432,7 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                     this.mErrorFontColor = this.txtText.SelectionColor;
                     while ((this.txtText.SelectionLength > 0) && char.IsPunctuation(this.txtText.Text.ToCharArray()[(selectionStart + this.txtText.SelectionLength) - 1]))
                     {
-                        RichTextBox textBox = this.txtText;
-                        int newLength = textBox.SelectionLength - 1;
-                        textBox.SelectionLength = newLength;
+                        this.txtText.SelectionLength -= 1;
                     }
                     if (this.CheckSpelling(word))
                     {
@@ -467,10 +458,9 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                     flag = true;
                 }
             }
-            catch (Exception error)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(error);
-                Exception exception = error;
+                ProjectData.SetProjectError(exception);
                 MessageBox.Show("Imposible verificar la ortografía. " + exception.Message + "\n\nDetalle:\n" + exception.ToString(), "Imposible verificar la ortografía.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 flag = false;
                 ProjectData.ClearProjectError();
@@ -510,10 +500,9 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
             if (pActive)
             {
                 this.m_BackColor = this.txtText.BackColor;
-                Color color = (Color) this.GetBackColorFromForm();
                 // Color.Empty makes the box fall back to its parent's background, which is the
                 // BorderColor.
-                this.txtText.BackColor = color;
+                this.txtText.BackColor = (Color) this.GetBackColorFromForm();
             }
             else
             {
@@ -848,10 +837,9 @@ namespace Bravenia.TalviVan.CommonControls.Corrector
                     }
                 }
             }
-            catch (Exception error)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(error);
-                Exception exception = error;
+                ProjectData.SetProjectError(exception);
                 MessageBox.Show("No se pudieron obtener sugerencias. " + exception.Message + "\n\nDetalle:\n" + exception.ToString(), "No se pudieron obtener sugerencias.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 ProjectData.ClearProjectError();
             }
