@@ -218,23 +218,23 @@ namespace Elrevio.Jalrevik.GeneracionDoc
         /// </summary>
         private void DocumentarGraficosRedes(SortedList<int, string> wszFileNames, ref int wiOrdenInsercionArchivos)
         {
-            Bitmap szImagenProceso;
+            Bitmap oImagenProceso;
             string szImagePath;
             Proceso procesoActual;
-            IEnumerable<Proceso> lstProcesosPadres;
+            IEnumerable<Proceso> lstProcesosPorNombre;
             string szRutaArchivoTempMerge;
-            DocX oDocPadre;
+            DocX oDocSubproceso;
             foreach (string szProceso in mlstRedesSortedByIdPadre)
             {
                 // Processes are matched by Nombre, not Id, so two processes with the same name
                 // both resolve to the first one found.
-                lstProcesosPadres = mlstProcesos.Where(p => p.Nombre == szProceso);
+                lstProcesosPorNombre = mlstProcesos.Where(p => p.Nombre == szProceso);
                 // break, not continue: a missing process stops all later diagrams as well.
-                if (lstProcesosPadres.Count() == 0)
+                if (lstProcesosPorNombre.Count() == 0)
                     break;
 
                 //Obtengo el path de la imagen
-                procesoActual = lstProcesosPadres.First();
+                procesoActual = lstProcesosPorNombre.First();
                 szImagePath = procesoActual.FullPathImage;
 
                 // A missing image file likewise ends the loop, skipping every diagram after it.
@@ -242,7 +242,7 @@ namespace Elrevio.Jalrevik.GeneracionDoc
                     break;
 
                 //seteo la imagen
-                szImagenProceso = new Bitmap(szImagePath);
+                oImagenProceso = new Bitmap(szImagePath);
 
                 // A process with no parent gets the plain network template; subprocesses get a
                 // template that also carries their name.
@@ -250,7 +250,7 @@ namespace Elrevio.Jalrevik.GeneracionDoc
                 {
                     //Inserto imagen proceso
                     File.Copy(Path.Combine(msz_PathTemplates, TEMPLATE_RED_GRAFICO), Path.Combine(mszRutaCarpetaTemp, string.Format("{0}{1}.docx", FILENAME_RED_GRAFICO, procesoActual.Id)), true);
-                    HelperFunctions.InsertarImagen(Path.Combine(mszRutaCarpetaTemp, string.Format("{0}{1}.docx", FILENAME_RED_GRAFICO, procesoActual.Id)), szImagenProceso);
+                    HelperFunctions.InsertarImagen(Path.Combine(mszRutaCarpetaTemp, string.Format("{0}{1}.docx", FILENAME_RED_GRAFICO, procesoActual.Id)), oImagenProceso);
                     wszFileNames.Add(wiOrdenInsercionArchivos, Path.Combine(mszRutaCarpetaTemp, string.Format("{0}{1}.docx", FILENAME_RED_GRAFICO, procesoActual.Id)));
                     wiOrdenInsercionArchivos += 1;
                 }
@@ -260,20 +260,20 @@ namespace Elrevio.Jalrevik.GeneracionDoc
 
                     //Creo docX a partir del template
                     File.Copy(Path.Combine(msz_PathTemplates, TEMPLATE_SUBPROCESO_GRAFICO), szRutaArchivoTempMerge, true);
-                    oDocPadre = DocX.Load(szRutaArchivoTempMerge);
+                    oDocSubproceso = DocX.Load(szRutaArchivoTempMerge);
 
                     //Cargo la propiedad
-                    HelperFunctions.SetearPropiedad(oDocPadre, "[NombreSubproceso]", procesoActual.Nombre);
+                    HelperFunctions.SetearPropiedad(oDocSubproceso, "[NombreSubproceso]", procesoActual.Nombre);
 
-                    oDocPadre.SaveAs(szRutaArchivoTempMerge);
+                    oDocSubproceso.SaveAs(szRutaArchivoTempMerge);
                     // The DocX is saved and disposed before InsertarImagen opens the same file by
                     // path.
-                    oDocPadre.Dispose();
+                    oDocSubproceso.Dispose();
 
                     // Pauses before the file is reopened by path; the loop pauses again after
                     // every diagram.
                     Thread.Sleep(800);
-                    HelperFunctions.InsertarImagen(szRutaArchivoTempMerge, szImagenProceso);
+                    HelperFunctions.InsertarImagen(szRutaArchivoTempMerge, oImagenProceso);
 
                     wszFileNames.Add(wiOrdenInsercionArchivos, szRutaArchivoTempMerge);
                     wiOrdenInsercionArchivos += 1;
@@ -291,13 +291,13 @@ namespace Elrevio.Jalrevik.GeneracionDoc
         private void ProcesarSubProcesos(Proceso pProcesoPadre, SortedList<int, string> pFileNames, ref int pOrdenInsercionArchivos)
         {
             // The query is lazy, so Count() and the foreach each run it again over mlstProcesos.
-            IEnumerable<Proceso> IstProcesosHijos = mlstProcesos.Where(p => p.IdProcesoPadre == pProcesoPadre.Id);
+            IEnumerable<Proceso> lstProcesosHijos = mlstProcesos.Where(p => p.IdProcesoPadre == pProcesoPadre.Id);
 
-            if (IstProcesosHijos.Count() == 0)
+            if (lstProcesosHijos.Count() == 0)
                 return;
 
             //Creo el doc para el proceso actual
-            foreach (Proceso procesoHijo in IstProcesosHijos)
+            foreach (Proceso procesoHijo in lstProcesosHijos)
             {
                 // Each subprocess gets its own components part, named by Id so siblings don't
                 // overwrite each other.
@@ -752,15 +752,15 @@ namespace Elrevio.Jalrevik.GeneracionDoc
         {
             try
             {
-                StringBuilder actividadFuncion = new StringBuilder();
+                StringBuilder sbRedes = new StringBuilder();
 
                 foreach (string szNombreProceso in mlstRedesSortedByIdPadre)
                 {
-                    actividadFuncion.AppendFormat("- {0}", szNombreProceso);
-                    actividadFuncion.AppendLine();
+                    sbRedes.AppendFormat("- {0}", szNombreProceso);
+                    sbRedes.AppendLine();
                 }
 
-                HelperFunctions.SetearPropiedad(poDocX, "[Redes]", actividadFuncion.ToString());
+                HelperFunctions.SetearPropiedad(poDocX, "[Redes]", sbRedes.ToString());
             }
             catch (Exception)
             {
@@ -1331,8 +1331,8 @@ namespace Elrevio.Jalrevik.GeneracionDoc
         {
 
             StringBuilder retorno = new StringBuilder();
-            XmlNodeList xmlY = pxmlNodeMenuItem.SelectNodes("BusinessProcessProperties/Functions/Function");
-            foreach (XmlNode node in xmlY)
+            XmlNodeList xmlFunciones = pxmlNodeMenuItem.SelectNodes("BusinessProcessProperties/Functions/Function");
+            foreach (XmlNode node in xmlFunciones)
             {
                 string id = string.Empty;
                 string description = string.Empty;

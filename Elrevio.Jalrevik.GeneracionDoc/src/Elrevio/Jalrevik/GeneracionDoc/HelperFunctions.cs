@@ -344,16 +344,16 @@ namespace Elrevio.Jalrevik.GeneracionDoc
 
                 long width = lWidth;
                 long height = lHeight;
-                double inchWidth = 16.51;
+                double cmMaxWidth = 16.51;
 
                 // EMU conversion at 914400 per inch: a 1200 px wide image at 96 dpi gives 1200 /
                 // 96 * 914400 = 11430000 EMU. A zero resolution divides by zero in double
                 // arithmetic and gives infinity, not an exception.
                 long emuWidth = (long)((width * 1.0 / lHRes) * 914400);
                 long emuHeight = (long)((height * 1.0 / lVRes) * 914400);
-                // The limit is taken as centimetres, at 360000 EMU per cm, despite the variable
-                // name: 16.51 * 360000 = 5943600 EMU, which is 6.5 inches.
-                long emuMaxWidth = (long)((inchWidth) * 360000);
+                // The limit is in centimetres, at 360000 EMU per cm: 16.51 * 360000 = 5943600
+                // EMU, which is 6.5 inches.
+                long emuMaxWidth = (long)((cmMaxWidth) * 360000);
 
                 // The sign is flipped so that a negative resolution still yields a positive
                 // extent.
