@@ -476,8 +476,7 @@ namespace Elrevio.Jalrevik.GeneracionDoc
             //Obtener elementos del Xml.
             XmlDocument xDocumentoActual = new XmlDocument();
             xDocumentoActual.Load(pProceso.FullPathPbpx);
-            DocX docResultado = ProcesarComponentesProceso(xDocumentoActual, pProceso);
-            return docResultado;
+            return ProcesarComponentesProceso(xDocumentoActual, pProceso);
         }
 
         /// <summary>
@@ -1067,9 +1066,7 @@ namespace Elrevio.Jalrevik.GeneracionDoc
                                 // Previous and next lists are '^'-separated entries like
                                 // "Activities|12", resolved to "12 - name" lines.
                                 string[] szActividadID = dr["previousId"].ToString().Split('^');
-                                string szTextoDocumentar = string.Empty;
-                                szTextoDocumentar = this.ObtenerIdNombreActividadPorId(pdsElementosProceso.Tables["activities"], szActividadID, pdsElementosProceso);
-                                newRowActivity.Cells[3].Paragraph.InsertText(szTextoDocumentar, true);
+                                newRowActivity.Cells[3].Paragraph.InsertText(this.ObtenerIdNombreActividadPorId(pdsElementosProceso.Tables["activities"], szActividadID, pdsElementosProceso), true);
                             }
 
                             if (bExisteNextId && dr["nextId"].ToString() != "")

@@ -65,11 +65,7 @@ namespace Elrevio.Jalrevik.GeneracionDoc
         /// </summary>
         public static string ObtenerValorPropiedadXml(XmlDocument poXMLDoc, string pszNombrePropiedad)
         {
-            string lsPropertyValue = string.Empty;
-
-            lsPropertyValue = poXMLDoc.SelectSingleNode(pszNombrePropiedad).InnerText;
-
-            return lsPropertyValue;
+            return poXMLDoc.SelectSingleNode(pszNombrePropiedad).InnerText;
         }
 
         /// <summary>
@@ -337,8 +333,8 @@ namespace Elrevio.Jalrevik.GeneracionDoc
                 int lVRes = 0;
 
                 // Resolution
-                lWidth = (int)Math.Round((decimal)bmp.Width);
-                lHeight = (int)Math.Round((decimal)bmp.Height);
+                lWidth = bmp.Width;
+                lHeight = bmp.Height;
                 lHRes = (int)bmp.HorizontalResolution;
                 lVRes = (int)bmp.VerticalResolution;
 
