@@ -8,7 +8,7 @@ namespace Jalrevik.TeldeRa.Parser
     public class BPEngineStateCondition
     {
         private string m_PetriActivityEnd = "";
-        private string m_PetriActivityEven = "";
+        private string m_PetriActivityEvent = "";
         private string m_PetriLastState = "";
         private string m_Description = "";
         private string m_MonoInstance = "";
@@ -22,8 +22,8 @@ namespace Jalrevik.TeldeRa.Parser
 
         public string Stt_PetriActivityEvent
         {
-            get { return m_PetriActivityEven; }
-            set { m_PetriActivityEven = value; }
+            get { return m_PetriActivityEvent; }
+            set { m_PetriActivityEvent = value; }
         }
 
         public string Stt_PetriLastState

@@ -308,10 +308,10 @@ namespace Jalrevik.TeldeRa.Parser
         {
             XmlDocument dXmlDocPetriDefinition = new XmlDocument();
   
-            char[] arrayCaracter = { '^' };
-            char[] arrayCaracter2 = { '|' };
-            string[] szSplit;
-            string[] szSplit2;
+            char[] separadorElementos = { '^' };
+            char[] separadorCampos = { '|' };
+            string[] szElementos;
+            string[] szCampos;
 
             
             try
@@ -322,23 +322,23 @@ namespace Jalrevik.TeldeRa.Parser
                 // el elemento de carga, lo añade
                 if (oNodeElementoCiclo.Attributes["nextId"] != null)
                 {
-                    szSplit = oNodeElementoCiclo.Attributes["nextId"].Value.ToString().Split(arrayCaracter);
+                    szElementos = oNodeElementoCiclo.Attributes["nextId"].Value.ToString().Split(separadorElementos);
 
-                    foreach (string szNextId in szSplit)
+                    foreach (string szNextId in szElementos)
                     {
-                        szSplit2 = szNextId.Split(arrayCaracter2);
+                        szCampos = szNextId.Split(separadorCampos);
 
                         //Si el elemento es una actividad, busca la actividad correspondiente y añade al elemento de salida el índice del elemento correspondiente
-                        if (szSplit2[0] == "activities")
+                        if (szCampos[0] == "activities")
                         {
                             // A Guid containing a single quote breaks this XPath and lands in the
                             // catch.
-                            if (oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szSplit2[2] + "']") != null)
+                            if (oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szCampos[2] + "']") != null)
                             {
                                 // pszLastState is appended as text to PreStates of each following
                                 // activity; repeated calls add it again, with no check for
                                 // duplicates.
-                                oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szSplit2[2] + "']/PreStates").InnerText += pszLastState;
+                                oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szCampos[2] + "']/PreStates").InnerText += pszLastState;
                             }
                         }
                     }
@@ -349,32 +349,32 @@ namespace Jalrevik.TeldeRa.Parser
                 // el elemento de carga, lo añade
                 if (oNodeElementoCiclo.Attributes["previousId"] != null)
                 {
-                    szSplit = oNodeElementoCiclo.Attributes["previousId"].Value.ToString().Split(arrayCaracter);
+                    szElementos = oNodeElementoCiclo.Attributes["previousId"].Value.ToString().Split(separadorElementos);
 
-                    foreach (string szPreviousId in szSplit)
+                    foreach (string szPreviousId in szElementos)
                     {
-                        szSplit2 = szPreviousId.Split(arrayCaracter2);
+                        szCampos = szPreviousId.Split(separadorCampos);
 
                         //Si el elemento es una actividad, busca la actividad correspondiente y añade al elemento de salida el índice del elemento correspondiente
-                        if (szSplit2[0] == "activities")
+                        if (szCampos[0] == "activities")
                         {
                             // piIsState 1 records the element as a following State of the earlier
                             // activity; any other value records it as a following SubProcess.
                             if (piIsState == 1)
                             {
-                                if (oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szSplit2[2] + "']") != null)
+                                if (oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szCampos[2] + "']") != null)
                                 {
                                     // Appended as InnerText, so this markup is stored escaped
                                     // inside PosStates and only becomes tags where the caller
                                     // later unescapes the document.
-                                    oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szSplit2[2] + "']/PosStates").InnerText += "<State><SttId>" + piPetriElemento + "</SttId></State>";
+                                    oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szCampos[2] + "']/PosStates").InnerText += "<State><SttId>" + piPetriElemento + "</SttId></State>";
                                 }
                             }
                             else
                             {
-                                if (oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szSplit2[2] + "']") != null)
+                                if (oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szCampos[2] + "']") != null)
                                 {
-                                    oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szSplit2[2] + "']/PosSubProcesses").InnerText += "<SubProcess><SubProId>" + piPetriElemento + "</SubProId></SubProcess>";
+                                    oXmlDocPetriDefinition.SelectSingleNode("//BPDefinition/JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szCampos[2] + "']/PosSubProcesses").InnerText += "<SubProcess><SubProId>" + piPetriElemento + "</SubProId></SubProcess>";
                                 }
                             }
 

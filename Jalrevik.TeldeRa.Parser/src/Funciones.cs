@@ -112,7 +112,7 @@ namespace Jalrevik.TeldeRa.Parser
             // non-start children take the following ids. Example: a pool with three children gets
             // 1 and its children 2, 3 and 4, and the next pool gets 5.
             int iEntityIDTemp = 1;
-            XmlNode xnActivity;
+            XmlNode xnPool;
 
             try
             {
@@ -127,7 +127,7 @@ namespace Jalrevik.TeldeRa.Parser
                     foreach (XmlNode oNodeEntity in pNodePool)
                     {
 
-                        xnActivity = oNodeEntity;
+                        xnPool = oNodeEntity;
                        
                         #region La cadena que representa a cada nodo
                         // The lane entity carries ActId 0 because it is never looked up in the
@@ -135,7 +135,7 @@ namespace Jalrevik.TeldeRa.Parser
                         // coordinates.
                         szGenNodeEntityReturn = szGenNodeEntityReturn + "<Entity><EntityId>" + iEntityIDTemp + "</EntityId>"
                             + GenNodeProperties()
-                            + GenNodeType(xnActivity.Name, xnActivity)
+                            + GenNodeType(xnPool.Name, xnPool)
                             + "<SubNetId>0</SubNetId>" +
                             "<OutLinks>\r\n\t\t\t\t\t\t\t                                <Link>\r\n\t\t\t\t\t\t\t\t                                <Type>Common_Link</Type>" +
                             "\r\n\t\t\t\t\t\t\t\t                                <LinkId></LinkId>" +
@@ -190,7 +190,7 @@ namespace Jalrevik.TeldeRa.Parser
                             "\r\n\t\t\t\t\t\t\t\t                                </ExtraPoints>" +
                             "\r\n\t\t\t\t\t\t\t                                </Link>" +
                             "\r\n\t\t\t\t\t\t                                </OutLinks>"
-                            + GenNodeDocumentation(xnActivity)
+                            + GenNodeDocumentation(xnPool)
                             + GenNodeExtendedDocumentation()
                             + "<EntityParentId>0</EntityParentId><SubProId /><ActId>0</ActId><SttId>0</SttId><Mark>0</Mark></Entity>";
 
@@ -198,9 +198,9 @@ namespace Jalrevik.TeldeRa.Parser
 
                         // The first child of a pool holds one group of flow elements. When the
                         // pool has no children, ChildNodes[0] is null and the group is skipped.
-                        if (xnActivity.ChildNodes[0] != null)
+                        if (xnPool.ChildNodes[0] != null)
                         {
-                            foreach (XmlNode oNode1 in xnActivity.ChildNodes[0])
+                            foreach (XmlNode oNode1 in xnPool.ChildNodes[0])
                             {
                                 // Start events (normal, link, timer) produce no entity and consume
                                 // no id. The match ignores case.
@@ -286,9 +286,9 @@ namespace Jalrevik.TeldeRa.Parser
                         // The second child of a pool is handled exactly like the first, with the
                         // same start-event filter. When absent, ChildNodes[1] is null and the
                         // group is skipped.
-                        if (xnActivity.ChildNodes[1] != null)
+                        if (xnPool.ChildNodes[1] != null)
                         {
-                            foreach (XmlNode oNode2 in xnActivity.ChildNodes[1])
+                            foreach (XmlNode oNode2 in xnPool.ChildNodes[1])
                             {
                                 if (oNode2.Name.ToLower()!="startnormal" && oNode2.Name.ToLower()!="startlink" && oNode2.Name.ToLower()!="starttimer")
                                 {

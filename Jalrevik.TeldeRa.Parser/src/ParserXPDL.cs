@@ -46,7 +46,7 @@ namespace Jalrevik.TeldeRa.Parser
             string szId = "";
             string szName = "";
             string szType = "";
-            string szTagLog = "";
+            string szTagName = "";
             string szTagLog3 = "";
 
 
@@ -104,18 +104,18 @@ namespace Jalrevik.TeldeRa.Parser
             {
                 if (i == 0)
                 {
-                    szTagLog = "startNormal";
+                    szTagName = "startNormal";
                 }
                 else if (i == 1)
                 {
-                    szTagLog = "startLink";
+                    szTagName = "startLink";
                 }
                 else
                 {
-                    szTagLog = "startTimer";
+                    szTagName = "startTimer";
                 }
 
-                foreach (XmlNode oNodo in oXML.GetElementsByTagName(szTagLog))
+                foreach (XmlNode oNodo in oXML.GetElementsByTagName(szTagName))
                 {
                     try
                     {
@@ -132,9 +132,9 @@ namespace Jalrevik.TeldeRa.Parser
                                 szName = oNodo.Attributes["name"].Value.ToString();
                             }
 
-                            // szTagLog passes in the slot for the type, so the event markup
+                            // szTagName passes in the slot for the type, so the event markup
                             // matches the tag name. No start mode is given.
-                            sbXPDL.Append(GetActivityNode(szId, szName, oNodo.Attributes["Id"].Value.ToString(), szTagLog));
+                            sbXPDL.Append(GetActivityNode(szId, szName, oNodo.Attributes["Id"].Value.ToString(), szTagName));
                         }
                     }
                     catch
@@ -147,14 +147,14 @@ namespace Jalrevik.TeldeRa.Parser
             {
                 if (i == 0)
                 {
-                    szTagLog = "endLink";
+                    szTagName = "endLink";
                 }
                 else
                 {
-                    szTagLog = "endTerminate";
+                    szTagName = "endTerminate";
                 }
 
-                foreach (XmlNode oNodo in oXML.GetElementsByTagName(szTagLog))
+                foreach (XmlNode oNodo in oXML.GetElementsByTagName(szTagName))
                 {
                     try
                     {
@@ -169,7 +169,7 @@ namespace Jalrevik.TeldeRa.Parser
                             szName = oNodo.Attributes["name"].Value.ToString();
                         }
 
-                        sbXPDL.Append(GetActivityNode(szId, szName, oNodo.Attributes["Id"].Value.ToString(), szTagLog));
+                        sbXPDL.Append(GetActivityNode(szId, szName, oNodo.Attributes["Id"].Value.ToString(), szTagName));
                     }
                     catch
                     {
@@ -261,18 +261,18 @@ namespace Jalrevik.TeldeRa.Parser
             {
                 if (i == 0)
                 {
-                    szTagLog = "startNormal";
+                    szTagName = "startNormal";
                 }
                 else if (i == 1)
                 {
-                    szTagLog = "startLink";
+                    szTagName = "startLink";
                 }
                 else
                 {
-                    szTagLog = "startTimer";
+                    szTagName = "startTimer";
                 }
 
-                foreach (XmlNode oNodo in oXML.GetElementsByTagName(szTagLog))
+                foreach (XmlNode oNodo in oXML.GetElementsByTagName(szTagName))
                 {
                     try
                     {
@@ -297,15 +297,15 @@ namespace Jalrevik.TeldeRa.Parser
                     {
                         // Split is the default. Only inOutProperty equal to "OUT" makes the
                         // gateway a Join.
-                        TransitionRestriction pTR = TransitionRestriction.Split;
+                        TransitionRestriction oRestriction = TransitionRestriction.Split;
 
                         if (oNodo.Attributes["inOutProperty"] != null && oNodo.Attributes["inOutProperty"].Value.ToString() == "OUT")
                         {
-                            pTR = TransitionRestriction.Join;
+                            oRestriction = TransitionRestriction.Join;
                         }
 
                         //To,From
-                        sbTransitions.Append(GetTransitionNodeCondition(oNodo.Attributes["nextId"].Value.ToString(), oNodo.Attributes["Id"].Value.ToString(), "OR", pTR));
+                        sbTransitions.Append(GetTransitionNodeCondition(oNodo.Attributes["nextId"].Value.ToString(), oNodo.Attributes["Id"].Value.ToString(), "OR", oRestriction));
                     }
                 }
                 catch (Exception)
@@ -320,15 +320,15 @@ namespace Jalrevik.TeldeRa.Parser
                 {
                     if (oNodo.Attributes["identity"] != null && oNodo.Attributes["nextId"] != null)
                     {
-                        TransitionRestriction pTR = TransitionRestriction.Split;
+                        TransitionRestriction oRestriction = TransitionRestriction.Split;
 
                         if (oNodo.Attributes["inOutProperty"] != null && oNodo.Attributes["inOutProperty"].Value.ToString() == "OUT")
                         {
-                            pTR = TransitionRestriction.Join;
+                            oRestriction = TransitionRestriction.Join;
                         }
 
                         //To,From
-                        sbTransitions.Append(GetTransitionNodeCondition(oNodo.Attributes["nextId"].Value.ToString(), oNodo.Attributes["Id"].Value.ToString(), "AND", pTR));
+                        sbTransitions.Append(GetTransitionNodeCondition(oNodo.Attributes["nextId"].Value.ToString(), oNodo.Attributes["Id"].Value.ToString(), "AND", oRestriction));
                     }
                 }
                 catch (Exception)
@@ -393,7 +393,7 @@ namespace Jalrevik.TeldeRa.Parser
         private string GetActivityNode(string pszId, string pszName, string szGuid, string szType, string szStartMode)
         {
             StringBuilder sbAct = new StringBuilder();
-            string szAux = "";
+            string szActivityTag = "";
 
             if (string.IsNullOrEmpty(szStartMode))
             {
@@ -401,21 +401,21 @@ namespace Jalrevik.TeldeRa.Parser
             }
             else
             {
-                szAux = "<Activity Id=\"" + pszId + "\" Name=\"" + System.Security.SecurityElement.Escape(pszName) + "\"";
+                szActivityTag = "<Activity Id=\"" + pszId + "\" Name=\"" + System.Security.SecurityElement.Escape(pszName) + "\"";
                 switch (szStartMode)
                 {
                     case "Normal":
-                        szAux += " StartMode=\"Manual\" ";
+                        szActivityTag += " StartMode=\"Manual\" ";
 
                         break;
                     case "Automatic":
-                        szAux += " StartMode=\"Automatic\" ";
+                        szActivityTag += " StartMode=\"Automatic\" ";
                         break;
                 }
 
-                szAux += ">";
+                szActivityTag += ">";
 
-                sbAct.Append(szAux);
+                sbAct.Append(szActivityTag);
             }
 
             // szType picks the body. Any value not listed gives an activity with no
@@ -489,8 +489,7 @@ namespace Jalrevik.TeldeRa.Parser
         }
 
         /// <summary>
-        /// The id names are reversed: szIdTo is the source activity and szIdFrom the target, so
-        /// From and To in the output are correct.
+        /// szIdFrom is the source activity and szIdTo the target.
         /// </summary>
         private String GetTransitionNode(string pszNextId, string pszGuid)
         {
@@ -503,26 +502,26 @@ namespace Jalrevik.TeldeRa.Parser
                 // <Activities> root, or LoadXml throws.
                 oXML.LoadXml(sbXPDL.ToString());
 
-                string szIdTo = GetIdByGuid(oXML, pszGuid);
-                string szIdFrom = "";
+                string szIdFrom = GetIdByGuid(oXML, pszGuid);
+                string szIdTo = "";
 
                 string szNextIds = pszNextId;
                 foreach (string szIdNext in szNextIds.Split('^'))
                 {
                     string szTemp = szIdNext;
 
-                    string[] szIdNextParent = szTemp.Split('|');
+                    string[] szIdNextParts = szTemp.Split('|');
 
                     // An empty entry, such as the one from a trailing '^', is skipped. A non-empty
                     // entry with fewer than three '|' parts throws IndexOutOfRange.
-                    if (szIdNextParent[0] != "")
+                    if (szIdNextParts[0] != "")
                     {
                         // If the Guid is not found, GetIdByGuid returns "", and the transition is
                         // written with an empty To.
-                        szIdFrom = GetIdByGuid(oXML, szIdNextParent[2]);
+                        szIdTo = GetIdByGuid(oXML, szIdNextParts[2]);
                         // Transition ids come from the same counter as activity ids, so all ids in
                         // the package stay unique.
-                        sbTransition.Append("<Transition Id=\"" + (CountActivities + 1).ToString() + "\" From=\"" + szIdTo + "\" To=\"" + szIdFrom + "\" >");
+                        sbTransition.Append("<Transition Id=\"" + (CountActivities + 1).ToString() + "\" From=\"" + szIdFrom + "\" To=\"" + szIdTo + "\" >");
 
                         sbTransition.Append("<ConnectorGraphicsInfos>");
                         sbTransition.Append("  <ConnectorGraphicsInfo IsVisible=\"true\" Style=\"BentConnector\" ToolId=\"Designer\">");
@@ -559,20 +558,20 @@ namespace Jalrevik.TeldeRa.Parser
             {
                 oXML.LoadXml(sbXPDL.ToString());
 
-                string szIdTo = GetIdByGuid(oXML, pszGuid);
-                string szIdFrom = "";
+                string szIdFrom = GetIdByGuid(oXML, pszGuid);
+                string szIdTo = "";
 
                 string szNextIds = pszNextId;
                 foreach (string szIdNext in szNextIds.Split('^'))
                 {
                     string szTemp = szIdNext;
 
-                    string[] szIdNextParent = szTemp.Split('|');
+                    string[] szIdNextParts = szTemp.Split('|');
 
-                    if (szIdNextParent[0] != "")
+                    if (szIdNextParts[0] != "")
                     {
-                        szIdFrom = GetIdByGuid(oXML, szIdNextParent[2]);
-                        sbTransition.Append("<Transition Id=\"" + (CountActivities + 1).ToString() + "\" From=\"" + szIdTo + "\" To=\"" + szIdFrom + "\" >");
+                        szIdTo = GetIdByGuid(oXML, szIdNextParts[2]);
+                        sbTransition.Append("<Transition Id=\"" + (CountActivities + 1).ToString() + "\" From=\"" + szIdFrom + "\" To=\"" + szIdTo + "\" >");
 
                         if (pszType == "OR")
                         {
@@ -599,24 +598,24 @@ namespace Jalrevik.TeldeRa.Parser
                 {
                     if (pTransitionRes == TransitionRestriction.Join)
                     {
-                        // If szIdTo is "" because the Guid was not found, the XPath is invalid and
+                        // If szIdFrom is "" because the Guid was not found, the XPath is invalid and
                         // throws. That error is rethrown to the caller.
-                        oXML.SelectSingleNode("/Activities/Activity[@Id=" + szIdTo + "]/TransitionRestrictions").InnerXml = @"<TransitionRestriction><Join Type=""XOR""/></TransitionRestriction>";
+                        oXML.SelectSingleNode("/Activities/Activity[@Id=" + szIdFrom + "]/TransitionRestrictions").InnerXml = @"<TransitionRestriction><Join Type=""XOR""/></TransitionRestriction>";
                     }
                     else
                     {
-                        oXML.SelectSingleNode("/Activities/Activity[@Id=" + szIdTo + "]/TransitionRestrictions").InnerXml = @"<TransitionRestriction><Split Type=""XOR""><TransitionRefs>" + sbTransitionRefs.ToString() + "</TransitionRefs></Split></TransitionRestriction>";
+                        oXML.SelectSingleNode("/Activities/Activity[@Id=" + szIdFrom + "]/TransitionRestrictions").InnerXml = @"<TransitionRestriction><Split Type=""XOR""><TransitionRefs>" + sbTransitionRefs.ToString() + "</TransitionRefs></Split></TransitionRestriction>";
                     }
                 }
                 else
                 {
                     if (pTransitionRes == TransitionRestriction.Join)
                     {
-                        oXML.SelectSingleNode("/Activities/Activity[@Id=" + szIdTo + "]/TransitionRestrictions").InnerXml = @"<TransitionRestriction><Join Type=""AND""/></TransitionRestriction>";
+                        oXML.SelectSingleNode("/Activities/Activity[@Id=" + szIdFrom + "]/TransitionRestrictions").InnerXml = @"<TransitionRestriction><Join Type=""AND""/></TransitionRestriction>";
                     }
                     else
                     {
-                        oXML.SelectSingleNode("/Activities/Activity[@Id=" + szIdTo + "]/TransitionRestrictions").InnerXml = @"<TransitionRestriction><Split Type=""AND""><TransitionRefs>" + sbTransitionRefs.ToString() + "</TransitionRefs></Split></TransitionRestriction>";
+                        oXML.SelectSingleNode("/Activities/Activity[@Id=" + szIdFrom + "]/TransitionRestrictions").InnerXml = @"<TransitionRestriction><Split Type=""AND""><TransitionRefs>" + sbTransitionRefs.ToString() + "</TransitionRefs></Split></TransitionRestriction>";
                     }
                 }
 
@@ -745,7 +744,7 @@ namespace Jalrevik.TeldeRa.Parser
         /// </summary>
         private string GetParticipantsFromPBPX(XmlDocument pDocument)
         {
-            StringBuilder oDfBuilder = new StringBuilder();
+            StringBuilder oParticipantsBuilder = new StringBuilder();
             XmlDocument xmlDocFrom = new XmlDocument();
             xmlDocFrom.XmlResolver = null;
             int idCount = 1;
@@ -756,25 +755,25 @@ namespace Jalrevik.TeldeRa.Parser
                 xmlDocFrom.LoadXml(ProcessProfiles);
                 if (xmlDocFrom.ChildNodes[0].ChildNodes.Count == 0)
                 {
-                    oDfBuilder.Append("<Participants/>");
+                    oParticipantsBuilder.Append("<Participants/>");
                 }
                 else
                 {
                     
-                    oDfBuilder.Append("<Participants>");
+                    oParticipantsBuilder.Append("<Participants>");
                     foreach (XmlNode oNode in xmlDocFrom.ChildNodes[0])
                     {
-                        oDfBuilder.Append("<Participant Id=\"");
-                        oDfBuilder.Append(idCount.ToString());
-                        oDfBuilder.Append("\" ");
-                        oDfBuilder.Append("Name=\"");
-                        oDfBuilder.Append(System.Security.SecurityElement.Escape(oNode.SelectSingleNode("Id").ChildNodes[0].Value.ToString()));
-                        oDfBuilder.Append("\">");
-                        oDfBuilder.Append("<ParticipantType Type=\"ROLE\"/>");
-                        oDfBuilder.Append("</Participant>");
+                        oParticipantsBuilder.Append("<Participant Id=\"");
+                        oParticipantsBuilder.Append(idCount.ToString());
+                        oParticipantsBuilder.Append("\" ");
+                        oParticipantsBuilder.Append("Name=\"");
+                        oParticipantsBuilder.Append(System.Security.SecurityElement.Escape(oNode.SelectSingleNode("Id").ChildNodes[0].Value.ToString()));
+                        oParticipantsBuilder.Append("\">");
+                        oParticipantsBuilder.Append("<ParticipantType Type=\"ROLE\"/>");
+                        oParticipantsBuilder.Append("</Participant>");
                         idCount++;
                     }
-                    oDfBuilder.Append("</Participants>");
+                    oParticipantsBuilder.Append("</Participants>");
                 }
 
             }
@@ -785,7 +784,7 @@ namespace Jalrevik.TeldeRa.Parser
 
             
 
-            return oDfBuilder.ToString();
+            return oParticipantsBuilder.ToString();
         }
 
         private string GetPackageHeaderFromPBPX()

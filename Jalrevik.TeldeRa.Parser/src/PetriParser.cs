@@ -60,7 +60,7 @@ namespace Jalrevik.TeldeRa.Parser
         private SubProcess oPetriSubProcess = new SubProcess();
         private int CountActivities = 0;
         private int CountStates = 0;
-        private int CountSunProcess = 0;
+        private int CountSubProcess = 0;
         private int CountPetriElements = 0; 
         private int PassEvent = 0;
         private int HasStartLink = 0;
@@ -441,7 +441,7 @@ namespace Jalrevik.TeldeRa.Parser
                 CountPetriElements++;
                 CountActivities++;
                 CountStates++;
-                CountSunProcess++;
+                CountSubProcess++;
                 szLogMessage = "recorro las condiciones AND y OR en el designer 6.0";
                 oPetriSubProcess.BusinessRule_Act_State = BusinessRule_Act_State;
                 XmlNode oActNode_Manual = null, oSttNode_Event = null, oSubNode_Event = null,oActNode_State = null;
@@ -689,7 +689,7 @@ namespace Jalrevik.TeldeRa.Parser
                                     // The state, and the subprocess when one was built, go into
                                     // the document here. iInMiddle tells the callee which of the
                                     // two to emit.
-                                    oXmlDocPBP = oNewState.GetPetriStateSubProcessNode(oElem, oXmlDocPBP, CountSunProcess+1, "EOR", iInMiddle);
+                                    oXmlDocPBP = oNewState.GetPetriStateSubProcessNode(oElem, oXmlDocPBP, CountSubProcess+1, "EOR", iInMiddle);
                                     #endregion
 
                                     szLogMessage = "grabo la relacion de los elementos de la condicion OR";
@@ -924,7 +924,7 @@ namespace Jalrevik.TeldeRa.Parser
                                         iInMiddle = 1;
                                         CountPetriElements++;
                                         CountStates++;
-                                        CountSunProcess++;
+                                        CountSubProcess++;
                                         #endregion
 
                                         #region Generar el subproceso letra : S
@@ -1340,7 +1340,7 @@ namespace Jalrevik.TeldeRa.Parser
                             // number of elements visited.
                             CountPetriElements++;
                             CountStates++;
-                            CountSunProcess++;
+                            CountSubProcess++;
                             CountActivities++;
                         }
                     }
@@ -1348,7 +1348,7 @@ namespace Jalrevik.TeldeRa.Parser
                     // separate blocks.
                     CountPetriElements++;
                     CountStates++;
-                    CountSunProcess++;
+                    CountSubProcess++;
                     CountActivities++;
                 }
                 
@@ -1476,7 +1476,7 @@ namespace Jalrevik.TeldeRa.Parser
 
                                             oSubNode_Event = oNewState.GetPetriSubProcessNode();
                                             CountPetriElements++;
-                                            CountSunProcess++;
+                                            CountSubProcess++;
                                         }
                                     }
                                     else
@@ -1515,7 +1515,7 @@ namespace Jalrevik.TeldeRa.Parser
 
                                         oSubNode_Event = oNewState.GetPetriSubProcessNode();
                                         CountPetriElements++;
-                                        CountSunProcess++;
+                                        CountSubProcess++;
 
                                     }
 
@@ -1804,7 +1804,7 @@ namespace Jalrevik.TeldeRa.Parser
                 szLogMessage = "grabo el subproceso y la posible actividad automatica para las actividades finales";
                 CountPetriElements++;
                 CountStates++;
-                CountSunProcess++;
+                CountSubProcess++;
                 CountActivities++;
                 // Each end element gets an END state whose id is idSttPetri and whose condition
                 // notifies the end activity. It also gets a subprocess, whose id is idSubProPetri,
@@ -1880,7 +1880,7 @@ namespace Jalrevik.TeldeRa.Parser
 
                                 oSubpTemp = oNewState.GetPetriSubProcessNode();
                                 CountPetriElements++;
-                                CountSunProcess++;
+                                CountSubProcess++;
                             }
                         }
                         else
@@ -1908,7 +1908,7 @@ namespace Jalrevik.TeldeRa.Parser
 
                             oSubpTemp = oNewState.GetPetriSubProcessNode();
                             CountPetriElements++;
-                            CountSunProcess++;
+                            CountSubProcess++;
                         }
 
                         if (oElem.Attributes["previousId"] != null)
@@ -2171,7 +2171,7 @@ namespace Jalrevik.TeldeRa.Parser
                 szLogMessage = "agrego el subproceso en los startlinks";
                 char[] cConnStartDelimiter = { '|' };
                 char[] cActStartDelimiter = { '^' };
-                string szTemp1 = "", szTemp2 = "", szTemp3 = "";
+                string szStartActId = "", szStartSttId = "", szStartSubProId = "";
                 if (m_StartLinks != null)
                 {
                     // Each start link from the first phase yields "ActId^name^SubProId|" with a
@@ -2190,10 +2190,10 @@ namespace Jalrevik.TeldeRa.Parser
                             oXmlDocPBP.InnerXml = HttpUtility.HtmlDecode(oXmlDocPBP.InnerXml);
                             if (oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + aszConn[2] + "']/ActId") != null)
                             {
-                                szTemp2 = oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + aszConn[2] + "']/PosStates/State/SttId").InnerText;
-                                szTemp3 = oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/SubProcesses/SubProcess[SubProcessStateId='" + szTemp2 + "']/SubProId").InnerText;
-                                szTemp1 = oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + aszConn[2] + "']/ActId").InnerText;
-                                m_StartLinks = m_StartLinks + szTemp1 + "^" + aszConn[1] + "^" + szTemp3 + "|";
+                                szStartSttId = oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + aszConn[2] + "']/PosStates/State/SttId").InnerText;
+                                szStartSubProId = oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/SubProcesses/SubProcess[SubProcessStateId='" + szStartSttId + "']/SubProId").InnerText;
+                                szStartActId = oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + aszConn[2] + "']/ActId").InnerText;
+                                m_StartLinks = m_StartLinks + szStartActId + "^" + aszConn[1] + "^" + szStartSubProId + "|";
                             }
                         }
                     }
@@ -2566,17 +2566,17 @@ namespace Jalrevik.TeldeRa.Parser
         /// An endLink end activity gets an external-process dispatcher in its Init event. Any other
         /// end gets the history robot dispatcher. End and Due are always empty.
         /// </summary>
-        private string GetActivityEndEvent(string pszendLink, string pszParameters)
+        private string GetActivityEndEvent(string pszActType, string pszParameters)
         {
-            string szTemp = string.Empty;
-            if (pszendLink != "endLink")
+            string szEventInit = string.Empty;
+            if (pszActType != "endLink")
             {
-                szTemp = "<Event><Type><![CDATA[Init]]></Type>" +
+                szEventInit = "<Event><Type><![CDATA[Init]]></Type>" +
                 "\r\n\t\t\t\t\t\t\t<DispatchersConditions>" + MakeDispacherConditionENDActivity() + "\r\n\t\t\t\t\t\t\t</DispatchersConditions></Event>";
             }
             else
             {
-                szTemp = "<Event><Type><![CDATA[Init]]></Type>" +
+                szEventInit = "<Event><Type><![CDATA[Init]]></Type>" +
                 "\r\n\t\t\t\t\t\t\t<DispatchersConditions>" + MakeDispacherConditionEXTERNALPROCESS(pszParameters) + "\r\n\t\t\t\t\t\t\t</DispatchersConditions></Event>";
             }
             string szEventEnd = "<Event><Type><![CDATA[End]]></Type>" +
@@ -2585,7 +2585,7 @@ namespace Jalrevik.TeldeRa.Parser
             string szEventDue = "<Event><Type><![CDATA[Due]]></Type><DispatchersConditions>" +
                                         "\r\n\t\t\t\t\t\t\t</DispatchersConditions></Event>";
 
-            return szTemp + szEventEnd + szEventDue;
+            return szEventInit + szEventEnd + szEventDue;
         }
 
         /// <summary>
