@@ -47,7 +47,6 @@ namespace Jalrevik.TeldeRa.Parser
             string szName = "";
             string szType = "";
             string szTagName = "";
-            string szTagLog3 = "";
 
 
             //objeto de lectura
@@ -123,8 +122,7 @@ namespace Jalrevik.TeldeRa.Parser
                         {
                             // Start events get new ids after the highest activity identity. With
                             // activities up to 7, the first start event becomes 8.
-                            int k = CountActivities + 1;
-                            szId = k.ToString();
+                            szId = (CountActivities + 1).ToString();
                             CountActivities++;
 
                             if (oNodo.Attributes["name"] != null)
@@ -160,8 +158,7 @@ namespace Jalrevik.TeldeRa.Parser
                     {
                         // Unlike start events, end events need no identity attribute. Every
                         // endLink or endTerminate node gets a new id.
-                        int k = CountActivities + 1;
-                        szId = k.ToString();
+                        szId = (CountActivities + 1).ToString();
                         CountActivities++;
 
                         if (oNodo.Attributes["name"] != null)
@@ -187,8 +184,7 @@ namespace Jalrevik.TeldeRa.Parser
                 {
                     if (oNodo.Attributes["identity"] != null)
                     {
-                        int k = CountActivities + 1;
-                        szId = k.ToString();
+                        szId = (CountActivities + 1).ToString();
                         CountActivities++;
 
                         if (oNodo.Attributes["name"] != null)
@@ -360,8 +356,7 @@ namespace Jalrevik.TeldeRa.Parser
                 sbXPDLResult.Append("<WorkflowProcess Id=\"1\" Name=\"Business Process 1\">");
             }
             sbXPDLResult.Append("<ProcessHeader><Created>" + System.DateTime.Now.ToString("s") + "</Created></ProcessHeader>");
-            szTagLog3 += GetDataFieldsFromPBPX(oXML);
-            sbXPDLResult.Append(szTagLog3);
+            sbXPDLResult.Append(GetDataFieldsFromPBPX(oXML));
             // sbXPDL must be read only now, after the transition helpers have rewritten it with
             // the filled-in TransitionRestrictions.
             sbXPDLResult.Append(sbXPDL.ToString());
@@ -505,12 +500,9 @@ namespace Jalrevik.TeldeRa.Parser
                 string szIdFrom = GetIdByGuid(oXML, pszGuid);
                 string szIdTo = "";
 
-                string szNextIds = pszNextId;
-                foreach (string szIdNext in szNextIds.Split('^'))
+                foreach (string szIdNext in pszNextId.Split('^'))
                 {
-                    string szTemp = szIdNext;
-
-                    string[] szIdNextParts = szTemp.Split('|');
+                    string[] szIdNextParts = szIdNext.Split('|');
 
                     // An empty entry, such as the one from a trailing '^', is skipped. A non-empty
                     // entry with fewer than three '|' parts throws IndexOutOfRange.
@@ -561,12 +553,9 @@ namespace Jalrevik.TeldeRa.Parser
                 string szIdFrom = GetIdByGuid(oXML, pszGuid);
                 string szIdTo = "";
 
-                string szNextIds = pszNextId;
-                foreach (string szIdNext in szNextIds.Split('^'))
+                foreach (string szIdNext in pszNextId.Split('^'))
                 {
-                    string szTemp = szIdNext;
-
-                    string[] szIdNextParts = szTemp.Split('|');
+                    string[] szIdNextParts = szIdNext.Split('|');
 
                     if (szIdNextParts[0] != "")
                     {
@@ -700,9 +689,7 @@ namespace Jalrevik.TeldeRa.Parser
                         oDfBuilder.Append(oNode.SelectSingleNode("Id").ChildNodes[0].Value);
                         oDfBuilder.Append("\" ");
                         oDfBuilder.Append("IsArray=\"false\"><DataType><BasicType Type=\"");
-                        string szTemp = "";
-                        szTemp = oNode.SelectSingleNode("DataType").ChildNodes[0].Value.ToString();
-                        switch (szTemp)
+                        switch (oNode.SelectSingleNode("DataType").ChildNodes[0].Value.ToString())
                         {
                             case "0":
                                 oDfBuilder.Append(TipoDato.STRING);

@@ -52,7 +52,6 @@ namespace Jalrevik.TeldeRa.Parser
         public XmlNode GetPetriLanguagesNode()
         {
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            System.Xml.XmlNode Lang;
             try
             {
 
@@ -67,17 +66,13 @@ namespace Jalrevik.TeldeRa.Parser
                      doc.CreateNode(System.Xml.XmlNodeType.Element, const_Default, "")
                      ).AppendChild(doc.CreateCDataSection(Petri_Default.ToString()));
 
-                Lang = doc.SelectSingleNode("//Language").Clone();
-
-                return Lang;
+                return doc.SelectSingleNode("//Language").Clone();
             }
             catch (Exception)
             {
                 // On failure, whatever was already built is returned, possibly a Language with
                 // missing children.
-                Lang = doc.SelectSingleNode("//Language").Clone();
-
-                return Lang;
+                return doc.SelectSingleNode("//Language").Clone();
 
             }
             finally

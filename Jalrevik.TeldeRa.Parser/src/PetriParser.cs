@@ -2661,7 +2661,7 @@ namespace Jalrevik.TeldeRa.Parser
             {
                 // Field 9 is never read. Field 10 is the subprocess id, and field 8 is the
                 // activity id.
-                aszParameters = pszParameters.Split(char.Parse("|"));
+                aszParameters = pszParameters.Split('|');
                 try
                 {
                     sbMake.Append("<DispatcherCondition>");
@@ -2711,14 +2711,14 @@ namespace Jalrevik.TeldeRa.Parser
                         "                ' id de la instancia activa\r\nDim lngPngInsId   ' As Long                ' pnginsid de la instancia de origen\r\nDim strGuid ' As String\r\n" +
                         "\r\n  ' ---------------------------------------------------------------\r\n  ' Get TrxId\r\n  ' ---------------------------------------------------------------" +
                         "\r\n  lngTrxId = TrxId  \r\n  ' ---------------------------------------------------------------\r\n  ' Wizard Data" +
-                        "\r\n  ' ---------------------------------------------------------------\r\n  strWsdlUrl = \"" + pszParameters.Split(char.Parse("|"))[0] + "\"" +
-                        "\r\n  strUsrId = \"" + pszParameters.Split(char.Parse("|"))[1] + "\"" +
-                        "\r\n  strUsrPwd = \"" + pszParameters.Split(char.Parse("|"))[2] + "\"" +
-                        "\r\n  strOrgId = \"" + pszParameters.Split(char.Parse("|"))[3] + "\"" +
-                        "\r\n  strUOId = \"" + pszParameters.Split(char.Parse("|"))[4] + "\"" +
-                        "\r\n  strPrfId = \"" + pszParameters.Split(char.Parse("|"))[5] + "\"" +
-                        "\r\n  lngPngId = " + pszParameters.Split(char.Parse("|"))[6] + "\r\n  lngVersionId = " + pszParameters.Split(char.Parse("|"))[7] +
-                        "\r\n  lngSubProId = " + pszParameters.Split(char.Parse("|"))[10] + "\r\n  lngActId = " + pszParameters.Split(char.Parse("|"))[8] +
+                        "\r\n  ' ---------------------------------------------------------------\r\n  strWsdlUrl = \"" + pszParameters.Split('|')[0] + "\"" +
+                        "\r\n  strUsrId = \"" + pszParameters.Split('|')[1] + "\"" +
+                        "\r\n  strUsrPwd = \"" + pszParameters.Split('|')[2] + "\"" +
+                        "\r\n  strOrgId = \"" + pszParameters.Split('|')[3] + "\"" +
+                        "\r\n  strUOId = \"" + pszParameters.Split('|')[4] + "\"" +
+                        "\r\n  strPrfId = \"" + pszParameters.Split('|')[5] + "\"" +
+                        "\r\n  lngPngId = " + pszParameters.Split('|')[6] + "\r\n  lngVersionId = " + pszParameters.Split('|')[7] +
+                        "\r\n  lngSubProId = " + pszParameters.Split('|')[10] + "\r\n  lngActId = " + pszParameters.Split('|')[8] +
                         "\r\n  ' ---------------------------------------------------------------" +
                         "\r\n  ' ---------------------------------------------------------------" +
                         "\r\n  ' Trace Data\r\n  ' ---------------------------------------------------------------" +
@@ -2735,10 +2735,10 @@ namespace Jalrevik.TeldeRa.Parser
                         "\r\n  ' --------------------------------------------------------------------------" +
                         "\r\n  ' datos del proceso intero" +
                         "\r\n  ' --------------------------------------------------------------------------" +
-                        "\r\n\r\n  lngPngIdDestino = " + pszParameters.Split(char.Parse("|"))[6] +
-                        "\r\n  lngVersionIdDestino = " + pszParameters.Split(char.Parse("|"))[7] +
-                        "\r\n  lngSubProIdDestino =" + pszParameters.Split(char.Parse("|"))[10] +
-                        "\r\n  lngActIdDestino = " + pszParameters.Split(char.Parse("|"))[8] + "" +
+                        "\r\n\r\n  lngPngIdDestino = " + pszParameters.Split('|')[6] +
+                        "\r\n  lngVersionIdDestino = " + pszParameters.Split('|')[7] +
+                        "\r\n  lngSubProIdDestino =" + pszParameters.Split('|')[10] +
+                        "\r\n  lngActIdDestino = " + pszParameters.Split('|')[8] + "" +
                         "\r\n  'strGuid = \"3B275C86AEFE42D081B390B14DBA49EA\"  \r\n   strGuid = \"" +
                         Guid.NewGuid().ToString("N") + "\"  " +
                         "\r\n  " +
@@ -2748,10 +2748,10 @@ namespace Jalrevik.TeldeRa.Parser
                         "\r\n  lngInsId = objJalrevikOBPIDestino.AttributeGetValue(TrxId, \"InsId\")" +
                         "\r\n  lngPngInsId = objJalrevikOBPIDestino.AttributeGetValue(TrxId, \"PngInsId\")" +
                         "\r\n  " +
-                        "\r\n  strUsrIdDestino = \"" + pszParameters.Split(char.Parse("|"))[1] + "\"" +
-                        "\r\n  strOrgIdDestino = \"" + pszParameters.Split(char.Parse("|"))[3] + "\"" +
-                        "\r\n  strUoIdDestino = \"" + pszParameters.Split(char.Parse("|"))[4] + "\"" +
-                        "\r\n  strPrfIdDestino = \"" + pszParameters.Split(char.Parse("|"))[5] + "\"" +
+                        "\r\n  strUsrIdDestino = \"" + pszParameters.Split('|')[1] + "\"" +
+                        "\r\n  strOrgIdDestino = \"" + pszParameters.Split('|')[3] + "\"" +
+                        "\r\n  strUoIdDestino = \"" + pszParameters.Split('|')[4] + "\"" +
+                        "\r\n  strPrfIdDestino = \"" + pszParameters.Split('|')[5] + "\"" +
                         "\r\n  " +
                         "\r\n  Set objJalrevikOBPI = CreateObject(\"JalrevikOBPI.Engine\")" +
                         "\r\n  Set oNodePkg = objJalrevikOBPI.PackageGetOne(lngTrxId)" +
