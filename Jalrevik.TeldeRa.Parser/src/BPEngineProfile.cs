@@ -107,7 +107,7 @@ namespace Jalrevik.TeldeRa.Parser
                             menuItem.SelectSingleNode("BusinessProcessProperties/ActId").InnerText = GetIdActivity(menuItem.SelectSingleNode("Activity/ActivityGuid").InnerText).ToString();
                         }
                         menuItem.RemoveChild(menuItem.SelectSingleNode("Activity"));
-                        //Agregado F-3338 correccion de filtros
+                        //Agregado: correccion de filtros
                         if (menuItem.SelectSingleNode("BusinessProcessProperties/Filters").InnerText != "")
                         {
                             // Filters are stored compressed. They are decompressed, one and two

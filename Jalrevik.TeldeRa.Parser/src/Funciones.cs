@@ -51,7 +51,7 @@ namespace Jalrevik.TeldeRa.Parser
 
                 //Net
                 sbNodes.Append("<Net>");
-                // The root net always gets id 1, and line 56 gives it parent 0. Entity ids are
+                // The root net always gets id 1, and NetParentId below gives it parent 0. Entity ids are
                 // numbered separately, starting at 1 in GenNodeEntities.
                 sbNodes.Append("   <NetId>1</NetId>");
                 // The name goes into CDATA verbatim and is not escaped, so any markup characters
