@@ -37,7 +37,7 @@ namespace Jalrevik.TeldeRa.Parser
         }
 
         /// <summary>
-        /// Mï¿½todo que retorna el nodo PetriBPGraph de un documento.
+        /// Método que retorna el nodo PetriBPGraph de un documento.
         /// </summary>
         /// <param name="XmlDocPetriDefinition">Documento XML cuyo nodo se cargara.</param>
         /// <returns>Documento Petri cargado.</returns>
