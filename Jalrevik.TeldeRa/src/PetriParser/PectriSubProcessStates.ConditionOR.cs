@@ -143,7 +143,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                             List<Activity> _lstActivities = pBusinessProcess.Activities.Activity.ToList();
                             _lstActivities.ForEach(delegate(Activity _Act)
                             {
-                                if ((string)_Act.GUID == ElemAct[2])
+                                if (_Act.GUID == ElemAct[2])
                                 {
                                     List<ActivityPreStatesState> _lstActivityPreStatesState = new List<ActivityPreStatesState>();
                                     ActivityPreStatesState _ActivityPreStatesState = new ActivityPreStatesState();
@@ -201,7 +201,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                             List<Activity> _lstActivities = pBusinessProcess.Activities.Activity.ToList();
                             _lstActivities.ForEach(delegate(Activity _Act)
                             {
-                                if ((string)_Act.GUID == ElemAct[2])
+                                if (_Act.GUID == ElemAct[2])
                                 {
                                     // A null or empty InsideCondition takes the subprocess path
                                     // below. With 'A', the activity only gets this state

@@ -187,7 +187,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                             // written in the string. The parsed id is used only when no activity
                             // has that GUID, and long.Parse throws if that part is not numeric.
                             Activity _Act = Array.Find(pBusinessProcess.Activities.Activity, Element =>
-                                (string)Element.GUID == _Elem[2]);
+                                Element.GUID == _Elem[2]);
                             if (_Act != null)
                             {
                                 _IdAct = _Act.ActId;
@@ -205,7 +205,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                             if (pBusinessProcess.States.State != null)
                             {
                                 State _StatePetri = Array.Find(pBusinessProcess.States.State, _OrElement =>
-                                    (string)_OrElement.GUID == _Elem[2]);
+                                    _OrElement.GUID == _Elem[2]);
                                 if (_StatePetri != null)
                                 {
                                     _IdAct = _StatePetri.SttId;
@@ -587,7 +587,7 @@ namespace Jalrevik.TeldeRa.PetriParser
 
             pBusinessProcess.Activities.Activity.ToList().ForEach(delegate(Activity _Act)
             {
-                if ((string)_Act.GUID == pGuidFromNextActivity)
+                if (_Act.GUID == pGuidFromNextActivity)
                 {
                     _lstActivityPreStatesState = new List<ActivityPreStatesState>();
                     _ActivityPreStatesState = new ActivityPreStatesState();
@@ -627,7 +627,7 @@ namespace Jalrevik.TeldeRa.PetriParser
             // pActIdPrevious. Both branches apply the same rules.
             pBusinessProcess.Activities.Activity.ToList().ForEach(delegate(Activity _Act)
             {
-                if ((string)_Act.GUID == pGuidFromPreviousActivity)
+                if (_Act.GUID == pGuidFromPreviousActivity)
                 {
                     // An activity followed by an AND gets only a post state. Its post subprocesses
                     // are reset to empty.

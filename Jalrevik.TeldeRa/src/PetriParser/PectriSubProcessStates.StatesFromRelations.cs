@@ -80,7 +80,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                             // pBusinessProcess.Activities.Activity is null. When no GUID matches,
                             // it returns null.
                             Activity _Act = Array.Find<Activity>(pBusinessProcess.Activities.Activity,
-                                Act => (((string)Act.GUID) == ElemAct[2])
+                                Act => (Act.GUID == ElemAct[2])
                                 );
                             if (_Act != null)
                             {
@@ -217,7 +217,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                 // Every activity whose GUID equals the target Id is handled. Its PreStates is
                 // replaced, not extended, so a later link to the same target overwrites this
                 // pre-state.
-                if (((string)_Act.GUID) == (_pActivitiesReferencesTargetActivities.TargetActivities.Id.ToString()))
+                if (_Act.GUID == (_pActivitiesReferencesTargetActivities.TargetActivities.Id.ToString()))
                 {
                     // Se encarga de actualizar la referencia a los estados tanto del origen como del destino
                     _lstActivityPreStatesState = new List<ActivityPreStatesState>();
@@ -253,7 +253,7 @@ namespace Jalrevik.TeldeRa.PetriParser
             // Se cargan los estados PosStates de la actividad origen
             pBusinessProcess.Activities.Activity.ToList().ForEach(_Act =>
             {
-                if (((string)_Act.GUID) == (_pActivitiesReferencesTargetActivities.SourceActivities.Id.ToString()))
+                if (_Act.GUID == (_pActivitiesReferencesTargetActivities.SourceActivities.Id.ToString()))
                 {
                     // A null or empty source InsideCondition is treated as not marked, as in the
                     // target check above. Sources
@@ -464,7 +464,7 @@ namespace Jalrevik.TeldeRa.PetriParser
             {
                 // The target's PreStates is replaced by this single state, and its ConditionId is
                 // set only when NotifyEntity.ActId equals the activity's ActId.
-                if (((string)_Act.GUID) == (_pStartEventReferencesActivities.Activities.Id.ToString()))
+                if (_Act.GUID == (_pStartEventReferencesActivities.Activities.Id.ToString()))
                 {
                     // Se encarga de actualizar la referencia a los estados tanto del origen como del destino
                     _lstActivityPreStatesState = new List<ActivityPreStatesState>();
@@ -500,7 +500,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                 // Only an entry of type "I" in the activity list whose GUID equals the start event
                 // Id is updated. If the start event is not listed as an activity, nothing is set
                 // on the source side.
-                if ((((string)_Act.GUID) == (_pStartEventReferencesActivities.StartEvent.Id.ToString()))
+                if ((_Act.GUID == (_pStartEventReferencesActivities.StartEvent.Id.ToString()))
                     && _Act.Type == "I")
                 {
                     // Se encarga de actualizar la referencia a los estados tanto del origen como del destino
