@@ -975,9 +975,9 @@ namespace BusinessRules
                 DataSet oDataSet = new DataSet();
                 oRequest.MethodName = "BusinessRulesInterface|BR_Atr_GetValuesByAtrName";
                 // The value lookup sends the attribute name in lower case.
-                string stringtemp = cboAtributos1.Text.ToLower();
+                string szAtrName = cboAtributos1.Text.ToLower();
                 ParamList oPList = new ParamList();
-                oPList.Add("AtrName", stringtemp);
+                oPList.Add("AtrName", szAtrName);
                 oRequest.ParamList = oPList.ToString();
 
                 InvokeResponse oResponse = (InvokeResponse)m_oClient.Invoke(oRequest);
@@ -1384,42 +1384,42 @@ namespace BusinessRules
                     if (iAtrType != 0)
                     {
                         oRequest.MethodName = "BusinessRulesInterface|BR_Brules_SaveConditions";
-                        string stringtemp = oRow.Cells[ecOperation].Value.ToString().Trim();
+                        string szOperation = oRow.Cells[ecOperation].Value.ToString().Trim();
                         // This reverses the name-to-symbol mapping in cargarcondicion, so the
                         // service receives operator names. A symbol not listed here is sent as it
                         // is.
-                        switch (stringtemp)
+                        switch (szOperation)
                         {
                             case "==":
-                                stringtemp = "Equal";
+                                szOperation = "Equal";
                                 break;
                             case "!=":
-                                stringtemp= "Distinct";
+                                szOperation= "Distinct";
                                 break;
                             case "<=":
-                                stringtemp= "MinusEqual";
+                                szOperation= "MinusEqual";
                                 break;
                             case ">=":
-                                stringtemp= "GreaterEqual";
+                                szOperation= "GreaterEqual";
                                 break;
                             case "<":
-                                stringtemp= "Minus";
+                                szOperation= "Minus";
                                 break;
                             case ">":
-                                stringtemp = "Greater";
+                                szOperation = "Greater";
                                 break;
                         }
 
-                       string  stringtemp1 = oRow.Cells[ecValue].Value.ToString().Trim();
-                       string stringtemp2 = oRow.Cells[ecCondition].Value.ToString();
+                       string  szValue = oRow.Cells[ecValue].Value.ToString().Trim();
+                       string szCondition = oRow.Cells[ecCondition].Value.ToString();
 
                        oPList = new ParamList();
                         oPList.Add("code", szCode);
                         oPList.Add("BRuleId", intId);
                         oPList.Add("Atr", iAtrType);
-                        oPList.Add("Ope", stringtemp);
-                        oPList.Add("Valor", stringtemp1);
-                        oPList.Add("Condicion", stringtemp2);
+                        oPList.Add("Ope", szOperation);
+                        oPList.Add("Valor", szValue);
+                        oPList.Add("Condicion", szCondition);
                         oPList.Add("Prioridad", "");
                         oPList.Add("RuleSet", "");
                         oPList.Add("Resultado", szResultado);
