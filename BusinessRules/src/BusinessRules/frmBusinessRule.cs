@@ -1107,7 +1107,7 @@ namespace BusinessRules
                 if(cboCondicion1.SelectedIndex == -1)
                     cboCondicion1.SelectedIndex = 0;
                 if(gridRules11.Rows.Count>=1)
-                    gridRules11.Rows[0].Cells[1].Value = "";
+                    gridRules11.Rows[0].Cells[ecCondition].Value = "";
             }
         }
 
@@ -1650,11 +1650,11 @@ namespace BusinessRules
             {
                 // Index 0 is the delete image column; indexes 1 to 4 are the connector, attribute,
                 // operator and value.
-                gridRules11.Columns[0].Width = 50;
-                gridRules11.Columns[1].Width = 40;
-                gridRules11.Columns[2].Width = 200;
-                gridRules11.Columns[3].Width = 40;
-                gridRules11.Columns[4].Width = 190;
+                gridRules11.Columns[ecEliminar].Width = 50;
+                gridRules11.Columns[ecCondition].Width = 40;
+                gridRules11.Columns[ecAtrName].Width = 200;
+                gridRules11.Columns[ecOperation].Width = 40;
+                gridRules11.Columns[ecValue].Width = 190;
             }
         }
 
