@@ -17,7 +17,7 @@ namespace TeldeRa.Service
         {
             // The model is read from the path of the first document window, so the diagram must be
             // the first open document.
-            string xml = GetPath();
+            string path = GetPath();
             //prepare dsl model
             DesignerModel model = null;
             // A separate store is built so reading the model does not touch the store the designer
@@ -26,7 +26,7 @@ namespace TeldeRa.Service
             store.LoadDomainModels(new Type[] { typeof(CoreDesignSurfaceDomainModel), typeof(TeldeRaDomainModel) });
             Transaction transaction = store.TransactionManager.BeginTransaction("Loading Dsl Model");
             // An empty path from GetPath reaches the loader unchanged.
-            model = TeldeRaSerializationHelper.Instance.LoadModel(store, xml, null, null);
+            model = TeldeRaSerializationHelper.Instance.LoadModel(store, path, null, null);
             string OutputCode = TeldeRaSerializationHelper.Instance.GetSerializedModelString(model, System.Text.Encoding.UTF8);
             transaction.Commit();
 
