@@ -41,7 +41,7 @@ namespace TeldeRa.Parser
                     // another.
                     using (Store store = new Store(typeof(Microsoft.VisualStudio.Modeling.Diagrams.CoreDesignSurfaceDomainModel), typeof(Jalrevik.TeldeRa.TeldeRaDomainModel)))
                     {
-                        using (Transaction t1 = store.TransactionManager.BeginTransaction("tx1"))
+                        using (Transaction transaction = store.TransactionManager.BeginTransaction("tx1"))
                         {
                             diagramLocal = TeldeRaSerializationHelper.Instance.LoadModelAndDiagram(store, fileName, diagramFileName, null, null);
                             if (diagramLocal != null && diagramLocal.Store != null)
