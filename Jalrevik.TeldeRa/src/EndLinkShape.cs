@@ -74,16 +74,16 @@ namespace Jalrevik.TeldeRa
         {
             ISrvDesigner oObjsrvDesigner = Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(SSrvDesigner)) as ISrvDesigner;
 
-            EndLink c = e.HitDiagramItem.Shape.ModelElement as EndLink;
+            EndLink clickedEndLink = e.HitDiagramItem.Shape.ModelElement as EndLink;
 
-            if (c != null)
+            if (clickedEndLink != null)
             {
                 // The dialog opens only when the view cursor text equals "[Cursor: SizeAll]",
                 // which the platform shows while hovering a movable shape; other cursor states
                 // ignore the click.
                 if (e.DiagramClientView.Cursor.ToString() == "[Cursor: SizeAll]")
                 {
-                    string[] dato = oObjsrvDesigner.ShowDocumentatioSection(this.Store, c.Id, c.Documentation, "EndLink", c.Identity, c.Name);
+                    string[] dato = oObjsrvDesigner.ShowDocumentatioSection(this.Store, clickedEndLink.Id, clickedEndLink.Documentation, "EndLink", clickedEndLink.Identity, clickedEndLink.Name);
                     // The service returns an all-zero Guid string in dato[0] when nothing is to be
                     // saved; only other values open a transaction.
                     if (dato[0].ToString() != "00000000-0000-0000-0000-000000000000")
@@ -179,7 +179,7 @@ namespace Jalrevik.TeldeRa
                 }
             }
             oObjsrvDesigner = null;
-            c = null;
+            clickedEndLink = null;
         }
 
 
@@ -237,7 +237,7 @@ namespace Jalrevik.TeldeRa
         /// <param name="e"></param>
         public override void OnPaintShape(DiagramPaintEventArgs e)
         {
-            int aux = 0;
+            int newIdentity = 0;
 
             // Commits any transaction still open when painting starts, so the paint-time
             // transactions below are not nested inside it.
@@ -256,9 +256,9 @@ namespace Jalrevik.TeldeRa
                     //Se obtiene el modelElemnet asociado al shape.
                     if (e.View.InvokeDragDropTarget != null)
                     {
-                        EndLink c = e.View.InvokeDragDropTarget.ModelElement as EndLink;
+                        EndLink endLink = e.View.InvokeDragDropTarget.ModelElement as EndLink;
 
-                        if (c != null)
+                        if (endLink != null)
                         {
                             //procede a abrir una transaccion.
                             this.Store.UndoManager.UndoState = UndoState.Enabled;
@@ -266,19 +266,19 @@ namespace Jalrevik.TeldeRa
                             {
                                 //se debe porque al pasar de un diagrama a otro...como se usa la misma instancia los seteos internso del nodo y al hacer drag & drop
                                 //deja de tener el seteo correspondiente el shape.
-                                if (c.IdSttPetri == 0)
+                                if (endLink.IdSttPetri == 0)
                                 {
-                                    c.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
+                                    endLink.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
                                     //ayuda a poder tener un mejor seteo del id de disenio petri de subproceso, para que pueda ser graficado.
                                 }
-                                if (c.IdSubProPetri == 0)
+                                if (endLink.IdSubProPetri == 0)
                                 {
-                                    c.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
+                                    endLink.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
                                     //ayuda a poder tener un mejor seteo del id de disenio petri de subproceso, para que pueda ser graficado.
                                 }
-                                if (c.IdActPetri == 0)
+                                if (endLink.IdActPetri == 0)
                                 {
-                                    c.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
+                                    endLink.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
                                     //ayuda a poder tener un mejor seteo del id de disenio petri de subproceso, para que pueda ser graficado.
                                 }
                             }
@@ -288,15 +288,15 @@ namespace Jalrevik.TeldeRa
 
                         //Si el identity es 0 quiere decir q acaba de pasarse desde la paleta y al estar la identity en 0 
                         //no se pueden insertar al diccionario multiples elementos. Esto solo ocurre al crearlos.
-                        if (c.Identity.ToString() == "0")
+                        if (endLink.Identity.ToString() == "0")
                         {
                             //Solo a los nuevos se le asigna la identidad en el dicionario
-                            aux = DesignerBPMNElement.GetNewLastIdentity("EndLink"); //se obtiene la identidad de auto q le corresponde al ultimo ingresado
+                            newIdentity = DesignerBPMNElement.GetNewLastIdentity("EndLink"); //se obtiene la identidad de auto q le corresponde al ultimo ingresado
                             this.Store.UndoManager.UndoState = UndoState.Enabled; //se habilita al deshago
                             this.Store.TransactionManager.BeginTransaction("SetEndLinkIdentity - endlink");
 
                             // se setea en el modelo la identidad que obtuvo..
-                            c.Identity = aux;
+                            endLink.Identity = newIdentity;
 
                             //linea agregada por culture's conflict entre .net, windows y la db
                             //linea agregada por culture's conflict entre .net, windows y la db
@@ -305,31 +305,31 @@ namespace Jalrevik.TeldeRa
                             System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
 
                             // tambien se agrega el nombre automaticamente. Esto no se preocupa por cambiarlo si ya estaba.
-                            c.Name = global::TeldeRa.Properties.Resource.zFinLink + aux.ToString();
+                            endLink.Name = global::TeldeRa.Properties.Resource.zFinLink + newIdentity.ToString();
 
                             //ayuda a poder tener un mejor seteo del id de disenio petri de subproceso, para que pueda ser graficado.
-                            if (c.IdActPetri == 0)
+                            if (endLink.IdActPetri == 0)
                             {
-                                c.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
+                                endLink.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
                             }
-                            if (c.IdActAutoPetri == 0)
+                            if (endLink.IdActAutoPetri == 0)
                             {
-                                c.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
-                            }
-                            //ayuda a poder tener un mejor seteo del id de disenio petri de subproceso, para que pueda ser graficado.
-                            if (c.IdSttPetri == 0)
-                            {
-                                c.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
+                                endLink.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
                             }
                             //ayuda a poder tener un mejor seteo del id de disenio petri de subproceso, para que pueda ser graficado.
-                            if (c.IdSubProPetri == 0)
+                            if (endLink.IdSttPetri == 0)
                             {
-                                c.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
+                                endLink.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
+                            }
+                            //ayuda a poder tener un mejor seteo del id de disenio petri de subproceso, para que pueda ser graficado.
+                            if (endLink.IdSubProPetri == 0)
+                            {
+                                endLink.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)this.ParentShape.ParentShape.ModelElement);
                             }
                             this.Store.TransactionManager.CurrentTransaction.Commit(); //se hace commit a la transaccion
                             this.Store.UndoManager.UndoState = UndoState.Disabled; //se deshabilita al deshago
                         }
-                        c = null;
+                        endLink = null;
                     }
                 }
             }

@@ -113,7 +113,7 @@ namespace Jalrevik.TeldeRa
                         switch (e.ClickedItem.ToString())
                         {
                             case "Activity":
-                                var c = new cnnInputEntityToActivity(model.Store, arr);
+                                var activityConnector = new cnnInputEntityToActivity(model.Store, arr);
                                 var actsComShape = new ActivityComShape(model.Store, arr);
 
                                 var actactivity = new Activities(model.Store, arr);
@@ -141,34 +141,32 @@ namespace Jalrevik.TeldeRa
 
                                 // The model link comes first so that the connector shape can be
                                 // associated with it.
-                                var fId1 = new InputEntityReferencesActivities(model, actactivity);
-                                c.Associate(fId1);
+                                var activityLink = new InputEntityReferencesActivities(model, actactivity);
+                                activityConnector.Associate(activityLink);
 
                                 // Both shapes are added to this shape's parent, the pool the
                                 // activity is registered in below.
-                                this.ParentShape.NestedChildShapes.Add(c);
+                                this.ParentShape.NestedChildShapes.Add(activityConnector);
                                 this.ParentShape.NestedChildShapes.Add(actsComShape);
 
                                 // Registers the activity in the pool that owns this shape.
                                 // ParentShape must therefore be a Pools shape.
-                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)actactivity);
+                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, actactivity);
 
-                                var obj = actsComShape;
-                                obj.IsExpanded = true;
+                                actsComShape.IsExpanded = true;
                                 // The box starts 0.4 below this shape and uses the default 1.22 x
                                 // 0.55 size of ActivityComShape. For example, a shape at Y 1.0
                                 // with height 0.5 puts the new one at Y 1.9.
-                                obj.AbsoluteBounds = new RectangleD(x,
+                                actsComShape.AbsoluteBounds = new RectangleD(x,
                                           y + 0.4,
                                           1.22,
                                           0.55);
-                                obj = null;
                                 break;
                             // Same steps as "Activity", but uses a flow shape and marks the
                             // activity as automatic and launched by workflow.
                             case "Script Task":
-                                var c2 = new cnnInputEntityToActivity(model.Store, arr);
-                                var actsComShape2 = new ActivityFlowShape(model.Store, arr);
+                                var scriptTaskConnector = new cnnInputEntityToActivity(model.Store, arr);
+                                var scriptTaskShape = new ActivityFlowShape(model.Store, arr);
 
                                 var actScript = new Activities(model.Store, arr);
                                 actScript.Identity = DesignerBPMNElement.GetNewLastIdentity("Activity");
@@ -184,23 +182,21 @@ namespace Jalrevik.TeldeRa
                                 actScript.Name = global::TeldeRa.Properties.Resource.zScriptTask + actScript.Identity.ToString();
                                 actScript.InsideCondition = model.InsideCondition;
                                 actScript.AndGuid = model.AndGuid;
-                                actsComShape2.Associate(actScript);
+                                scriptTaskShape.Associate(actScript);
 
-                                var fId2 = new InputEntityReferencesActivities(model, actScript);
-                                c2.Associate(fId2);
+                                var scriptTaskLink = new InputEntityReferencesActivities(model, actScript);
+                                scriptTaskConnector.Associate(scriptTaskLink);
 
-                                this.ParentShape.NestedChildShapes.Add(c2);
-                                this.ParentShape.NestedChildShapes.Add(actsComShape2);
+                                this.ParentShape.NestedChildShapes.Add(scriptTaskConnector);
+                                this.ParentShape.NestedChildShapes.Add(scriptTaskShape);
 
-                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)actScript);
+                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, actScript);
 
-                                var obj2 = actsComShape2;
-                                obj2.IsExpanded = true;
-                                obj2.AbsoluteBounds = new RectangleD(x,
+                                scriptTaskShape.IsExpanded = true;
+                                scriptTaskShape.AbsoluteBounds = new RectangleD(x,
                                           y + 0.4,
                                           1.22,
                                           0.55);
-                                obj2 = null;
                                 break;
                         }
                         // The commit covers every element, link and shape created above as one

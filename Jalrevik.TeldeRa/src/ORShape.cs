@@ -57,7 +57,7 @@ namespace Jalrevik.TeldeRa
             base.OnInitialize();
             // The thread culture is set to Spanish when the shape initializes, so resource strings
             // read afterwards on this thread come out in Spanish.
-            Thread.CurrentThread.CurrentCulture = (CultureInfo)new CultureInfo("es-ES", false);
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES", false);
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
         }
         #endregion
@@ -72,7 +72,7 @@ namespace Jalrevik.TeldeRa
             // menu; any other hit is the gateway body, which opens its documentation.
             if ((e.HitDiagramItem.Shape).GetType().ToString() != "Microsoft.VisualStudio.Modeling.Diagrams.DecoratorHostShape")
             {
-                ConditionOR oObjConditionOR = ((PresentationElement)(e.HitDiagramItem.Shape)).ModelElement as ConditionOR;
+                ConditionOR oObjConditionOR = e.HitDiagramItem.Shape.ModelElement as ConditionOR;
 
                
                 // Documentation is only shown when the SizeAll cursor shows the pointer is over
@@ -113,8 +113,8 @@ namespace Jalrevik.TeldeRa
                                 case "conditionand": ConditionAND oObjConditionAND = this.Store.ElementDirectory.FindElement(idGuid) as ConditionAND;
                                     oObjConditionAND.Documentation = vDocumentatioSection[1];
                                     break;
-                                case "conditionor": ConditionOR oObjConditionOR2 = this.Store.ElementDirectory.FindElement(idGuid) as ConditionOR;
-                                    oObjConditionOR2.Documentation = vDocumentatioSection[1];
+                                case "conditionor": ConditionOR oObjDocumentedConditionOR = this.Store.ElementDirectory.FindElement(idGuid) as ConditionOR;
+                                    oObjDocumentedConditionOR.Documentation = vDocumentatioSection[1];
                                     break;
                                 case "startnormal": StartNormal oObjStart = this.Store.ElementDirectory.FindElement(idGuid) as StartNormal;
                                     oObjStart.Documentation = vDocumentatioSection[1];
@@ -168,7 +168,7 @@ namespace Jalrevik.TeldeRa
             }
             else
             {
-                ModelElement oObjDecoratorHost = ((PresentationElement)(e.HitDiagramItem.Shape)).ModelElement;
+                ModelElement oObjDecoratorHost = e.HitDiagramItem.Shape.ModelElement;
 
                 ContextMenuStrip objMenu = new ContextMenuStrip();
                 objMenu.Hide();
@@ -181,7 +181,7 @@ namespace Jalrevik.TeldeRa
 
                 // End and End Link are offered only in a top-level model, where SubprocessId is
                 // empty; inside a sub-process the menu has four entries.
-                if (((DesignerModel)(((PresentationElement)(((ORShape)(this)).Diagram)).ModelElement)).SubprocessId == Guid.Empty)
+                if (((DesignerModel)(this.Diagram.ModelElement)).SubprocessId == Guid.Empty)
                 {
                     objMenu.Items.Add("End", new Bitmap(global::TeldeRa.Properties.Resource.ToEnd));
 
@@ -220,7 +220,7 @@ namespace Jalrevik.TeldeRa
         {
             if (this.ModelElement != null)
             {
-                ConditionOR oObjConditionOR = ((PresentationElement)(this)).ModelElement as ConditionOR;
+                ConditionOR oObjConditionOR = this.ModelElement as ConditionOR;
                 try
                 {
                     PropertyAssignment[] propertValue = new PropertyAssignment[] { };
@@ -269,20 +269,20 @@ namespace Jalrevik.TeldeRa
                                     // already set on the new element is kept.
                                     if (oObjActivity.IdActPetri == 0)
                                     {
-                                        oObjActivity.IdActPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oObjActivity.IdActPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
                                     if (oObjActivity.IdSttPetri == 0)
                                     {
-                                        oObjActivity.IdSttPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oObjActivity.IdSttPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
                                     if (oObjActivity.IdSubProPetri == 0)
                                     {
-                                        oObjActivity.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oObjActivity.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
                                     // The culture is forced to Spanish just before reading the
                                     // localized base name, so the name always uses the Spanish
                                     // resource text whatever culture the thread had.
-                                    Thread.CurrentThread.CurrentCulture = (CultureInfo)new CultureInfo("es-ES", false);
+                                    Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES", false);
                                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
                                     oObjActivity.Name = global::TeldeRa.Properties.Resource.zActividad + oObjActivity.Identity.ToString();
 
@@ -332,12 +332,10 @@ namespace Jalrevik.TeldeRa
                                     // Creating this link places the new element in the pool that
                                     // is this shape's parent; the cast fails if the parent is not
                                     // a Pools element.
-                                    PoolsHasDesignerBPMNElements oObjPoolsHasDesignerBPMNElements = new PoolsHasDesignerBPMNElements((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjActivity);
+                                    PoolsHasDesignerBPMNElements oObjPoolsHasDesignerBPMNElements = new PoolsHasDesignerBPMNElements((Pools)(this.ParentShape.ModelElement), oObjActivity);
 
-                                    ActivityComShape customShape = oObjActivityPrt;
-                                    (customShape).IsExpanded = true;
-                                    (customShape).AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 1.22, 0.55);
-                                    customShape = null;
+                                    oObjActivityPrt.IsExpanded = true;
+                                    oObjActivityPrt.AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 1.22, 0.55);
                                     if (oObjConditionOR.InOutProperty.ToUpper() == "IN")
                                     {
                                         // Once the gateway is IN, every activity already connected
@@ -358,7 +356,7 @@ namespace Jalrevik.TeldeRa
                                 #region Condicion
                                 CnnConditionToCondition oObjCnnConditionToCondition = new CnnConditionToCondition(oObjConditionOR.Store, propertValue);
                                 ORShape oObjORShapePrt = new ORShape(oObjConditionOR.Store, propertValue);
-                                ConditionOR oObjConditionOR1 = new ConditionOR(oObjConditionOR.Store, propertValue);
+                                ConditionOR oObjNewConditionOR = new ConditionOR(oObjConditionOR.Store, propertValue);
 
                                 
                                 // For a new gateway the count also includes conditions already
@@ -377,35 +375,35 @@ namespace Jalrevik.TeldeRa
                                 }
                                 else
                                 {
-                                    oObjConditionOR1.Identity = DesignerBPMNElement.GetNewLastIdentity("ConditionOR");
-                                    if (oObjConditionOR1.IdSttPetri == 0)
+                                    oObjNewConditionOR.Identity = DesignerBPMNElement.GetNewLastIdentity("ConditionOR");
+                                    if (oObjNewConditionOR.IdSttPetri == 0)
                                     {
-                                        oObjConditionOR1.IdSttPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oObjNewConditionOR.IdSttPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
-                                    if (oObjConditionOR1.IdSubProPetri == 0)
+                                    if (oObjNewConditionOR.IdSubProPetri == 0)
                                     {
-                                        oObjConditionOR1.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oObjNewConditionOR.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
 
-                                    if (oObjConditionOR1.IdActPetri == 0)
+                                    if (oObjNewConditionOR.IdActPetri == 0)
                                     {
-                                        oObjConditionOR1.IdActPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oObjNewConditionOR.IdActPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
-                                    Thread.CurrentThread.CurrentCulture = (CultureInfo)new CultureInfo("es-ES", false);
+                                    Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES", false);
                                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
-                                    oObjConditionOR1.Name = global::TeldeRa.Properties.Resource.zCondicionOr + oObjConditionOR1.Identity.ToString();
+                                    oObjNewConditionOR.Name = global::TeldeRa.Properties.Resource.zCondicionOr + oObjNewConditionOR.Identity.ToString();
 
                                     if (oObjConditionOR.InOutProperty.ToUpper() == "IN")
                                     {
                                         if ((oObjConditionOR).GetType().ToString() == "Jalrevik.TeldeRa.ConditionAND")
                                         {
-                                            oObjConditionOR1.InsideCondition = oObjConditionOR.InsideCondition + "A";
-                                            oObjConditionOR1.AndGuid = oObjConditionOR.AndGuid;
+                                            oObjNewConditionOR.InsideCondition = oObjConditionOR.InsideCondition + "A";
+                                            oObjNewConditionOR.AndGuid = oObjConditionOR.AndGuid;
                                         }
                                         else
                                         {
-                                            oObjConditionOR1.InsideCondition = oObjConditionOR.InsideCondition + "O";
-                                            oObjConditionOR1.AndGuid = oObjConditionOR.AndGuid;
+                                            oObjNewConditionOR.InsideCondition = oObjConditionOR.InsideCondition + "O";
+                                            oObjNewConditionOR.AndGuid = oObjConditionOR.AndGuid;
                                         }
                                     }
                                     else
@@ -414,34 +412,32 @@ namespace Jalrevik.TeldeRa
                                         {
                                             if (oObjConditionOR.InsideCondition.IndexOf("A") != -1)
                                             {
-                                                oObjConditionOR1.AndGuid = oObjConditionOR.AndGuid;
-                                                oObjConditionOR1.InsideCondition = oObjConditionOR.InsideCondition;
+                                                oObjNewConditionOR.AndGuid = oObjConditionOR.AndGuid;
+                                                oObjNewConditionOR.InsideCondition = oObjConditionOR.InsideCondition;
                                             }
                                         }
                                         else
                                         {
-                                            oObjConditionOR1.InsideCondition = "";
+                                            oObjNewConditionOR.InsideCondition = "";
                                         }
                                     }
-                                    oObjORShapePrt.Associate(oObjConditionOR1);
-                                    ConditionsReferencesCondition oObjConditionsReferencesActivities = new ConditionsReferencesCondition(oObjConditionOR, oObjConditionOR1);
+                                    oObjORShapePrt.Associate(oObjNewConditionOR);
+                                    ConditionsReferencesCondition oObjConditionsReferencesCondition = new ConditionsReferencesCondition(oObjConditionOR, oObjNewConditionOR);
                                     // The link records both ends by Id text; the source is this
                                     // shape's own Id, while the target is the new model element's
                                     // Id.
-                                    oObjConditionsReferencesActivities.SourceOrId = this.Id.ToString();
-                                    oObjConditionsReferencesActivities.TargetOrId = oObjConditionOR1.Id.ToString();
-                                    oObjCnnConditionToCondition.Associate(oObjConditionsReferencesActivities);
+                                    oObjConditionsReferencesCondition.SourceOrId = this.Id.ToString();
+                                    oObjConditionsReferencesCondition.TargetOrId = oObjNewConditionOR.Id.ToString();
+                                    oObjCnnConditionToCondition.Associate(oObjConditionsReferencesCondition);
 
                                     this.ParentShape.NestedChildShapes.Add(oObjCnnConditionToCondition);
                                     this.ParentShape.NestedChildShapes.Add(oObjORShapePrt);
                                     
 
-                                    PoolsHasDesignerBPMNElements oObjPoolsHasDesignerBPMNElements = new PoolsHasDesignerBPMNElements((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjConditionOR1);
+                                    PoolsHasDesignerBPMNElements oObjPoolsHasDesignerBPMNElements = new PoolsHasDesignerBPMNElements((Pools)(this.ParentShape.ModelElement), oObjNewConditionOR);
 
-                                    ORShape customShape = oObjORShapePrt;
-                                    (customShape).IsExpanded = true;
-                                    (customShape).AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 0.3, 0.3);
-                                    customShape = null;
+                                    oObjORShapePrt.IsExpanded = true;
+                                    oObjORShapePrt.AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 0.3, 0.3);
                                     if (oObjConditionOR.InOutProperty.ToUpper() == "IN")
                                     {
                                         for (int i = 0; i < oObjConditionOR.Activities.Count; ++i)
@@ -464,9 +460,9 @@ namespace Jalrevik.TeldeRa
                                 #region Actividad
 
 
-                                cnnConditionToAct oObjcnnConditionToAct1 = new cnnConditionToAct(oObjConditionOR.Store, propertValue);
-                                ActivityFlowShape oObjActivityPrt1 = new ActivityFlowShape(oObjConditionOR.Store, propertValue);
-                                Activities oObjActivity1 = new Activities(oObjConditionOR.Store, propertValue);
+                                cnnConditionToAct oObjcnnConditionToScriptTask = new cnnConditionToAct(oObjConditionOR.Store, propertValue);
+                                ActivityFlowShape oObjScriptTaskShapePrt = new ActivityFlowShape(oObjConditionOR.Store, propertValue);
+                                Activities oObjScriptTask = new Activities(oObjConditionOR.Store, propertValue);
 
                                 if (oObjConditionOR.Activities.Count + oObjConditionOR.EndEvents.Count == 0)
                                 {
@@ -481,38 +477,38 @@ namespace Jalrevik.TeldeRa
                                 }
                                 else
                                 {
-                                    oObjActivity1.Identity = DesignerBPMNElement.GetNewLastIdentity("Activity");
-                                    if (oObjActivity1.IdActPetri == 0)
+                                    oObjScriptTask.Identity = DesignerBPMNElement.GetNewLastIdentity("Activity");
+                                    if (oObjScriptTask.IdActPetri == 0)
                                     {
-                                        oObjActivity1.IdActPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oObjScriptTask.IdActPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
-                                    if (oObjActivity1.IdSttPetri == 0)
+                                    if (oObjScriptTask.IdSttPetri == 0)
                                     {
-                                        oObjActivity1.IdSttPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oObjScriptTask.IdSttPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
-                                    if (oObjActivity1.IdSubProPetri == 0)
+                                    if (oObjScriptTask.IdSubProPetri == 0)
                                     {
-                                        oObjActivity1.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oObjScriptTask.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
                                     // A script task is an ordinary activity marked Automatic and
                                     // set to launch a workflow.
-                                    oObjActivity1.Type = ActivityType.Automatic;
-                                    oObjActivity1.WWFLaunch = true;
-                                    Thread.CurrentThread.CurrentCulture = (CultureInfo)new CultureInfo("es-ES", false);
+                                    oObjScriptTask.Type = ActivityType.Automatic;
+                                    oObjScriptTask.WWFLaunch = true;
+                                    Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES", false);
                                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
-                                    oObjActivity1.Name = global::TeldeRa.Properties.Resource.zScriptTask + oObjActivity1.Identity.ToString();
+                                    oObjScriptTask.Name = global::TeldeRa.Properties.Resource.zScriptTask + oObjScriptTask.Identity.ToString();
 
                                     if (oObjConditionOR.InOutProperty.ToUpper() == "IN")
                                     {
                                         if ((oObjConditionOR).GetType().ToString() == "Jalrevik.TeldeRa.ConditionAND")
                                         {
-                                            oObjActivity1.InsideCondition = oObjConditionOR.InsideCondition + "A";
-                                            oObjActivity1.AndGuid = oObjConditionOR.AndGuid;
+                                            oObjScriptTask.InsideCondition = oObjConditionOR.InsideCondition + "A";
+                                            oObjScriptTask.AndGuid = oObjConditionOR.AndGuid;
                                         }
                                         else
                                         {
-                                            oObjActivity1.InsideCondition = oObjConditionOR.InsideCondition + "O";
-                                            oObjActivity1.AndGuid = oObjConditionOR.AndGuid;
+                                            oObjScriptTask.InsideCondition = oObjConditionOR.InsideCondition + "O";
+                                            oObjScriptTask.AndGuid = oObjConditionOR.AndGuid;
                                         }
                                     }
                                     else
@@ -521,27 +517,25 @@ namespace Jalrevik.TeldeRa
                                         {
                                             if (oObjConditionOR.InsideCondition.IndexOf("A") != -1)
                                             {
-                                                oObjActivity1.AndGuid = oObjConditionOR.AndGuid;
-                                                oObjActivity1.InsideCondition = oObjConditionOR.InsideCondition;
+                                                oObjScriptTask.AndGuid = oObjConditionOR.AndGuid;
+                                                oObjScriptTask.InsideCondition = oObjConditionOR.InsideCondition;
                                             }
                                         }
                                         else
                                         {
-                                            oObjActivity1.InsideCondition = "";
+                                            oObjScriptTask.InsideCondition = "";
                                         }
                                     }
-                                    oObjActivityPrt1.Associate(oObjActivity1);
-                                    ConditionsReferencesActivities oObjConditionsReferencesActivities1 = new ConditionsReferencesActivities(oObjConditionOR, oObjActivity1);
-                                    oObjcnnConditionToAct1.Associate(oObjConditionsReferencesActivities1);
+                                    oObjScriptTaskShapePrt.Associate(oObjScriptTask);
+                                    ConditionsReferencesActivities oObjConditionsReferencesScriptTask = new ConditionsReferencesActivities(oObjConditionOR, oObjScriptTask);
+                                    oObjcnnConditionToScriptTask.Associate(oObjConditionsReferencesScriptTask);
 
-                                    this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToAct1);
-                                    this.ParentShape.NestedChildShapes.Add(oObjActivityPrt1);
-                                    PoolsHasDesignerBPMNElements oObjPoolsHasDesignerBPMNElements1 = new PoolsHasDesignerBPMNElements((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjActivity1);
+                                    this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToScriptTask);
+                                    this.ParentShape.NestedChildShapes.Add(oObjScriptTaskShapePrt);
+                                    PoolsHasDesignerBPMNElements oObjPoolsHasScriptTask = new PoolsHasDesignerBPMNElements((Pools)(this.ParentShape.ModelElement), oObjScriptTask);
 
-                                    ActivityFlowShape customShape = oObjActivityPrt1;
-                                    (customShape).IsExpanded = true;
-                                    (customShape).AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 1.22, 0.55);
-                                    customShape = null;
+                                    oObjScriptTaskShapePrt.IsExpanded = true;
+                                    oObjScriptTaskShapePrt.AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 1.22, 0.55);
                                     if (oObjConditionOR.InOutProperty.ToUpper() == "IN")
                                     {
                                         for (int i = 0; i < oObjConditionOR.Activities.Count; ++i)
@@ -564,7 +558,7 @@ namespace Jalrevik.TeldeRa
                                 // A sub-process always copies the path and AndGuid of the gateway
                                 // as they are, with no IN/OUT decision and no Petri ids.
                                 oObjSubprocess.Identity = DesignerBPMNElement.GetNewLastIdentity("Sub-Process");
-                                Thread.CurrentThread.CurrentCulture = (CultureInfo)new CultureInfo("es-ES", false);
+                                Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES", false);
                                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
                                 oObjSubprocess.Name = global::TeldeRa.Properties.Resource.zSubprocess + oObjSubprocess.Identity.ToString();
                                 oObjSubprocess.InsideCondition = oObjConditionOR.InsideCondition;
@@ -578,14 +572,13 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(oObjSubprocessShapePrt);
                                 this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToSubpro);
 
-                                PoolsHasDesignerBPMNElements oObjPoolsHasDesignerBPMNElements2 = new PoolsHasDesignerBPMNElements((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjSubprocess);
-                                SubprocessShape customShape1 = oObjSubprocessShapePrt;
-                                (customShape1).IsExpanded = true;
-                                (customShape1).AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 1.22, 0.55);
+                                PoolsHasDesignerBPMNElements oObjPoolsHasSubprocess = new PoolsHasDesignerBPMNElements((Pools)(this.ParentShape.ModelElement), oObjSubprocess);
+                                oObjSubprocessShapePrt.IsExpanded = true;
+                                oObjSubprocessShapePrt.AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 1.22, 0.55);
 
                                 // The sub-process content is created only when the top model
                                 // element resolves to a DesignerModel, using its ParentLevel.
-                                DesignerModel diagram = ((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel;
+                                DesignerModel diagram = ParentShape.ParentShape.ModelElement as DesignerModel;
                                 if (diagram != null)
                                 {
                                     DesignerBPMNElement.CreateSubprocess(oObjSubprocess, diagram.ParentLevel);
@@ -603,21 +596,21 @@ namespace Jalrevik.TeldeRa
                                 oObjEndLink.Identity = DesignerBPMNElement.GetNewLastIdentity("EndLink");
                                 if (oObjEndLink.IdActPetri == 0)
                                 {
-                                    oObjEndLink.IdActPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                    oObjEndLink.IdActPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                 }
                                 if (oObjEndLink.IdActAutoPetri == 0)
                                 {
-                                    oObjEndLink.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                    oObjEndLink.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                 }
                                 if (oObjEndLink.IdSttPetri == 0)
                                 {
-                                    oObjEndLink.IdSttPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                    oObjEndLink.IdSttPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                 }
                                 if (oObjEndLink.IdSubProPetri == 0)
                                 {
-                                    oObjEndLink.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                    oObjEndLink.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                 }
-                                Thread.CurrentThread.CurrentCulture = (CultureInfo)new CultureInfo("es-ES", false);
+                                Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES", false);
                                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
                                 oObjEndLink.Name = global::TeldeRa.Properties.Resource.zFinLink + oObjEndLink.Identity.ToString();
 
@@ -627,55 +620,51 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToEnd);
                                 this.ParentShape.NestedChildShapes.Add(oObjEndLinkShapePrt);
 
-                                PoolsHasEndEvents oObjPoolsHasEndEvents = new PoolsHasEndEvents((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjEndLink);
+                                PoolsHasEndEvents oObjPoolsHasEndEvents = new PoolsHasEndEvents((Pools)(this.ParentShape.ModelElement), oObjEndLink);
 
-                                EndLinkShape customShape2 = oObjEndLinkShapePrt;
-                                (customShape2).IsExpanded = true;
-                                (customShape2).AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 0.3, 0.3);
-                                customShape2 = null;
+                                oObjEndLinkShapePrt.IsExpanded = true;
+                                oObjEndLinkShapePrt.AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 0.3, 0.3);
                                 #endregion
                                 break;
                             case "End":
                                 #region End Terminate
-                                cnnConditionToEnd oObjcnnConditionToEnd2 = new cnnConditionToEnd(oObjConditionOR.Store, propertValue);
+                                cnnConditionToEnd oObjcnnConditionToEndTerminate = new cnnConditionToEnd(oObjConditionOR.Store, propertValue);
                                 EndTerminateShape oObjEndTerminateShapePrt = new EndTerminateShape(oObjConditionOR.Store, propertValue);
                                 EndTerminate oObjEndTerminate = new EndTerminate(oObjConditionOR.Store, propertValue);
 
                                 oObjEndTerminate.Identity = DesignerBPMNElement.GetNewLastIdentity("EndTerminate");
                                 if (oObjEndTerminate.IdActPetri == 0)
                                 {
-                                    oObjEndTerminate.IdActPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                    oObjEndTerminate.IdActPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                 }
                                 if (oObjEndTerminate.IdActAutoPetri == 0)
                                 {
-                                    oObjEndTerminate.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                    oObjEndTerminate.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                 }
                                 if (oObjEndTerminate.IdSttPetri == 0)
                                 {
-                                    oObjEndTerminate.IdSttPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                    oObjEndTerminate.IdSttPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                 }
                                 if (oObjEndTerminate.IdSubProPetri == 0)
                                 {
-                                    oObjEndTerminate.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                    oObjEndTerminate.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                 }
-                                Thread.CurrentThread.CurrentCulture = (CultureInfo)new CultureInfo("es-ES", false);
+                                Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES", false);
                                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
                                 
                                 oObjEndTerminate.Name = global::TeldeRa.Properties.Resource.zFin + oObjEndTerminate.Identity.ToString();
 
                                 oObjEndTerminateShapePrt.Associate(oObjEndTerminate);
-                                ConditionsReferencesEndEvents oObjConditionsReferencesEndEvents2 = new ConditionsReferencesEndEvents(oObjConditionOR, oObjEndTerminate);
-                                oObjcnnConditionToEnd2.Associate(oObjConditionsReferencesEndEvents2);
+                                ConditionsReferencesEndEvents oObjConditionsReferencesEndTerminate = new ConditionsReferencesEndEvents(oObjConditionOR, oObjEndTerminate);
+                                oObjcnnConditionToEndTerminate.Associate(oObjConditionsReferencesEndTerminate);
 
-                                this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToEnd2);
+                                this.ParentShape.NestedChildShapes.Add(oObjcnnConditionToEndTerminate);
                                 this.ParentShape.NestedChildShapes.Add(oObjEndTerminateShapePrt);
 
-                                PoolsHasEndEvents oObjPoolsHasEndEvents2 = new PoolsHasEndEvents((Pools)(((PresentationElement)(this.ParentShape)).ModelElement), oObjEndTerminate);
+                                PoolsHasEndEvents oObjPoolsHasEndTerminate = new PoolsHasEndEvents((Pools)(this.ParentShape.ModelElement), oObjEndTerminate);
 
-                                EndTerminateShape customShape3 = oObjEndTerminateShapePrt;
-                                (customShape3).IsExpanded = true;
-                                (customShape3).AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 0.3, 0.3);
-                                customShape3 = null;
+                                oObjEndTerminateShapePrt.IsExpanded = true;
+                                oObjEndTerminateShapePrt.AbsoluteBounds = new RectangleD(xCoordenada, yCoordenada + 0.4, 0.3, 0.3);
                                 #endregion
                                 break;
                         }
@@ -714,7 +703,7 @@ namespace Jalrevik.TeldeRa
             // itself; on any other cursor the double-click does nothing.
             if (e.DiagramClientView.Cursor.ToString() == "[Cursor: SizeAll]")
             {
-                ValidationContext oObjValidationContext = new ValidationContext(ValidationCategories.Menu, ((PresentationElement)(ParentShape.ParentShape)).ModelElement);
+                ValidationContext oObjValidationContext = new ValidationContext(ValidationCategories.Menu, ParentShape.ParentShape.ModelElement);
                 ((TeldeRaDiagram)(ParentShape.ParentShape)).PetriDeleteNodes = 0;
 
                 // Each flag change is wrapped in its own short transaction because store
@@ -722,7 +711,7 @@ namespace Jalrevik.TeldeRa
                 // duration and off again after the commit.
                 this.Store.UndoManager.UndoState = UndoState.Enabled;
                 this.Store.TransactionManager.BeginTransaction("or - double click");
-                ((DesignerModel)(((PresentationElement)(((TeldeRaDiagram)(ParentShape.ParentShape)))).ModelElement)).SaveWithOutParser = false;
+                ((DesignerModel)(((TeldeRaDiagram)(ParentShape.ParentShape)).ModelElement)).SaveWithOutParser = false;
                 this.Store.TransactionManager.CurrentTransaction.Commit();
                 this.Store.UndoManager.UndoState = UndoState.Disabled;
 
@@ -732,7 +721,7 @@ namespace Jalrevik.TeldeRa
                 ((TeldeRaDiagram)(ParentShape.ParentShape)).PetriDeleteNodes = 1;
                 this.Store.UndoManager.UndoState = UndoState.Enabled;
                 this.Store.TransactionManager.BeginTransaction("or double click");
-                ((DesignerModel)(((PresentationElement)(((TeldeRaDiagram)(ParentShape.ParentShape)))).ModelElement)).SaveWithOutParser = false;
+                ((DesignerModel)(((TeldeRaDiagram)(ParentShape.ParentShape)).ModelElement)).SaveWithOutParser = false;
                 this.Store.TransactionManager.CurrentTransaction.Commit();
                 this.Store.UndoManager.UndoState = UndoState.Disabled;
 
@@ -772,12 +761,12 @@ namespace Jalrevik.TeldeRa
                 oConditionOR.Description = "<" + "Description><Languages>" + SrvDesigner.SetMultiLanguageDescription("Spanish", oObjResults[0]) + "</Languages></Description>";
                 oConditionOR.Name = oObjResults[4];
 
-                DesignerModel oObjDesignerModelRoot = ((PresentationElement)(((TeldeRaDiagram)(ParentShape.ParentShape)))).ModelElement as DesignerModel;
+                DesignerModel oObjDesignerModelRoot = ((TeldeRaDiagram)(ParentShape.ParentShape)).ModelElement as DesignerModel;
 
                 XmlDocument xmlProject, xmldocPBPRootModel;
                 String newConditions;
                 XmlNode xmlConditionNewNode;
-                XmlDocument xmlProject2;
+                XmlDocument xmlArrows;
                 // An empty entry 1 means no rules came back, and then Rules, RulesStates and
                 // ArrowDescription all keep their previous values.
                 if (oObjResults[1] != "")
@@ -794,12 +783,12 @@ namespace Jalrevik.TeldeRa
                         if (xmlConditionNode.SelectSingleNode("ElementGuid") != null)
                         {
                             newConditions += xmlConditionNode.OuterXml;
-                            xmlProject2 = new XmlDocument();
+                            xmlArrows = new XmlDocument();
                             // Entry 2 holds the arrow labels as XML; it is parsed once per
                             // surviving condition node, so with several conditions the same labels
                             // are applied again each time, which has the same result each time.
                             if (oObjResults[2] != "")
-                                xmlProject2.LoadXml(oObjResults[2]);
+                                xmlArrows.LoadXml(oObjResults[2]);
                             if (oObjResults[2] != "")
                             {
                                 // Each of the five loops walks every link of one kind in the whole
@@ -810,7 +799,7 @@ namespace Jalrevik.TeldeRa
                                 {
                                     if (Arrows.Condition.Id == oConditionOR.Id)
                                     {
-                                        foreach (XmlNode xmlActivityNode in xmlProject2.SelectNodes("//Arrow"))
+                                        foreach (XmlNode xmlActivityNode in xmlArrows.SelectNodes("//Arrow"))
                                         {
                                             Guid ActGuid = Arrows.Activitite.Id;
                                             // The comparison is on Guid.ToString(), which gives
@@ -830,7 +819,7 @@ namespace Jalrevik.TeldeRa
                                 {
                                     if (ArrowsCondition.SourceConditions.Id == oConditionOR.Id)
                                     {
-                                        foreach (XmlNode xmlActivityNode in xmlProject2.SelectNodes("//Arrow"))
+                                        foreach (XmlNode xmlActivityNode in xmlArrows.SelectNodes("//Arrow"))
                                         {
                                             Guid ActGuid = ArrowsCondition.TargetConditions.Id;
                                             if (ActGuid.ToString() == xmlActivityNode.SelectSingleNode("ActGuid").InnerText)
@@ -845,7 +834,7 @@ namespace Jalrevik.TeldeRa
                                 {
                                     if (ArrowsSUPR.ConditionSubpro.Id == oConditionOR.Id)
                                     {
-                                        foreach (XmlNode xmlActivityNode in xmlProject2.SelectNodes("//Arrow"))
+                                        foreach (XmlNode xmlActivityNode in xmlArrows.SelectNodes("//Arrow"))
                                         {
                                             Guid ActGuid = ArrowsSUPR.SubproCondition.Id;
                                             if (ActGuid.ToString() == xmlActivityNode.SelectSingleNode("ActGuid").InnerText)
@@ -860,7 +849,7 @@ namespace Jalrevik.TeldeRa
                                 {
                                     if (ArrowsTasks.Conditions.Id == oConditionOR.Id)
                                     {
-                                        foreach (XmlNode xmlActivityNode in xmlProject2.SelectNodes("//Arrow"))
+                                        foreach (XmlNode xmlActivityNode in xmlArrows.SelectNodes("//Arrow"))
                                         {
                                             Guid ActGuid = ArrowsTasks.OutputEntity.Id;
                                             if (ActGuid.ToString() == xmlActivityNode.SelectSingleNode("ActGuid").InnerText)
@@ -875,7 +864,7 @@ namespace Jalrevik.TeldeRa
                                 {
                                     if (ArrowsTasks.Conditions.Id == oConditionOR.Id)
                                     {
-                                        foreach (XmlNode xmlActivityNode in xmlProject2.SelectNodes("//Arrow"))
+                                        foreach (XmlNode xmlActivityNode in xmlArrows.SelectNodes("//Arrow"))
                                         {
                                             if (ArrowsTasks.EndEvent.Id.ToString() == xmlActivityNode.SelectSingleNode("ActGuid").InnerText)
                                             {
@@ -885,7 +874,7 @@ namespace Jalrevik.TeldeRa
                                     }
                                 }
                             }
-                            xmlProject2 = null;
+                            xmlArrows = null;
                         }
                     }
 
@@ -942,9 +931,9 @@ namespace Jalrevik.TeldeRa
                     {
                         // The drag-drop target is the element just dropped onto the diagram; it is
                         // named only while its Identity is still 0.
-                        if ((((PresentationElement)(e.View.InvokeDragDropTarget)).ModelElement as ModelElement) != null)
+                        if (e.View.InvokeDragDropTarget.ModelElement != null)
                         {
-                            ConditionOR oConditionOR = ((PresentationElement)(e.View.InvokeDragDropTarget)).ModelElement as ConditionOR;
+                            ConditionOR oConditionOR = e.View.InvokeDragDropTarget.ModelElement as ConditionOR;
                             if (oConditionOR != null)
                             {
                                 if (oConditionOR.Identity.ToString() == "0")
@@ -955,7 +944,7 @@ namespace Jalrevik.TeldeRa
                                     Identity = DesignerBPMNElement.GetNewLastIdentity("ConditionOR");
                                     this.Store.UndoManager.UndoState = UndoState.Enabled;
                                     this.Store.TransactionManager.BeginTransaction("SetConditionORIdentity - or");
-                                    Thread.CurrentThread.CurrentCulture = (CultureInfo)new CultureInfo("es-ES", false);
+                                    Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES", false);
                                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
 
                                     oConditionOR.Identity = Identity;
@@ -968,16 +957,16 @@ namespace Jalrevik.TeldeRa
                                     }
                                     if ((oConditionOR.IdSttPetri) == 0)
                                     {
-                                        oConditionOR.IdSttPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oConditionOR.IdSttPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
                                     if ((oConditionOR.IdSubProPetri) == 0)
                                     {
-                                        oConditionOR.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oConditionOR.IdSubProPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
 
                                     if ((oConditionOR.IdActPetri) == 0)
                                     {
-                                        oConditionOR.IdActPetri = DesignerBPMNElement.GetIdLastElement(((PresentationElement)(ParentShape.ParentShape)).ModelElement as DesignerModel);
+                                        oConditionOR.IdActPetri = DesignerBPMNElement.GetIdLastElement(ParentShape.ParentShape.ModelElement as DesignerModel);
                                     }
 
                                     this.Store.TransactionManager.CurrentTransaction.Commit();
