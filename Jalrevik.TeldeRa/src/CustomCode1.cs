@@ -323,7 +323,7 @@ namespace Jalrevik.TeldeRa
 		#region PropertyHandler
 
 		#region cnnSubprocess
-		#region cnnSubprocessPropertyHandler
+		#region ColorPropertyHandler
 		internal sealed class ColorPropertyHandler : DomainPropertyValueHandler<cnnSubprocessBase, global::System.Drawing.Color>
 		{
 			private ColorPropertyHandler()
@@ -381,7 +381,7 @@ namespace Jalrevik.TeldeRa
 			}
 		}
 		#endregion
-		#region cnnSubprocessBinaryPropertyHandler
+		#region DashStylePropertyHandler
 		internal sealed class DashStylePropertyHandler : DomainPropertyValueHandler<cnnSubprocessBase, DashStyle>
 		{
 			private DashStylePropertyHandler()
@@ -437,7 +437,7 @@ namespace Jalrevik.TeldeRa
 			}
 		}
 		#endregion
-		#region cnnSubprocessBinaryPropertyHandler1
+		#region ThicknessPropertyHandler
 		internal sealed class ThicknessPropertyHandler : DomainPropertyValueHandler<cnnSubprocessBase, float>
 		{
 			private ThicknessPropertyHandler()

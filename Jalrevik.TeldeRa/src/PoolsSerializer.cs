@@ -571,9 +571,9 @@ namespace Jalrevik.TeldeRa {
 		/// <param name="writer">An XmlWriter that is positioned where an element corresponding to <paramref name="element"/> is to be written by this serializer.</param>
 		protected override void WritePropertiesAsAttributes(SerializationContext serializationContext, ModelElement element, XmlWriter writer) {
 			base.WritePropertiesAsAttributes(serializationContext, element, writer);
-			Pools element2 = (element as Pools);
+			Pools instanceOfPools = (element as Pools);
 			if (!serializationContext.Result.Failed) {
-				string value = element2.Document;
+				string value = instanceOfPools.Document;
 				// An empty or null Document is not written, so on reading it stays at the
 				// element's default value.
 				if ((!serializationContext.Result.Failed && !string.IsNullOrEmpty(value))) {
@@ -590,10 +590,10 @@ namespace Jalrevik.TeldeRa {
 		/// <param name="writer">An XmlWriter that is positioned where an element corresponding to <paramref name="element"/> is to be written by this serializer.</param>
 		protected override void WriteElements(SerializationContext serializationContext, ModelElement element, XmlWriter writer) {
 			base.WriteElements(serializationContext, element, writer);
-			Pools element2 = (element as Pools);
+			Pools instanceOfPools = (element as Pools);
 			if (!serializationContext.Result.Failed) {
 				// Write child elements contained in relationship
-				WriteChildElements(serializationContext, element2, writer);
+				WriteChildElements(serializationContext, instanceOfPools, writer);
 			}
 		}
 		

@@ -490,16 +490,16 @@ namespace Jalrevik.TeldeRa
 			if (!serializationContext.Result.Failed)
 			{
 				int variableToWrite = relationship.IdSttPetri;
-				string variableToWriteLocalString__11811921 = SerializationUtilities.GetString<int>(serializationContext, variableToWrite);
+				string serializedIdSttPetri = SerializationUtilities.GetString<int>(serializationContext, variableToWrite);
 
 				if (!serializationContext.Result.Failed)
 				{
 					// A value of 0 is omitted unless optional defaults are requested, so a missing
 					// attribute reads back as the property's existing value. This round-trips only
 					// if that value is 0.
-					if (serializationContext.WriteOptionalPropertiesWithDefaultValue || String.CompareOrdinal(variableToWriteLocalString__11811921,"0") != 0)
+					if (serializationContext.WriteOptionalPropertiesWithDefaultValue || String.CompareOrdinal(serializedIdSttPetri,"0") != 0)
 					{
-						writer.WriteAttributeString("idSttPetri", variableToWriteLocalString__11811921);
+						writer.WriteAttributeString("idSttPetri", serializedIdSttPetri);
 					}
 				}
 			}
@@ -507,16 +507,16 @@ namespace Jalrevik.TeldeRa
 			if (serializationContext.Result.Failed)
 				return;
 
-			int variableToWriteLocalString = relationship.IdSubProPetri;
-			string variableToWriteLocalString2 = SerializationUtilities.GetString<int>(serializationContext, variableToWriteLocalString);
+			int idSubProPetri = relationship.IdSubProPetri;
+			string serializedIdSubProPetri = SerializationUtilities.GetString<int>(serializationContext, idSubProPetri);
 
 			if (serializationContext.Result.Failed)
 				return;
 
 			// As with idSttPetri, a zero value is written only when
 			// WriteOptionalPropertiesWithDefaultValue is set.
-			if (serializationContext.WriteOptionalPropertiesWithDefaultValue || String.CompareOrdinal(variableToWriteLocalString2, "0") != 0)
-				writer.WriteAttributeString("idSubProPetri", variableToWriteLocalString2);
+			if (serializationContext.WriteOptionalPropertiesWithDefaultValue || String.CompareOrdinal(serializedIdSubProPetri, "0") != 0)
+				writer.WriteAttributeString("idSubProPetri", serializedIdSubProPetri);
 		}
 
 		protected virtual void WriteElements(SerializationContext serializationContext, Microsoft.VisualStudio.Modeling.ModelElement element, XmlWriter writer)

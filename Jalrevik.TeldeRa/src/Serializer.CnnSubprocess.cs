@@ -267,8 +267,7 @@ namespace Jalrevik.TeldeRa
 		 {
 			// The element is created with no property assignments. Color, dash style and thickness
 			// come from the attributes read afterwards.
-			cnnSubprocess element = new cnnSubprocess(partition, new PropertyAssignment[]{});
-			return element;
+			return new cnnSubprocess(partition, new PropertyAssignment[]{});
 		}
 		
 		/// <summary>
@@ -761,8 +760,7 @@ namespace Jalrevik.TeldeRa
 		/// <returns>An instance of cnnSubproToCondition.</returns>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		 {
-			cnnSubproToCondition element = new cnnSubproToCondition(partition, new PropertyAssignment[]{});
-			return element;
+			return new cnnSubproToCondition(partition, new PropertyAssignment[]{});
 		}
 		
 		/// <summary>
