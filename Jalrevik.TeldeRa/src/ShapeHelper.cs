@@ -127,11 +127,9 @@ namespace Jalrevik.TeldeRa
         /// <returns>Retorna las equivalencias en pulgadas</returns>
         public static double PixelToInches(float pfDpi, int piPixels)
         {
-            double lRes = 0;
             // A dpi of zero gives infinity rather than an exception, because the division is done
             // in floating point. For example, 96 px at 96 dpi is 1.0 in.
-            lRes = piPixels / pfDpi;
-            return lRes;
+            return piPixels / pfDpi;
         }
         /// <summary> Convierte de pulgadas a pixeles</summary>
         /// <param name="pfDpi">DPI a utilizar (DPI o DPIY, dependiendo del caso)</param>
@@ -139,12 +137,10 @@ namespace Jalrevik.TeldeRa
         /// <returns>Retorna la equivalencia en pixeles</returns>
         public static int InchesToPixel(float pfDpi, float pfInches)
         {
-            int lRes = 0;
             // Truncates toward zero: 1.5 in at 96 dpi gives 144 px, and 1.51 in gives 144.96,
             // which becomes 144. The decimal cast throws OverflowException for results beyond the
             // decimal range or for NaN.
-            lRes = (int)decimal.Truncate((decimal)(pfDpi * pfInches));
-            return lRes;
+            return (int)decimal.Truncate((decimal)(pfDpi * pfInches));
         }
     }
 }
