@@ -46,7 +46,7 @@ namespace Jalrevik.TeldeRa
         {
 
             ISrvDesigner _iServiceDesigner = Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(SSrvDesigner)) as ISrvDesigner;
-            EndTerminate _objeto = ((((e.HitDiagramItem.Shape) as global::Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement).ModelElement) as EndTerminate);
+            EndTerminate _objeto = (e.HitDiagramItem.Shape.ModelElement as EndTerminate);
               
             if (_objeto != null)
             {

@@ -164,8 +164,8 @@ namespace Jalrevik.TeldeRa
                             #endregion
 
                             case "telderadiagram":
-                                DesignerModel inpc = this.Store.ElementDirectory.FindElement(_id) as DesignerModel;
-                                inpc.Documentation = resdocs[1];
+                                DesignerModel model_doc = this.Store.ElementDirectory.FindElement(_id) as DesignerModel;
+                                model_doc.Documentation = resdocs[1];
                                 break;
                             case "sub-process":
                                 Subprocess spc = this.Store.ElementDirectory.FindElement(_id) as Subprocess;

@@ -106,82 +106,82 @@ namespace Jalrevik.TeldeRa
                                 case "activity":
                                     {
 
-                                        Activities activiti = this.Store.ElementDirectory.FindElement(oId) as Activities;
-                                        activiti.Documentation = values[1];
+                                        Activities documentedElement = this.Store.ElementDirectory.FindElement(oId) as Activities;
+                                        documentedElement.Documentation = values[1];
 
                                         break;
                                     }
                                 case "pools":
                                     {
-                                        Pools activiti = this.Store.ElementDirectory.FindElement(oId) as Pools;
-                                        activiti.Document = values[1];
+                                        Pools documentedElement = this.Store.ElementDirectory.FindElement(oId) as Pools;
+                                        documentedElement.Document = values[1];
 
                                         break;
                                     }
                                 case "conditionand":
                                     {
-                                        ConditionAND activiti = this.Store.ElementDirectory.FindElement(oId) as ConditionAND;
-                                        activiti.Documentation = values[1];
+                                        ConditionAND documentedElement = this.Store.ElementDirectory.FindElement(oId) as ConditionAND;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "conditionor":
                                     {
-                                        ConditionOR activiti = this.Store.ElementDirectory.FindElement(oId) as ConditionOR;
-                                        activiti.Documentation = values[1];
+                                        ConditionOR documentedElement = this.Store.ElementDirectory.FindElement(oId) as ConditionOR;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "startnormal":
                                     {
-                                        StartNormal activiti = this.Store.ElementDirectory.FindElement(oId) as StartNormal;
-                                        activiti.Documentation = values[1];
+                                        StartNormal documentedElement = this.Store.ElementDirectory.FindElement(oId) as StartNormal;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "startlink":
                                     {
-                                        StartLink activiti = this.Store.ElementDirectory.FindElement(oId) as StartLink;
-                                        activiti.Documentation = values[1];
+                                        StartLink documentedElement = this.Store.ElementDirectory.FindElement(oId) as StartLink;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "endlink":
                                     {
-                                        EndLink activiti = this.Store.ElementDirectory.FindElement(oId) as EndLink;
-                                        activiti.Documentation = values[1];
+                                        EndLink documentedElement = this.Store.ElementDirectory.FindElement(oId) as EndLink;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "endterminate":
                                     {
-                                        EndTerminate activiti = this.Store.ElementDirectory.FindElement(oId) as EndTerminate;
-                                        activiti.Documentation = values[1];
+                                        EndTerminate documentedElement = this.Store.ElementDirectory.FindElement(oId) as EndTerminate;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "eventintermediaterule":
                                     {
-                                        EventIntermediateRULE activiti = this.Store.ElementDirectory.FindElement(oId) as EventIntermediateRULE;
-                                        activiti.Documentation = values[1];
+                                        EventIntermediateRULE documentedElement = this.Store.ElementDirectory.FindElement(oId) as EventIntermediateRULE;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "eventintermediatemsg":
                                     {
-                                        EventIntermediateMSG activiti = this.Store.ElementDirectory.FindElement(oId) as EventIntermediateMSG;
-                                        activiti.Documentation = values[1];
+                                        EventIntermediateMSG documentedElement = this.Store.ElementDirectory.FindElement(oId) as EventIntermediateMSG;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "eventintermediatemail":
                                     {
-                                        EventIntermediateMAIL activiti = this.Store.ElementDirectory.FindElement(oId) as EventIntermediateMAIL;
-                                        activiti.Documentation = values[1];
+                                        EventIntermediateMAIL documentedElement = this.Store.ElementDirectory.FindElement(oId) as EventIntermediateMAIL;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "telderadiagram":
                                     {
-                                        DesignerModel activiti = this.Store.ElementDirectory.FindElement(oId) as DesignerModel;
-                                        activiti.Documentation = values[1];
+                                        DesignerModel documentedElement = this.Store.ElementDirectory.FindElement(oId) as DesignerModel;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                                 case "sub-process":
                                     {
-                                        Subprocess activiti = this.Store.ElementDirectory.FindElement(oId) as Subprocess;
-                                        activiti.Documentation = values[1];
+                                        Subprocess documentedElement = this.Store.ElementDirectory.FindElement(oId) as Subprocess;
+                                        documentedElement.Documentation = values[1];
                                         break;
                                     }
                             }
