@@ -634,16 +634,16 @@ namespace Jalrevik.TeldeRa
 												// NextId on the linked activities and conditions is
 												// cleared before the output is deleted, so they do
 												// not keep pointing at a removed output.
-												foreach (Activities sub in output.Activity)
+												foreach (Activities activity in output.Activity)
 												{
-													sub.NextId = "";
+													activity.NextId = "";
 												}
 											}
 											if (output.Condition != null)
 											{
-												foreach (Conditions c in output.Condition)
+												foreach (Conditions condition in output.Condition)
 												{
-													c.NextId = "";
+													condition.NextId = "";
 												}
 											}
 											output.Delete();	
