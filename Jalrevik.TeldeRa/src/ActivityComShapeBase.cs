@@ -175,11 +175,11 @@ namespace Jalrevik.TeldeRa
             edgesPenSettings.Color = Color.FromKnownColor(KnownColor.Transparent);
             edgesPenSettings.Width = 0.00125f;
             classStyleSet.OverridePen(DiagramPens.ShapeOutline, edgesPenSettings);
-            BrushSettings brushSettings24 = new BrushSettings();
+            BrushSettings backgroundBrushSettings = new BrushSettings();
             // Alpha 255 makes the fill fully opaque. GetFillColorValue returns the same colour
             // when nothing is overridden.
-            brushSettings24.Color = Color.FromArgb(((System.Int32)(((System.Byte)(255)))), ((System.Int32)(((System.Byte)(240)))), ((System.Int32)(((System.Byte)(240)))), ((System.Int32)(((System.Byte)(232)))));
-            classStyleSet.OverrideBrush(DiagramBrushes.ShapeBackground, brushSettings24);
+            backgroundBrushSettings.Color = Color.FromArgb(((System.Int32)(((System.Byte)(255)))), ((System.Int32)(((System.Byte)(240)))), ((System.Int32)(((System.Byte)(240)))), ((System.Int32)(((System.Byte)(232)))));
+            classStyleSet.OverrideBrush(DiagramBrushes.ShapeBackground, backgroundBrushSettings);
         }
         /// <summary>
         /// ActivityComShape overrides this property to draw its background without a gradient.
@@ -277,19 +277,19 @@ namespace Jalrevik.TeldeRa
             
             // The "Name" field is looked up by this name in InitializeDecorators, so the two names
             // must stay identical.
-            TextField shapeField21 = new TextField("Name");
-            shapeField21.DefaultText = TeldeRaDomainModel.SingletonResourceManager.GetString("ActivityComShapeNameDefaultText");
-            shapeField21.DefaultFocusable = true;
-            shapeField21.DefaultAutoSize = true;
-            shapeField21.AnchoringBehavior.MinimumHeightInLines = 1;
-            shapeField21.AnchoringBehavior.MinimumWidthInCharacters = 1;
+            TextField nameField = new TextField("Name");
+            nameField.DefaultText = TeldeRaDomainModel.SingletonResourceManager.GetString("ActivityComShapeNameDefaultText");
+            nameField.DefaultFocusable = true;
+            nameField.DefaultAutoSize = true;
+            nameField.AnchoringBehavior.MinimumHeightInLines = 1;
+            nameField.AnchoringBehavior.MinimumWidthInCharacters = 1;
             // The text field is marked invisible to accessibility tools.
-            shapeField21.DefaultAccessibleState = System.Windows.Forms.AccessibleStates.Invisible;
-            shapeFields.Add(shapeField21);
+            nameField.DefaultAccessibleState = System.Windows.Forms.AccessibleStates.Invisible;
+            shapeFields.Add(nameField);
             
-            ImageField shapeField15 = new ImageField("Icon");
-            shapeField15.DefaultImage = ImageHelper.GetImage(TeldeRaDomainModel.SingletonResourceManager.GetObject("ActivityComShapeIconDefaultImage"));
-            shapeFields.Add(shapeField15);
+            ImageField iconField = new ImageField("Icon");
+            iconField.DefaultImage = ImageHelper.GetImage(TeldeRaDomainModel.SingletonResourceManager.GetObject("ActivityComShapeIconDefaultImage"));
+            shapeFields.Add(iconField);
         }
 
         /// <summary>
@@ -301,28 +301,28 @@ namespace Jalrevik.TeldeRa
             
             // Finds the field added in InitializeShapeFields. If the names differ, the decorator
             // gets no field.
-            ShapeField shapeField1 = ShapeElement.FindShapeField(shapeFields, "Name");
-            Decorator decorator2 = new ShapeDecorator(
-                shapeField1,
+            ShapeField nameField = ShapeElement.FindShapeField(shapeFields, "Name");
+            Decorator nameDecorator = new ShapeDecorator(
+                nameField,
                 ShapeDecoratorPosition.Center,
                 PointD.Empty);
-            decorators.Add(decorator2);
+            decorators.Add(nameDecorator);
             
-            ShapeField shapeField60 = ShapeElement.FindShapeField(shapeFields, "Icon");
-            Decorator decorator61 = new ShapeDecorator(
-                shapeField60,
+            ShapeField iconField = ShapeElement.FindShapeField(shapeFields, "Icon");
+            Decorator iconDecorator = new ShapeDecorator(
+                iconField,
                 ShapeDecoratorPosition.InnerTopRight,
                 PointD.Empty);
-            decorators.Add(decorator61);
+            decorators.Add(iconDecorator);
             
             // This image field is created only for the decorator and is not added to shapeFields.
-            ImageField shapeField62 = new ImageField("IconDiseño");
-            shapeField62.DefaultImage = ImageHelper.GetImage(TeldeRaDomainModel.SingletonResourceManager.GetObject("ActivityComShapeIconDiseñoDefaultImage"));
-            Decorator decorator63 = new ShapeDecorator(
-                shapeField62,
+            ImageField designIconField = new ImageField("IconDiseño");
+            designIconField.DefaultImage = ImageHelper.GetImage(TeldeRaDomainModel.SingletonResourceManager.GetObject("ActivityComShapeIconDiseñoDefaultImage"));
+            Decorator designIconDecorator = new ShapeDecorator(
+                designIconField,
                 ShapeDecoratorPosition.OuterTopRight,
                 PointD.Empty);
-            decorators.Add(decorator63);
+            decorators.Add(designIconDecorator);
         }
         
         /// <summary>

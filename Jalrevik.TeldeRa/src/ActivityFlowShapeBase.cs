@@ -500,24 +500,24 @@ namespace Jalrevik.TeldeRa
 			base.InitializeShapeFields(shapeFields);
 			// The field is bound to the element's "Name" property. InitializeDecorators looks it
 			// up by this same string, so the two names must match.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField textField0 = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("Name");
-			textField0.DefaultText = global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetString("ActivityFlowShapeNameDefaultText");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField nameField = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("Name");
+			nameField.DefaultText = global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetString("ActivityFlowShapeNameDefaultText");
 			// Focusable and auto-size let the name be edited in place and let it grow with the
 			// text, never below one line and one character.
-			textField0.DefaultFocusable = true;
-			textField0.DefaultAutoSize = true;
-			textField0.AnchoringBehavior.MinimumHeightInLines = 1.0d;
-			textField0.AnchoringBehavior.MinimumWidthInCharacters = 1.0d;
+			nameField.DefaultFocusable = true;
+			nameField.DefaultAutoSize = true;
+			nameField.AnchoringBehavior.MinimumHeightInLines = 1.0d;
+			nameField.AnchoringBehavior.MinimumWidthInCharacters = 1.0d;
 			// The name text is hidden from accessibility clients.
-			textField0.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
-			shapeFields.Add(textField0);
+			nameField.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
+			shapeFields.Add(nameField);
 			// The "Icon" field is found by name in InitializeDecorators and must keep this exact
 			// string.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField imageField0 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField("Icon");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField iconField = new global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField("Icon");
 			// The image is loaded from the model's resource manager by key. If the key is missing,
 			// the default image is whatever GetImage returns for null.
-			imageField0.DefaultImage = global::Microsoft.VisualStudio.Modeling.Diagrams.ImageHelper.GetImage(global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetObject("ActivityFlowShapeIconDefaultImage"));
-			shapeFields.Add(imageField0);
+			iconField.DefaultImage = global::Microsoft.VisualStudio.Modeling.Diagrams.ImageHelper.GetImage(global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetObject("ActivityFlowShapeIconDefaultImage"));
+			shapeFields.Add(iconField);
 
 		}
 
@@ -533,21 +533,21 @@ namespace Jalrevik.TeldeRa
 			base.InitializeDecorators(shapeFields, decorators);
 			// FindShapeField returns null when the name is not present. Renaming the field in
 			// InitializeShapeFields breaks this decorator.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeField name_field0 = global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeElement.FindShapeField(shapeFields, "Name");
-			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator0 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(name_field0, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.Center, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
-			decorators.Add(decorator0);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeField nameField = global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeElement.FindShapeField(shapeFields, "Name");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator nameDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(nameField, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.Center, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
+			decorators.Add(nameDecorator);
 			// This image field is created here and never added to shapeFields, so the decorator is
 			// its only owner.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField imageField1 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField("IconDiseño");
-			imageField1.DefaultImage = global::Microsoft.VisualStudio.Modeling.Diagrams.ImageHelper.GetImage(global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetObject("ActivityFlowShapeIconDiseñoDefaultImage"));
+			global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField designIconField = new global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField("IconDiseño");
+			designIconField.DefaultImage = global::Microsoft.VisualStudio.Modeling.Diagrams.ImageHelper.GetImage(global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetObject("ActivityFlowShapeIconDiseñoDefaultImage"));
 			// OuterTopRight puts the icon outside the shape's bounds, which needs a host shape.
 			// That is what OnInitialize and OnBoundsFixup deal with.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator3 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(imageField1, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.OuterTopRight, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
-			decorators.Add(decorator3);
-			global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeField icon_field0 = global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeElement.FindShapeField(shapeFields, "Icon");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator designIconDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(designIconField, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.OuterTopRight, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
+			decorators.Add(designIconDecorator);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeField iconField = global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeElement.FindShapeField(shapeFields, "Icon");
 			// The icon added in InitializeShapeFields is placed inside the top-left corner.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator8 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(icon_field0, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.InnerTopLeft, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
-			decorators.Add(decorator8);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator iconDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(iconField, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.InnerTopLeft, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
+			decorators.Add(iconDecorator);
 
 
 		}

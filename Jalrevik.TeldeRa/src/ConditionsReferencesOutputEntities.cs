@@ -709,30 +709,30 @@ namespace Jalrevik.TeldeRa
 			// Let base class perform initialization first.
 			base.InitializeDecorators(shapeFields, decorators);
 			// Initialize Decorators and ShapeFields
-			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField textField0 = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("Name");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField nameField = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("Name");
 			// The default text comes from the domain model's resources, so the label shows
 			// localized text before a name is set.
-			textField0.DefaultText = global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetString("ORShapeNameDefaultText");
-			textField0.DefaultFocusable = true;
-			textField0.DefaultAutoSize = true;
+			nameField.DefaultText = global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetString("ORShapeNameDefaultText");
+			nameField.DefaultFocusable = true;
+			nameField.DefaultAutoSize = true;
 			// The minimum sizes keep an empty label from shrinking to nothing, so it can still be
 			// clicked for editing.
-			textField0.AnchoringBehavior.MinimumHeightInLines = 1;
-			textField0.AnchoringBehavior.MinimumWidthInCharacters = 1;
+			nameField.AnchoringBehavior.MinimumHeightInLines = 1;
+			nameField.AnchoringBehavior.MinimumWidthInCharacters = 1;
 			// The label is marked invisible to accessibility tools.
-			textField0.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
+			nameField.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
 			// OuterBottomCenter with an empty offset places the label just below the shape's
 			// outline, centred.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator newDecorator0 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(textField0, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.OuterBottomCenter, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
-			decorators.Add(newDecorator0);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator nameDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(nameField, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.OuterBottomCenter, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
+			decorators.Add(nameDecorator);
 			// The field name is used as a lookup key by FindORShapeDecorator, so it must stay
 			// spelled exactly as it is.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField imageField1 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField("IconDiseño");
-			imageField1.DefaultImage = global::Microsoft.VisualStudio.Modeling.Diagrams.ImageHelper.GetImage(global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetObject("ORShapeIconDiseñoDefaultImage"));
+			global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField designIconField = new global::Microsoft.VisualStudio.Modeling.Diagrams.ImageField("IconDiseño");
+			designIconField.DefaultImage = global::Microsoft.VisualStudio.Modeling.Diagrams.ImageHelper.GetImage(global::Jalrevik.TeldeRa.TeldeRaDomainModel.SingletonResourceManager.GetObject("ORShapeIconDiseñoDefaultImage"));
 			// OuterTopRight places the icon just outside the shape's top-right corner, with no
 			// extra offset.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator newDecorator1 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(imageField1, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.OuterTopRight, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
-			decorators.Add(newDecorator1);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator designIconDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecorator(designIconField, global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeDecoratorPosition.OuterTopRight, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
+			decorators.Add(designIconDecorator);
 		}
 
 		/// <summary>

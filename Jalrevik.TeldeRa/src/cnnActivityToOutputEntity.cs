@@ -586,25 +586,25 @@ namespace Jalrevik.TeldeRa
 		protected override void InitializeDecorators(IList<ShapeField> shapeFields, IList<Decorator> decorators)
 		{
 			base.InitializeDecorators(shapeFields, decorators);
-			TextField tmpTextField1;
+			TextField descriptionField;
 			// The label is bound by the name "Description", which is how the text field is found
 			// and matched.
-			tmpTextField1 = new TextField("Description");
+			descriptionField = new TextField("Description");
 			// An empty default text means a new connector shows no label until a description is
 			// entered.
-			tmpTextField1.DefaultText = string.Empty;
-			tmpTextField1.DefaultFocusable = true;
+			descriptionField.DefaultText = string.Empty;
+			descriptionField.DefaultFocusable = true;
 			// Auto-size lets the label grow with its text. The minimums of one line and one
 			// character keep it from shrinking to nothing.
-			tmpTextField1.DefaultAutoSize = true;
-			tmpTextField1.AnchoringBehavior.MinimumHeightInLines = 1d;
-			tmpTextField1.AnchoringBehavior.MinimumWidthInCharacters = 1d;
+			descriptionField.DefaultAutoSize = true;
+			descriptionField.AnchoringBehavior.MinimumHeightInLines = 1d;
+			descriptionField.AnchoringBehavior.MinimumWidthInCharacters = 1d;
 			// The label is reported as invisible to accessibility clients.
-			tmpTextField1.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
-			Decorator tmpConnectorDecorator1;
+			descriptionField.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
+			Decorator descriptionDecorator;
 			// The label is anchored at the centre of the connector with no offset.
-			tmpConnectorDecorator1 = new ConnectorDecorator(tmpTextField1, ConnectorDecoratorPosition.Center, PointD.Empty);
-			decorators.Add(tmpConnectorDecorator1);
+			descriptionDecorator = new ConnectorDecorator(descriptionField, ConnectorDecoratorPosition.Center, PointD.Empty);
+			decorators.Add(descriptionDecorator);
 		}
 		#endregion
 	}

@@ -310,22 +310,22 @@ namespace Jalrevik.TeldeRa
 		protected override void InitializeDecorators(global::System.Collections.Generic.IList<global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeField> shapeFields, global::System.Collections.Generic.IList<global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator> decorators)
 		{
 			base.InitializeDecorators(shapeFields, decorators);
-			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField textField1 = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("Description");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField descriptionField = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("Description");
 			// An empty default means the label occupies no visible text until a description is
 			// entered, while auto-size and the one-line, one-character minimum keep it sized and
 			// clickable.
-			textField1.DefaultText = "";
-			textField1.DefaultFocusable = true;
-			textField1.DefaultAutoSize = true;
-			textField1.AnchoringBehavior.MinimumHeightInLines = 1;
-			textField1.AnchoringBehavior.MinimumWidthInCharacters = 1;
+			descriptionField.DefaultText = "";
+			descriptionField.DefaultFocusable = true;
+			descriptionField.DefaultAutoSize = true;
+			descriptionField.AnchoringBehavior.MinimumHeightInLines = 1;
+			descriptionField.AnchoringBehavior.MinimumWidthInCharacters = 1;
 			// Marked invisible to accessibility tools, so screen readers do not announce the label
 			// as a separate element.
-			textField1.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
+			descriptionField.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
 			// The label is placed above the target end of the connector, beside the arrow head,
 			// with no extra offset.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator connectorDecorator1 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator(textField1, global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecoratorPosition.TargetTop, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
-			decorators.Add(connectorDecorator1);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator descriptionDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator(descriptionField, global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecoratorPosition.TargetTop, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
+			decorators.Add(descriptionDecorator);
 		}
 		#endregion
 

@@ -162,12 +162,12 @@ namespace Jalrevik.TeldeRa
 		protected override void InitializeResources(global::Microsoft.VisualStudio.Modeling.Diagrams.StyleSet classStyleSet)
 		{
 			base.InitializeResources(classStyleSet);
-			global::Microsoft.VisualStudio.Modeling.Diagrams.PenSettings classStylePen0 = new global::Microsoft.VisualStudio.Modeling.Diagrams.PenSettings();
+			global::Microsoft.VisualStudio.Modeling.Diagrams.PenSettings connectionLinePen = new global::Microsoft.VisualStudio.Modeling.Diagrams.PenSettings();
 			// The width 0.00125 must stay equal to the fallback in GetThicknessValue, or the
 			// Thickness property would report a width that differs from the pen actually drawn
 			// when no override exists.
-			classStylePen0.Width = 0.00125F;
-			classStyleSet.OverridePen(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLine, classStylePen0);
+			connectionLinePen.Width = 0.00125F;
+			classStyleSet.OverridePen(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPens.ConnectionLine, connectionLinePen);
 		}
 
 		/// <summary>

@@ -468,8 +468,8 @@ namespace Jalrevik.TeldeRa
 			textField.AnchoringBehavior.MinimumWidthInCharacters = (double)1;
 			// The label is hidden from accessibility tools.
 			textField.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
-			Decorator decorator1 = new ConnectorDecorator(textField, ConnectorDecoratorPosition.Center, PointD.Empty);
-			decorators.Add(decorator1);
+			Decorator descriptionDecorator = new ConnectorDecorator(textField, ConnectorDecoratorPosition.Center, PointD.Empty);
+			decorators.Add(descriptionDecorator);
 		}
 		#endregion  
 		#region Constructor
