@@ -659,8 +659,8 @@ namespace Jalrevik.TeldeRa
 			// Relationship roles are not always assigned.
 			if (targetElement != null)
 			{
-				DomainClassXmlSerializer role1Serializer = directory.GetSerializer((targetElement.GetDomainClass()).Id);
-				return role1Serializer.CalculateQualifiedName(directory, targetElement);
+				DomainClassXmlSerializer targetSerializer = directory.GetSerializer((targetElement.GetDomainClass()).Id);
+				return targetSerializer.CalculateQualifiedName(directory, targetElement);
 			}
 			return string.Empty;
 		}
@@ -684,8 +684,8 @@ namespace Jalrevik.TeldeRa
 			// Relationship roles are not always assigned.
 			if (targetElement != null)
 			{
-				DomainClassXmlSerializer role1Serializer = directory.GetSerializer((targetElement.GetDomainClass()).Id);
-				return role1Serializer.GetMonikerQualifier(directory, targetElement);
+				DomainClassXmlSerializer targetSerializer = directory.GetSerializer((targetElement.GetDomainClass()).Id);
+				return targetSerializer.GetMonikerQualifier(directory, targetElement);
 			}
 			// Relationship roles are not always assigned.
 			return string.Empty;

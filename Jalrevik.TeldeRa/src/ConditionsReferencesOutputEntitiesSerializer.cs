@@ -810,8 +810,8 @@ namespace Jalrevik.TeldeRa
 
             if (!string.IsNullOrEmpty(targetQualifier))
             {
-                DomainClassXmlSerializer serializer2 = serializationContext.Directory.GetSerializer(sourceElement.GetDomainClass().Id);
-                string sourceQualifier = serializer2.GetMonikerQualifier(serializationContext.Directory, sourceElement);
+                DomainClassXmlSerializer sourceSerializer = serializationContext.Directory.GetSerializer(sourceElement.GetDomainClass().Id);
+                string sourceQualifier = sourceSerializer.GetMonikerQualifier(serializationContext.Directory, sourceElement);
 
                 // The qualifier is stripped only when source and target share one. That is the
                 // inverse of the prefixing in MonikerizeReference.
