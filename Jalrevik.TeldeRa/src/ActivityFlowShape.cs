@@ -286,7 +286,7 @@ namespace Jalrevik.TeldeRa
                     // new shape at Y=1.95.
                     double xPosition = this.BoundingBox.Location.X;
                     double yPosition = this.BoundingBox.Location.Y + this.BoundingBox.Height;
-                    using (var t1 = _Activity.Store.TransactionManager.BeginTransaction())
+                    using (var transaction = _Activity.Store.TransactionManager.BeginTransaction())
                     {
                         //Select menù option
                         switch (e.ClickedItem.ToString())
@@ -404,7 +404,7 @@ namespace Jalrevik.TeldeRa
                             #region Is Subprocess
                             case "Sub-Process":
 
-                                cnnActivityToSubpro _ActToAct2 = new cnnActivityToSubpro(_Activity.Store, pa);
+                                cnnActivityToSubpro _ActToSubpro = new cnnActivityToSubpro(_Activity.Store, pa);
                                 SubprocessShape _SubShape = new SubprocessShape(_Activity.Store, pa);
                                 Subprocess _Subprocess = new Subprocess(_Activity.Store, pa);
                                 _Subprocess.Identity = DesignerBPMNElement.GetNewLastIdentity("Sub-Process");
@@ -418,11 +418,11 @@ namespace Jalrevik.TeldeRa
                                 //Link
                                 _SubShape.Associate(_Subprocess);
                                 ActivitiesReferencesSubproActivity _AR2 = new ActivitiesReferencesSubproActivity(_Activity, _Subprocess);
-                                _ActToAct2.Associate(_AR2);
+                                _ActToSubpro.Associate(_AR2);
                                 // For a sub-process the shape is added before its connector, the
                                 // reverse of the other cases.
                                 this.ParentShape.NestedChildShapes.Add(_SubShape);
-                                this.ParentShape.NestedChildShapes.Add(_ActToAct2);
+                                this.ParentShape.NestedChildShapes.Add(_ActToSubpro);
 
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _Subprocess);
 
@@ -700,7 +700,7 @@ namespace Jalrevik.TeldeRa
 
                         // Commits everything created in the chosen case together. If no case
                         // matched, the empty transaction is still committed.
-                        t1.Commit();
+                        transaction.Commit();
                     }
                     // Disposing the menu through using also frees the menu built in the click
                     // handler.
