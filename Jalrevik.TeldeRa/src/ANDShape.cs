@@ -310,13 +310,13 @@ namespace Jalrevik.TeldeRa
                                 // Each Petri id is filled only when still zero, so an id already
                                 // set on the element is kept.
                                 if (Activity.IdActPetri == 0)
-                                    Activity.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    Activity.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (Activity.IdSttPetri == 0)
-                                    Activity.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    Activity.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (Activity.IdSubProPetri == 0)
-                                    Activity.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    Activity.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES", false);
                                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es-ES", false);
@@ -370,7 +370,7 @@ namespace Jalrevik.TeldeRa
 
                                 // The new activity is also linked to the pool that contains this
                                 // gateway, so this gateway's parent shape must be a pool shape.
-                                new PoolsHasDesignerBPMNElements((Pools)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape).ModelElement, (DesignerBPMNElement)Activity);
+                                new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, Activity);
 
                                 ActivityComShape AA1Shape = ActivityShape;
                                 AA1Shape.IsExpanded = true;
@@ -419,13 +419,13 @@ namespace Jalrevik.TeldeRa
                                 Activity1.Identity = DesignerBPMNElement.GetNewLastIdentity("Activity");
 
                                 if (Activity1.IdActPetri == 0)
-                                    Activity1.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    Activity1.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (Activity1.IdSttPetri == 0)
-                                    Activity1.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    Activity1.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (Activity1.IdSubProPetri == 0)
-                                    Activity1.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    Activity1.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 // 20120302 Agregado para script Task 
                                 Activity1.Type = ActivityType.Automatic;
@@ -473,7 +473,7 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(Connector1);
                                 this.ParentShape.NestedChildShapes.Add(ActivityShape1);
 
-                                new PoolsHasDesignerBPMNElements((Pools)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape).ModelElement, (DesignerBPMNElement)Activity1);
+                                new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, Activity1);
 
                                 ActivityFlowShape AA2Shape = ActivityShape1;
                                 AA2Shape.IsExpanded = true;
@@ -515,14 +515,14 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(SubproShape);
                                 this.ParentShape.NestedChildShapes.Add(Connector2);
 
-                                new PoolsHasDesignerBPMNElements((Pools)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape).ModelElement, (DesignerBPMNElement)Subpro);
+                                new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, Subpro);
 
                                 SubprocessShape SS1Shape = SubproShape;
                                 SS1Shape.IsExpanded = true;
                                 SS1Shape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, 1.220, .55);
 
 
-                                DesignerModel DesignerModel = (DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement;
+                                DesignerModel DesignerModel = (DesignerModel)ParentShape.ParentShape.ModelElement;
                                 if (DesignerModel != null)
                                 {
                                     // The sub-process gets its own level, created from the model's
@@ -544,16 +544,16 @@ namespace Jalrevik.TeldeRa
                                 ENDLinkId.Identity = DesignerBPMNElement.GetNewLastIdentity("EndLink");
 
                                 if (ENDLinkId.IdActPetri == 0)
-                                    ENDLinkId.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    ENDLinkId.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (ENDLinkId.IdActAutoPetri == 0)
-                                    ENDLinkId.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    ENDLinkId.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (ENDLinkId.IdSttPetri == 0)
-                                    ENDLinkId.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    ENDLinkId.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (ENDLinkId.IdSubProPetri == 0)
-                                    ENDLinkId.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    ENDLinkId.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
 
                                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES", false);
@@ -569,7 +569,7 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(Connector3);
                                 this.ParentShape.NestedChildShapes.Add(ENDLinkShape);
 
-                                new PoolsHasEndEvents((Pools)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape).ModelElement, (EndEvent)ENDLinkId);
+                                new PoolsHasEndEvents((Pools)ParentShape.ModelElement, ENDLinkId);
 
                                 EndLinkShape G3Shape = ENDLinkShape;
                                 G3Shape.IsExpanded = true;
@@ -588,16 +588,16 @@ namespace Jalrevik.TeldeRa
                                 GeneraId.Identity = DesignerBPMNElement.GetNewLastIdentity("EndTerminate");
 
                                 if (GeneraId.IdActPetri == 0)
-                                    GeneraId.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    GeneraId.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (GeneraId.IdActAutoPetri == 0)
-                                    GeneraId.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    GeneraId.IdActAutoPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (GeneraId.IdSttPetri == 0)
-                                    GeneraId.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    GeneraId.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                                 if (GeneraId.IdSubProPetri == 0)
-                                    GeneraId.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                    GeneraId.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
 
                                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES", false);
@@ -613,7 +613,7 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(Connector4);
                                 this.ParentShape.NestedChildShapes.Add(GeneraShape);
 
-                                new PoolsHasEndEvents((Pools)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape).ModelElement, (EndEvent)GeneraId);
+                                new PoolsHasEndEvents((Pools)ParentShape.ModelElement, GeneraId);
 
                                 EndTerminateShape F4Shape = GeneraShape;
                                 F4Shape.IsExpanded = true;
@@ -798,10 +798,10 @@ namespace Jalrevik.TeldeRa
 
             try
             {
-                if (e.View != null && e.View.InvokeDragDropTarget != null && ((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)e.View.InvokeDragDropTarget).ModelElement != null)
+                if (e.View != null && e.View.InvokeDragDropTarget != null && e.View.InvokeDragDropTarget.ModelElement != null)
                 {
 
-                    ConditionAND FalseModel = ((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)e.View.InvokeDragDropTarget).ModelElement as ConditionAND;
+                    ConditionAND FalseModel = e.View.InvokeDragDropTarget.ModelElement as ConditionAND;
 
                     if (FalseModel != null)
                     {
@@ -829,13 +829,13 @@ namespace Jalrevik.TeldeRa
 
 
                             if (FalseModel.IdSttPetri == 0)
-                                FalseModel.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                FalseModel.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                             if (FalseModel.IdSubProPetri == 0)
-                                FalseModel.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                FalseModel.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                             if (FalseModel.IdActPetri == 0)
-                                FalseModel.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)((Microsoft.VisualStudio.Modeling.Diagrams.PresentationElement)ParentShape.ParentShape).ModelElement);
+                                FalseModel.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                             Store.TransactionManager.CurrentTransaction.Commit();
                             Store.UndoManager.UndoState = UndoState.Disabled;

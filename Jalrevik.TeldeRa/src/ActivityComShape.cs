@@ -372,7 +372,7 @@ namespace Jalrevik.TeldeRa
                                 // the model element is then linked to that pool.
                                 this.ParentShape.NestedChildShapes.Add(cnnAA);
                                 this.ParentShape.NestedChildShapes.Add(actShape);
-                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)actModelElement);
+                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, actModelElement);
 
                                 ActivityComShape oActComData = actShape as ActivityComShape;
                                 oActComData.IsExpanded = true;
@@ -413,7 +413,7 @@ namespace Jalrevik.TeldeRa
 
                                 this.ParentShape.NestedChildShapes.Add(cnnActAct);
                                 this.ParentShape.NestedChildShapes.Add(actFlowShape);
-                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)actMoldeAct);
+                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, actMoldeAct);
 
                                 ActivityFlowShape oActFLowCom = actFlowShape as ActivityFlowShape;
                                 oActFLowCom.IsExpanded = true;
@@ -443,7 +443,7 @@ namespace Jalrevik.TeldeRa
 
                                 this.ParentShape.NestedChildShapes.Add(spShape);
                                 this.ParentShape.NestedChildShapes.Add(cnnActSp);
-                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)spModelElement);
+                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, spModelElement);
 
                                 SubprocessShape oSpCom = spShape as SubprocessShape;
                                 oSpCom.IsExpanded = true;
@@ -532,7 +532,7 @@ namespace Jalrevik.TeldeRa
 
                                 this.ParentShape.NestedChildShapes.Add(cnnActCond);
                                 this.ParentShape.NestedChildShapes.Add(orShape);
-                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)conModelElement);
+                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, conModelElement);
 
                                 ORShape oCom = orShape as ORShape;
                                 oCom.IsExpanded = true;
@@ -620,7 +620,7 @@ namespace Jalrevik.TeldeRa
 
                                 this.ParentShape.NestedChildShapes.Add(cnnActCondAND);
                                 this.ParentShape.NestedChildShapes.Add(andShape);
-                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, (DesignerBPMNElement)conModelElementAND);
+                                new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, conModelElementAND);
 
                                 ANDShape oCom1 = andShape as ANDShape;
                                 oCom1.IsExpanded = true;

@@ -512,7 +512,7 @@ namespace Jalrevik.TeldeRa
 
                                 //link
                                 _ORShape.Associate(_ConditionOR);
-                                ActivitiesReferencesConditions _ActRefer1 = new ActivitiesReferencesConditions(_Activity, (Conditions)_ConditionOR);
+                                ActivitiesReferencesConditions _ActRefer1 = new ActivitiesReferencesConditions(_Activity, _ConditionOR);
                                 _ActToOR.Associate(_ActRefer1);
                                 this.ParentShape.NestedChildShapes.Add(_ActToOR);
                                 this.ParentShape.NestedChildShapes.Add(_ORShape);
@@ -602,7 +602,7 @@ namespace Jalrevik.TeldeRa
 
                                 //link
                                 _ANDShape.Associate(_ConditionAND);
-                                ActivitiesReferencesConditions _ActReferConAND = new ActivitiesReferencesConditions(_Activity, (Conditions)_ConditionAND);
+                                ActivitiesReferencesConditions _ActReferConAND = new ActivitiesReferencesConditions(_Activity, _ConditionAND);
                                 _ActTComAND.Associate(_ActReferConAND);
                                 this.ParentShape.NestedChildShapes.Add(_ActTComAND);
                                 this.ParentShape.NestedChildShapes.Add(_ANDShape);
