@@ -178,7 +178,7 @@ namespace Jalrevik.TeldeRa
             BrushSettings backgroundBrushSettings = new BrushSettings();
             // Alpha 255 makes the fill fully opaque. GetFillColorValue returns the same colour
             // when nothing is overridden.
-            backgroundBrushSettings.Color = Color.FromArgb(((System.Int32)(((System.Byte)(255)))), ((System.Int32)(((System.Byte)(240)))), ((System.Int32)(((System.Byte)(240)))), ((System.Int32)(((System.Byte)(232)))));
+            backgroundBrushSettings.Color = Color.FromArgb(255, 240, 240, 232);
             classStyleSet.OverrideBrush(DiagramBrushes.ShapeBackground, backgroundBrushSettings);
         }
         /// <summary>
@@ -212,7 +212,7 @@ namespace Jalrevik.TeldeRa
         /// </summary>
         private Color GetOutlineColorValue()
         {
-            PenSettings ps = (this.StyleSet.GetOverriddenPenSettings(DiagramPens.ShapeOutline) as PenSettings);
+            PenSettings ps = this.StyleSet.GetOverriddenPenSettings(DiagramPens.ShapeOutline);
             if ((ps != null) && ps.IsOverridden(PenSettingsFlags.Color))
             {
                 return ps.Color;
@@ -226,7 +226,7 @@ namespace Jalrevik.TeldeRa
         /// </summary>
         private void SetOutlineColorValue(Color newValue)
         {
-            PenSettings ps = (StyleSet.GetOverriddenPenSettings(DiagramPens.ShapeOutline) as PenSettings);
+            PenSettings ps = StyleSet.GetOverriddenPenSettings(DiagramPens.ShapeOutline);
             if (ps == null)
             {
                 ps = new PenSettings();
@@ -246,7 +246,7 @@ namespace Jalrevik.TeldeRa
             {
                 return bs.Color;
             }
-            return Color.FromArgb(((System.Int32)(((System.Byte)(255)))), ((System.Int32)(((System.Byte)(240)))), ((System.Int32)(((System.Byte)(240)))), ((System.Int32)(((System.Byte)(232)))));
+            return Color.FromArgb(255, 240, 240, 232);
         }
 
         /// <summary>

@@ -191,7 +191,7 @@ namespace Jalrevik.TeldeRa
 			global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings shapeBrush = new global::Microsoft.VisualStudio.Modeling.Diagrams.BrushSettings();
 			// The component order is alpha, red, green, blue: opaque with RGB (201, 233, 244).
 			// GetFillColorValue uses the same value as its fallback, so the two must stay in step.
-			shapeBrush.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(201)))), ((int)(((byte)(233)))), ((int)(((byte)(244)))));
+			shapeBrush.Color = global::System.Drawing.Color.FromArgb(255, 201, 233, 244);
 			classStyleSet.OverrideBrush(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramBrushes.ShapeBackground, shapeBrush);
 		}
 
@@ -403,7 +403,7 @@ namespace Jalrevik.TeldeRa
 			{
 				// Must equal the brush colour in InitializeResources: alpha 255, RGB (201, 233,
 				// 244).
-				return global::System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(201)))), ((int)(((byte)(233)))), ((int)(((byte)(244)))));
+				return global::System.Drawing.Color.FromArgb(255, 201, 233, 244);
 			}
 		}
 

@@ -76,7 +76,7 @@ namespace Jalrevik.TeldeRa
 			{
 				// Setting the role player through DomainRoleInfo lets the store update both ends
 				// of the link. Passing null is left to the modeling library to accept or reject.
-				DomainRoleInfo.SetRolePlayer(this, global::Jalrevik.TeldeRa.ConditionsReferencesSubproConditions.ConditionSubproDomainRoleId, ((ModelElement)(value)));
+				DomainRoleInfo.SetRolePlayer(this, global::Jalrevik.TeldeRa.ConditionsReferencesSubproConditions.ConditionSubproDomainRoleId, value);
 			}
 		}
 		/// <summary>
@@ -116,7 +116,7 @@ namespace Jalrevik.TeldeRa
 			[DebuggerStepThrough]
 			set
 			{
-				DomainRoleInfo.SetRolePlayer(this, global::Jalrevik.TeldeRa.ConditionsReferencesSubproConditions.SubproConditionDomainRoleId, ((ModelElement)(value)));
+				DomainRoleInfo.SetRolePlayer(this, global::Jalrevik.TeldeRa.ConditionsReferencesSubproConditions.SubproConditionDomainRoleId, value);
 			}
 		}
 		/// <summary>

@@ -517,7 +517,7 @@ namespace Jalrevik.TeldeRa
 			{
 				penSettings = new PenSettings();
 			}
-			penSettings.Color = (global::System.Drawing.Color)newValue;
+			penSettings.Color = newValue;
 			StyleSet.OverridePen(DiagramPens.ConnectionLine, penSettings);
 			// The decorator pen is overridden separately from the line pen; without this step the
 			// filled arrowhead would keep its old colour while the line changed.
@@ -526,7 +526,7 @@ namespace Jalrevik.TeldeRa
 			{
 				penSettings = new PenSettings();
 			}
-			penSettings.Color = (global::System.Drawing.Color)newValue;
+			penSettings.Color = newValue;
 			StyleSet.OverridePen(DiagramPens.ConnectionLineDecorator, penSettings);
 			BrushSettings decoratorBrushSettings = StyleSet.GetOverriddenBrushSettings(DiagramBrushes.ConnectionLineDecorator) ?? new BrushSettings();
 			decoratorBrushSettings.Color = penSettings.Color;

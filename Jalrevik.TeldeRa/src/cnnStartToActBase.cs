@@ -464,8 +464,8 @@ namespace Jalrevik.TeldeRa
 			textField.DefaultText = string.Empty;
 			textField.DefaultFocusable = true;   
 			textField.DefaultAutoSize = true;
-			textField.AnchoringBehavior.MinimumHeightInLines = (double)1;
-			textField.AnchoringBehavior.MinimumWidthInCharacters = (double)1;
+			textField.AnchoringBehavior.MinimumHeightInLines = 1;
+			textField.AnchoringBehavior.MinimumWidthInCharacters = 1;
 			// The label is hidden from accessibility tools.
 			textField.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
 			Decorator descriptionDecorator = new ConnectorDecorator(textField, ConnectorDecoratorPosition.Center, PointD.Empty);
