@@ -123,7 +123,7 @@ namespace Jalrevik.TeldeRa
 			{
 				// The moniker is built relative to the source role player, so the source must
 				// already be set on the link before the target is read.
-				target = derivedTargetSerializer.TryCreateMonikerInstance(serializationContext, reader, ((global::Microsoft.VisualStudio.Modeling.ModelElement)((ActivitiesReferencesTargetActivities)element).SourceActivities),ActivitiesReferencesTargetActivities.DomainClassId, element.Partition);
+				target = derivedTargetSerializer.TryCreateMonikerInstance(serializationContext, reader, ((ActivitiesReferencesTargetActivities)element).SourceActivities,ActivitiesReferencesTargetActivities.DomainClassId, element.Partition);
 				if (target != null)
 				{
 					// The target is set by moniker, not by element; it is resolved later against
@@ -274,7 +274,7 @@ namespace Jalrevik.TeldeRa
 
 			// Passing false allows an element whose tag is exactly this relationship's tag, as
 			// well as tags of derived relationships.
-			return this.InternalTryCreateInstance(serializationContext, reader, partition, false /* derived types only */) as global::Microsoft.VisualStudio.Modeling.ModelElement;
+			return this.InternalTryCreateInstance(serializationContext, reader, partition, false /* derived types only */);
 		}
 		
 		/// <summary>
@@ -346,7 +346,7 @@ namespace Jalrevik.TeldeRa
 				}
 			}
 
-			return modelElement as global::Microsoft.VisualStudio.Modeling.ModelElement;
+			return modelElement;
 		}
 		
 		/// <summary>
@@ -456,7 +456,7 @@ namespace Jalrevik.TeldeRa
 				}
 			}
 
-			return monikerToReturn as global::Microsoft.VisualStudio.Modeling.Moniker;
+			return monikerToReturn;
 		}
 		
 		/// <summary>

@@ -453,7 +453,7 @@ namespace Jalrevik.TeldeRa
 					serializer = serializationContext.Directory.GetSerializer(ActivitiesHasActivityEvents.DomainClassId);
 					if (serializer is DomainRelationshipXmlSerializer)
 					{
-						ActivitiesHasActivityEvents rel = ((DomainClassXmlSerializer)serializer).TryCreateInstance(serializationContext, reader, element.Partition) as ActivitiesHasActivityEvents;
+						ActivitiesHasActivityEvents rel = serializer.TryCreateInstance(serializationContext, reader, element.Partition) as ActivitiesHasActivityEvents;
 						if (rel != null)
 						{
 							// A full-form element of exactly this relationship type is accepted

@@ -167,10 +167,10 @@ namespace Jalrevik.TeldeRa
 				// The target is resolved by the Conditions serializer, not by this one. The link's
 				// SourceConditions is passed as the source role player, so it must already be set
 				// when this runs, or the call rejects the null.
-				targetMoniker = targetSerializer.TryCreateMonikerInstance(serializationContext, reader, (ModelElement)((global::Jalrevik.TeldeRa.ConditionsReferencesCondition)element).SourceConditions, ConditionsReferencesConditionBase.DomainClassId, (Partition)element.Partition);
+				targetMoniker = targetSerializer.TryCreateMonikerInstance(serializationContext, reader, ((global::Jalrevik.TeldeRa.ConditionsReferencesCondition)element).SourceConditions, ConditionsReferencesConditionBase.DomainClassId, element.Partition);
 				if (targetMoniker != null)
 				{
-					global::Microsoft.VisualStudio.Modeling.DomainRoleInfo.SetRolePlayerMoniker((object)element as ElementLink, global::Jalrevik.TeldeRa.ConditionsReferencesConditionBase.TargetConditionsDomainRoleId, (Moniker)targetMoniker);
+					global::Microsoft.VisualStudio.Modeling.DomainRoleInfo.SetRolePlayerMoniker(element as ElementLink, global::Jalrevik.TeldeRa.ConditionsReferencesConditionBase.TargetConditionsDomainRoleId, targetMoniker);
 					
 					// And finish reading the top-level relationship element.
 					SerializationUtilities.Skip(reader);
@@ -393,7 +393,7 @@ namespace Jalrevik.TeldeRa
 						// The cast relies on every descendant's serializer deriving from this
 						// base. A serializer of any other type would give null here and fail on
 						// the next line.
-						ConditionsReferencesConditionSerializerBase derivedSerializer = serializationContext.Directory.GetSerializer((Guid)derivedClassInfo.Id) as ConditionsReferencesConditionSerializerBase;
+						ConditionsReferencesConditionSerializerBase derivedSerializer = serializationContext.Directory.GetSerializer(derivedClassInfo.Id) as ConditionsReferencesConditionSerializerBase;
 						element = derivedSerializer.CreateInstance(serializationContext, reader, partition);
 					}
 				}
@@ -437,7 +437,7 @@ namespace Jalrevik.TeldeRa
 					// tag.
 					if (!implClass.IsAbstract)
 					{
-						DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer((Guid)classInfo.Id);
+						DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(classInfo.Id);
 						if (serializer != null)
 						{
 							string tag = serializer.XmlTagName;
@@ -509,7 +509,7 @@ namespace Jalrevik.TeldeRa
 					DomainClassInfo derivedClassInfo = null;
 					if (derivedClassMonikers.TryGetValue(localName, out derivedClassInfo) && (derivedClassInfo != null))
 					{
-						ConditionsReferencesConditionSerializerBase derivedSerializer = serializationContext.Directory.GetSerializer((Guid)derivedClassInfo.Id) as ConditionsReferencesConditionSerializerBase;
+						ConditionsReferencesConditionSerializerBase derivedSerializer = serializationContext.Directory.GetSerializer(derivedClassInfo.Id) as ConditionsReferencesConditionSerializerBase;
 						monikerInstance = derivedSerializer.CreateMonikerInstance(serializationContext, reader, sourceRolePlayer, relDomainClassId, partition);
 					}
 				}
@@ -542,7 +542,7 @@ namespace Jalrevik.TeldeRa
 			{
 				foreach (DomainClassInfo classInfo in typeHierarchy)
 				{
-					DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer((Guid)classInfo.Id);
+					DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(classInfo.Id);
 					if (serializer != null)
 					{
 						string tag = serializer.MonikerTagName;
@@ -595,7 +595,7 @@ namespace Jalrevik.TeldeRa
 				throw new ArgumentNullException("writer");
 			}
 			// Write start tag of the relationship element
-			if ((object)rootElementSettings != null && !string.IsNullOrEmpty(rootElementSettings.SchemaTargetNamespace))
+			if (rootElementSettings != null && !string.IsNullOrEmpty(rootElementSettings.SchemaTargetNamespace))
 			{
 				writer.WriteStartElement(XmlTagName, rootElementSettings.SchemaTargetNamespace);
 			}
@@ -603,7 +603,7 @@ namespace Jalrevik.TeldeRa
 			{
 				writer.WriteStartElement(XmlTagName);
 			}
-			if ((object)rootElementSettings != null && rootElementSettings.Version != (Version)null)
+			if (rootElementSettings != null && rootElementSettings.Version != null)
 			{
 				writer.WriteAttributeString("dslVersion", rootElementSettings.Version.ToString(4));
 			}

@@ -566,7 +566,7 @@ namespace Jalrevik.TeldeRa {
 			ModelElement embeddingElement;
 			// This connector has no name of its own, so its qualified name is taken from the
 			// element that embeds it.
-			embeddingElement = DomainClassInfo.FindEmbeddingElement((ModelElement)castedElement);
+			embeddingElement = DomainClassInfo.FindEmbeddingElement(castedElement);
 			// When the connector is not embedded, an empty string is returned. This is also the
 			// result when the element is not a cnnActEventToActEvent.
 			if (embeddingElement != null) {
@@ -605,7 +605,7 @@ namespace Jalrevik.TeldeRa {
 			ModelElement embeddingElement;
 			// The moniker qualifier comes from the embedding element, in the same way as the
 			// qualified name above, so both resolve through the same ancestor.
-			embeddingElement = DomainClassInfo.FindEmbeddingElement((ModelElement)castedElement);
+			embeddingElement = DomainClassInfo.FindEmbeddingElement(castedElement);
 			if (embeddingElement != null) {
 				DomainClassXmlSerializer embeddingSerializer = directory.GetSerializer(embeddingElement.GetDomainClass().Id);
 				return embeddingSerializer.GetMonikerQualifier(directory, embeddingElement);

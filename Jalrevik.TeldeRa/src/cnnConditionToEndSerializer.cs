@@ -92,7 +92,7 @@ namespace Jalrevik.TeldeRa
 			if (!serializationContext.Result.Failed)
 			{
 				// Serialize ClrAlias/PrimitiveType
-				System.Drawing.Color colorValue = (System.Drawing.Color)(instance.Color);
+				System.Drawing.Color colorValue = instance.Color;
 				// The conversion can itself mark the context as failed, which is why the result is
 				// checked again before writing.
 				string colorValueString = SerializationUtilities.GetString(serializationContext, colorValue);
@@ -109,7 +109,7 @@ namespace Jalrevik.TeldeRa
 			if (!serializationContext.Result.Failed)
 			{
 				// Serialize ClrAlias/PrimitiveType
-				System.Drawing.Drawing2D.DashStyle dashStyleValue = (System.Drawing.Drawing2D.DashStyle)(instance.DashStyle);
+				System.Drawing.Drawing2D.DashStyle dashStyleValue = instance.DashStyle;
 				string dashStyleValueString = SerializationUtilities.GetString(serializationContext, dashStyleValue);
 				if (!serializationContext.Result.Failed)
 				{
