@@ -372,12 +372,10 @@ namespace Jalrevik.TeldeRa
                                 // gateway, so this gateway's parent shape must be a pool shape.
                                 new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, Activity);
 
-                                ActivityComShape AA1Shape = ActivityShape;
-                                AA1Shape.IsExpanded = true;
+                                ActivityShape.IsExpanded = true;
                                 // Activity shapes are 1.220 wide and 0.55 high; end-event shapes
                                 // below are 0.30 square.
-                                AA1Shape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, 1.220, .55);
-                                AA1Shape = null;
+                                ActivityShape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, 1.220, .55);
 
                                 if (Evaluate.InOutProperty.ToUpper() == "IN")
                                 {
@@ -475,10 +473,8 @@ namespace Jalrevik.TeldeRa
 
                                 new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, Activity1);
 
-                                ActivityFlowShape AA2Shape = ActivityShape1;
-                                AA2Shape.IsExpanded = true;
-                                AA2Shape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, 1.220, .55);
-                                AA2Shape = null;
+                                ActivityShape1.IsExpanded = true;
+                                ActivityShape1.AbsoluteBounds = new RectangleD(LastX, LastY + .40, 1.220, .55);
                                 if (Evaluate.InOutProperty.ToUpper() == "IN")
                                 {
                                     for (int i = 0; i < Evaluate.Activities.Count; i++)
@@ -517,9 +513,8 @@ namespace Jalrevik.TeldeRa
 
                                 new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, Subpro);
 
-                                SubprocessShape SS1Shape = SubproShape;
-                                SS1Shape.IsExpanded = true;
-                                SS1Shape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, 1.220, .55);
+                                SubproShape.IsExpanded = true;
+                                SubproShape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, 1.220, .55);
 
 
                                 DesignerModel DesignerModel = (DesignerModel)ParentShape.ParentShape.ModelElement;
@@ -571,10 +566,8 @@ namespace Jalrevik.TeldeRa
 
                                 new PoolsHasEndEvents((Pools)ParentShape.ModelElement, ENDLinkId);
 
-                                EndLinkShape G3Shape = ENDLinkShape;
-                                G3Shape.IsExpanded = true;
-                                G3Shape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, .30, .30);
-                                G3Shape = null;
+                                ENDLinkShape.IsExpanded = true;
+                                ENDLinkShape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, .30, .30);
 
 
                                 break;
@@ -615,10 +608,8 @@ namespace Jalrevik.TeldeRa
 
                                 new PoolsHasEndEvents((Pools)ParentShape.ModelElement, GeneraId);
 
-                                EndTerminateShape F4Shape = GeneraShape;
-                                F4Shape.IsExpanded = true;
-                                F4Shape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, .30, .30);
-                                F4Shape = null;
+                                GeneraShape.IsExpanded = true;
+                                GeneraShape.AbsoluteBounds = new RectangleD(LastX, LastY + .40, .30, .30);
 
                                 break;
 
