@@ -342,12 +342,10 @@ namespace Jalrevik.TeldeRa
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _Act);
 
                                 //Graphs
-                                ActivityComShape _shape = _ActivityComShape;
-                                _shape.IsExpanded = true;
+                                _ActivityComShape.IsExpanded = true;
                                 // The 1.22 by 0.55 size matches the other activity-sized shapes;
                                 // the conditions and end events below use 0.30 by 0.30.
-                                _shape.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 1.22, 0.55);
-                                _shape = null;
+                                _ActivityComShape.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 1.22, 0.55);
 
                                 break;
                             #endregion
@@ -394,10 +392,8 @@ namespace Jalrevik.TeldeRa
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _Actv);
 
                                 //Grafos
-                                ActivityFlowShape _shape1 = _ActFlow;
-                                _shape1.IsExpanded = true;
-                                _shape1.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 1.22, 0.55);
-                                _shape1 = null;
+                                _ActFlow.IsExpanded = true;
+                                _ActFlow.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 1.22, 0.55);
                                 break;
                             #endregion
 
@@ -426,10 +422,8 @@ namespace Jalrevik.TeldeRa
 
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _Subprocess);
 
-                                SubprocessShape _shape2 = _SubShape;
-                                _shape2.IsExpanded = true;
-                                _shape2.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 1.22, 0.55);
-                                _shape2 = null;
+                                _SubShape.IsExpanded = true;
+                                _SubShape.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 1.22, 0.55);
                                 // After the shape is placed, the sub-process gets its own level
                                 // below the current diagram's ParentLevel.
                                 DesignerModel _designer = ((DesignerModel)(this.ParentShape.ParentShape.ModelElement));
@@ -520,10 +514,8 @@ namespace Jalrevik.TeldeRa
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _ConditionOR);
 
                                 //Graphs
-                                ORShape _shape3 = _ORShape;
-                                _shape3.IsExpanded = true;
-                                _shape3.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 0.30, 0.30);
-                                _shape3 = null;
+                                _ORShape.IsExpanded = true;
+                                _ORShape.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 0.30, 0.30);
                                 break;
                             #endregion
 
@@ -610,10 +602,8 @@ namespace Jalrevik.TeldeRa
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, _ConditionAND);
 
                                 //Graphs
-                                ANDShape _shape4 = _ANDShape;
-                                _shape4.IsExpanded = true;
-                                _shape4.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 0.30, 0.30);
-                                _shape4 = null;
+                                _ANDShape.IsExpanded = true;
+                                _ANDShape.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 0.30, 0.30);
                                 break;
                             #endregion
 
@@ -652,10 +642,8 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(_EndLinkShape);
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, _EndLink);
 
-                                EndLinkShape _shape5 = _EndLinkShape;
-                                _shape5.IsExpanded = true;
-                                _shape5.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 0.30, 0.30);
-                                _shape5 = null;
+                                _EndLinkShape.IsExpanded = true;
+                                _EndLinkShape.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 0.30, 0.30);
                                 break;
                             #endregion
                             #region Is End
@@ -690,10 +678,8 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(_EndTerminateShape);
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, _EndTerminate);
 
-                                EndTerminateShape _shape6 = _EndTerminateShape;
-                                _shape6.IsExpanded = true;
-                                _shape6.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 0.30, 0.30);
-                                _shape6 = null;
+                                _EndTerminateShape.IsExpanded = true;
+                                _EndTerminateShape.AbsoluteBounds = new RectangleD(xPosition, yPosition + 0.4, 0.30, 0.30);
                                 break;
                                 #endregion
                         }
