@@ -374,11 +374,9 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(actShape);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, actModelElement);
 
-                                ActivityComShape oActComData = actShape as ActivityComShape;
-                                oActComData.IsExpanded = true;
+                                actShape.IsExpanded = true;
                                 // Create a new instance, specifying top-left corner, width and height as parameters.
-                                oActComData.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 1.22, 0.55);
-                                oActComData = null;
+                                actShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 1.22, 0.55);
                                 break;
                             case "Script Task":
                                 cnnActToAct cnnActAct = new cnnActToAct(oTargetActivities.Store, parmProp);
@@ -415,12 +413,10 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(actFlowShape);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, actMoldeAct);
 
-                                ActivityFlowShape oActFLowCom = actFlowShape as ActivityFlowShape;
-                                oActFLowCom.IsExpanded = true;
+                                actFlowShape.IsExpanded = true;
                                 // Create a new instance, specifying top-left corner, width and height as parameters.
-                                oActFLowCom.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 1.22, 0.55);
+                                actFlowShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 1.22, 0.55);
 
-                                oActFLowCom = null;
                                 break;
                             case "Sub-Process":
                                 cnnActivityToSubpro cnnActSp = new cnnActivityToSubpro(oTargetActivities.Store, parmProp);
@@ -445,10 +441,9 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(cnnActSp);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, spModelElement);
 
-                                SubprocessShape oSpCom = spShape as SubprocessShape;
-                                oSpCom.IsExpanded = true;
+                                spShape.IsExpanded = true;
                                 // Create a new instance, specifying top-left corner, width and height as parameters.
-                                oSpCom.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 1.22, 0.55);
+                                spShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 1.22, 0.55);
 
                                 // The new sub-process is created at the parent level of the
                                 // current diagram model, so it nests one level deeper.
@@ -534,12 +529,10 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(orShape);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, conModelElement);
 
-                                ORShape oCom = orShape as ORShape;
-                                oCom.IsExpanded = true;
+                                orShape.IsExpanded = true;
                                 // Create a new instance, specifying top-left corner, width and height as parameters.
-                                oCom.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
+                                orShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
 
-                                oCom = null;
 
                                 break;
                             case "Condition AND":
@@ -622,12 +615,10 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(andShape);
                                 new PoolsHasDesignerBPMNElements((Pools)this.ParentShape.ModelElement, conModelElementAND);
 
-                                ANDShape oCom1 = andShape as ANDShape;
-                                oCom1.IsExpanded = true;
+                                andShape.IsExpanded = true;
                                 // Create a new instance, specifying top-left corner, width and height as parameters.
-                                oCom1.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
+                                andShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
 
-                                oCom1 = null;
 
                                 break;
                             case "End Link":
@@ -661,12 +652,10 @@ namespace Jalrevik.TeldeRa
                                 // rather than the general element link.
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, endModelElement);
 
-                                EndLinkShape oCom2 = EFShape as EndLinkShape;
-                                oCom2.IsExpanded = true;
+                                EFShape.IsExpanded = true;
                                 // Create a new instance, specifying top-left corner, width and height as parameters.
-                                oCom2.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
+                                EFShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
 
-                                oCom2 = null;
 
                                 break;
                             case "End":
@@ -698,12 +687,10 @@ namespace Jalrevik.TeldeRa
                                 this.ParentShape.NestedChildShapes.Add(ENKShape);
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, endModelElementEnd);
 
-                                EndTerminateShape oCom3 = ENKShape as EndTerminateShape;
-                                oCom3.IsExpanded = true;
+                                ENKShape.IsExpanded = true;
                                 // Create a new instance, specifying top-left corner, width and height as parameters.
-                                oCom3.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
+                                ENKShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
 
-                                oCom3 = null;
 
                                 break;
                         }
