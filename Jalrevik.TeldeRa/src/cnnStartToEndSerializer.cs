@@ -468,8 +468,8 @@ namespace Jalrevik.TeldeRa
 		{
 			if (directory == null) throw new ArgumentNullException("directory");
 			if (element == null) throw new ArgumentNullException("element");
-			cnnStartToEnd x = element as cnnStartToEnd;
-			ModelElement embedder = Microsoft.VisualStudio.Modeling.DomainClassInfo.FindEmbeddingElement(x);
+			cnnStartToEnd instance = element as cnnStartToEnd;
+			ModelElement embedder = Microsoft.VisualStudio.Modeling.DomainClassInfo.FindEmbeddingElement(instance);
 			if (embedder != null) 
 			{
 				Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer embedderSerializer = directory.GetSerializer(embedder.GetDomainClass().Id);
@@ -482,8 +482,8 @@ namespace Jalrevik.TeldeRa
 		{
 			if (directory == null) throw new ArgumentNullException("directory");
 			if (element == null) throw new ArgumentNullException("element");
-			cnnStartToEnd x = element as cnnStartToEnd;
-			ModelElement embedder = Microsoft.VisualStudio.Modeling.DomainClassInfo.FindEmbeddingElement(x);
+			cnnStartToEnd instance = element as cnnStartToEnd;
+			ModelElement embedder = Microsoft.VisualStudio.Modeling.DomainClassInfo.FindEmbeddingElement(instance);
 			if (embedder != null) 
 			{
 				Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer embedderSerializer = directory.GetSerializer(embedder.GetDomainClass().Id);
