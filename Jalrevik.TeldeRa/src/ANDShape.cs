@@ -792,13 +792,13 @@ namespace Jalrevik.TeldeRa
                 if (e.View != null && e.View.InvokeDragDropTarget != null && e.View.InvokeDragDropTarget.ModelElement != null)
                 {
 
-                    ConditionAND FalseModel = e.View.InvokeDragDropTarget.ModelElement as ConditionAND;
+                    ConditionAND DroppedCondition = e.View.InvokeDragDropTarget.ModelElement as ConditionAND;
 
-                    if (FalseModel != null)
+                    if (DroppedCondition != null)
                     {
                         // Identity 0 marks a gateway not yet numbered, so this block runs once per
                         // new gateway.
-                        if (FalseModel.Identity.ToString() == "0")
+                        if (DroppedCondition.Identity.ToString() == "0")
                         {
 
                             Identity = DesignerBPMNElement.GetNewLastIdentity("ConditionAND");
@@ -807,32 +807,32 @@ namespace Jalrevik.TeldeRa
 
                             Store.TransactionManager.BeginTransaction("SetConditionANDIdentity-and");
 
-                            FalseModel.Identity = Identity;
+                            DroppedCondition.Identity = Identity;
 
                             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES", false);
                             System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es-ES", false);
 
-                            FalseModel.Name = global::TeldeRa.Properties.Resource.zCondicionAnd + Identity.ToString();
+                            DroppedCondition.Name = global::TeldeRa.Properties.Resource.zCondicionAnd + Identity.ToString();
 
                             // A gateway without a direction defaults to IN.
-                            if (FalseModel.InOutProperty == null || FalseModel.InOutProperty == "")
-                                FalseModel.InOutProperty = "IN";
+                            if (DroppedCondition.InOutProperty == null || DroppedCondition.InOutProperty == "")
+                                DroppedCondition.InOutProperty = "IN";
 
 
-                            if (FalseModel.IdSttPetri == 0)
-                                FalseModel.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
+                            if (DroppedCondition.IdSttPetri == 0)
+                                DroppedCondition.IdSttPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
-                            if (FalseModel.IdSubProPetri == 0)
-                                FalseModel.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
+                            if (DroppedCondition.IdSubProPetri == 0)
+                                DroppedCondition.IdSubProPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
-                            if (FalseModel.IdActPetri == 0)
-                                FalseModel.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
+                            if (DroppedCondition.IdActPetri == 0)
+                                DroppedCondition.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
 
                             Store.TransactionManager.CurrentTransaction.Commit();
                             Store.UndoManager.UndoState = UndoState.Disabled;
                         }
 
-                        FalseModel = null;
+                        DroppedCondition = null;
                     }
 
                 }
