@@ -623,7 +623,7 @@ namespace Jalrevik.TeldeRa
                                 break;
                             case "End Link":
                                 cnnActToEnd cnnAct = new cnnActToEnd(oTargetActivities.Store, parmProp);
-                                EndLinkShape EFShape = new EndLinkShape(oTargetActivities.Store, parmProp);
+                                EndLinkShape endLinkShape = new EndLinkShape(oTargetActivities.Store, parmProp);
                                 EndLink endModelElement = new EndLink(oTargetActivities.Store, parmProp);
                                 endModelElement.Identity = DesignerBPMNElement.GetNewLastIdentity("EndLink");
 
@@ -641,26 +641,26 @@ namespace Jalrevik.TeldeRa
 
                                 endModelElement.Name = global::TeldeRa.Properties.Resource.zFinLink + endModelElement.Identity.ToString();
 
-                                EFShape.Associate(endModelElement);
+                                endLinkShape.Associate(endModelElement);
 
                                 ActivitiesReferencesEndEvent refActEnd = new ActivitiesReferencesEndEvent(oTargetActivities, endModelElement);
                                 cnnAct.Associate(refActEnd);
 
                                 this.ParentShape.NestedChildShapes.Add(cnnAct);
-                                this.ParentShape.NestedChildShapes.Add(EFShape);
+                                this.ParentShape.NestedChildShapes.Add(endLinkShape);
                                 // End events are linked to the pool through PoolsHasEndEvents
                                 // rather than the general element link.
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, endModelElement);
 
-                                EFShape.IsExpanded = true;
+                                endLinkShape.IsExpanded = true;
                                 // Create a new instance, specifying top-left corner, width and height as parameters.
-                                EFShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
+                                endLinkShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
 
 
                                 break;
                             case "End":
                                 cnnActToEnd cnnActEnd = new cnnActToEnd(oTargetActivities.Store, parmProp);
-                                EndTerminateShape ENKShape = new EndTerminateShape(oTargetActivities.Store, parmProp);
+                                EndTerminateShape endTerminateShape = new EndTerminateShape(oTargetActivities.Store, parmProp);
                                 EndTerminate endModelElementEnd = new EndTerminate(oTargetActivities.Store, parmProp);
                                 endModelElementEnd.Identity = DesignerBPMNElement.GetNewLastIdentity("EndTerminate");
 
@@ -678,18 +678,18 @@ namespace Jalrevik.TeldeRa
 
                                 endModelElementEnd.Name = global::TeldeRa.Properties.Resource.zFin + endModelElementEnd.Identity.ToString();
 
-                                ENKShape.Associate(endModelElementEnd);
+                                endTerminateShape.Associate(endModelElementEnd);
 
                                 ActivitiesReferencesEndEvent refActEndNorm = new ActivitiesReferencesEndEvent(oTargetActivities, endModelElementEnd);
                                 cnnActEnd.Associate(refActEndNorm);
 
                                 this.ParentShape.NestedChildShapes.Add(cnnActEnd);
-                                this.ParentShape.NestedChildShapes.Add(ENKShape);
+                                this.ParentShape.NestedChildShapes.Add(endTerminateShape);
                                 new PoolsHasEndEvents((Pools)this.ParentShape.ModelElement, endModelElementEnd);
 
-                                ENKShape.IsExpanded = true;
+                                endTerminateShape.IsExpanded = true;
                                 // Create a new instance, specifying top-left corner, width and height as parameters.
-                                ENKShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
+                                endTerminateShape.AbsoluteBounds = new RectangleD(newTop, newLeft + 0.4, 0.3, 0.3);
 
 
                                 break;
