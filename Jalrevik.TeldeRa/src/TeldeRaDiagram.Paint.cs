@@ -52,7 +52,7 @@ namespace Jalrevik.TeldeRa
                 XmlDocument oXml = new XmlDocument();
                 JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.Attributes oAttributes = new JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.Attributes();
 
-                //***** Issue: TFS 2902 - Al terminar de pintar las formas en el diagrama asi como abrir o cambiar de tab 
+                //***** Al terminar de pintar las formas en el diagrama asi como abrir o cambiar de tab 
                 //***** de procesos o de insertar objetos para pegar los pathways se debe realizar la persistencia
                 //***** del diagrams ya hecha, lo siguiente es guardar c/u de los modelos en el store.
                 if (this.Store.TransactionManager.CurrentTransaction != null)
@@ -85,7 +85,7 @@ namespace Jalrevik.TeldeRa
                     System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES", false);
                     System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es-ES", false);
 
-                    // Issue TFS-3268 Fails in synchronize Servers when there are more than one diagram open and files are separate
+                    // Fails in synchronize Servers when there are more than one diagram open and files are separate
                     if (oSrvExp == null)
                     {
                         // DTE window collections are 1-based, so the index runs from 1 to Count
@@ -107,7 +107,6 @@ namespace Jalrevik.TeldeRa
                         }
                     }
 
-                    //***** Issue: MFig1083 - XmlDocument
                     if (!String.IsNullOrEmpty(solutionFullName) && solutionFullName != tDTE.Solution.FullName)
                     {
                         // When the solution differs from the last one seen, the pending server
@@ -119,7 +118,7 @@ namespace Jalrevik.TeldeRa
                         // windows again.
                         oSrvExp = null;
                     }
-                    // Issue TFS 2436 -  Si no se esta abriendo todo el proceso completo no hacer la sincronizacion
+                    // Si no se esta abriendo todo el proceso completo no hacer la sincronizacion
                     if (oSrvExp != null && oSrvExp.GetNodeServers != null && oSrvExp.GetNodeServers != "")
                     {
                         // Server sync runs only when the panel holds a non-empty server node; an
@@ -132,7 +131,7 @@ namespace Jalrevik.TeldeRa
                         bool bFileInSolution = false;
 
                         string fileName = string.Empty;
-                        // Issue TFS 2436 - Se deben cerrar los modelos para evitar el dirty bit del designer y preguntar por salvar
+                        // Se deben cerrar los modelos para evitar el dirty bit del designer y preguntar por salvar
                         base.Store.UndoManager.UndoState = UndoState.DisabledNoFlush;
                         // This transaction is committed further down only when Store is not null;
                         // an exception before then leaves it open, and the next paint commits it
@@ -143,7 +142,7 @@ namespace Jalrevik.TeldeRa
                         // A non-zero ParentLevel means this diagram is not the top-level process,
                         // so the servers are written into the main .pbpx file of the solution
                         // instead of into this model.
-                        if (tProcess1.ParentLevel != 0) // Issue TFS  2767 - Se debe controlar que el proceso este salvado completamente
+                        if (tProcess1.ParentLevel != 0) // Se debe controlar que el proceso este salvado completamente
                         {
                             bFileInSolution = true;
                             if (tDTE != null)
@@ -151,7 +150,7 @@ namespace Jalrevik.TeldeRa
                                 // Only the first project of the solution is searched; solution
                                 // projects are 1-based in DTE.
                                 Project tProject = tDTE.Solution.Projects.Item(1);
-                                // Issue: TFS 2438 - Se debe controlar por el tipo de archivo asi como tambien cuando se cambia el proceso
+                                // Se debe controlar por el tipo de archivo asi como tambien cuando se cambia el proceso
                                 foreach (ProjectItem tProjectItem in tProject.ProjectItems)
                                 {
                                     fileName = tProjectItem.Properties.Item("FullPath").Value.ToString();
@@ -257,7 +256,7 @@ namespace Jalrevik.TeldeRa
                     System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es-ES", false);
 
                     #region Sincronizar Documentation
-                    /// Issue TFS : 2205 - Sincronizar el nodo de NodeStyleReport del WinDocumentation
+                    /// Sincronizar el nodo de NodeStyleReport del WinDocumentation
                     /// con el Report del Filter del process
 
                     //WinDocumentation
@@ -303,7 +302,7 @@ namespace Jalrevik.TeldeRa
                     #endregion
 
                     #region Sincronizar Profiles
-                    /// Issue TFS : 2707 - Almacenar en el diagrama del proceso el resumen de los profiles del perfil del proceso
+                    /// Almacenar en el diagrama del proceso el resumen de los profiles del perfil del proceso
                     //WinProfiles
                     BPMNDesignerPackages.TabProfiles.WinProfiles oProfilesWin =
                         (BPMNDesignerPackages.TabProfiles.WinProfiles)tDTE.Windows.Item(global::TeldeRa.Properties.Resource.zProfiles).Object;
@@ -386,7 +385,7 @@ namespace Jalrevik.TeldeRa
                 {
                     ///***** Cargar Propiedades desde el ModelElement
                     EnvDTE.DTE tDTE1 = (EnvDTE.DTE)Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE));
-                    // Issue : 3062 - Lanza excepción cuando se maximiza el visual studio en las ventanas secundarias 
+                    // Lanza excepción cuando se maximiza el visual studio en las ventanas secundarias 
                     // y se realiza una copia del diagram con la funcionalidad de Save.
                     BPMNDesignerPackages.ServersExplorer.WinServersExplorer oServerWin =
                         (BPMNDesignerPackages.ServersExplorer.WinServersExplorer)tDTE1.Windows.Item(global::TeldeRa.Properties.Resource.zServerExplorer).Object;
@@ -395,9 +394,9 @@ namespace Jalrevik.TeldeRa
                     if (oServerWin.IsFullProcessOpening)
                     {
                         oServerWin.IsFullProcessOpening = false;
-                        /* Issue: TFS 2614 - WinDocumentation, es lanzado antes de habrir el proceso (.pbpx)*/
+                        /* WinDocumentation, es lanzado antes de habrir el proceso (.pbpx)*/
                         #region Load Profiles
-                        XmlDocument oXmlProfiles = new XmlDocument();/* Issue: TFS 2389 - Participants Profiles*/
+                        XmlDocument oXmlProfiles = new XmlDocument();/* Participants Profiles*/
                         // The objects prepared here are filled from the model's Participants XML
                         // and passed to the profiles tree view.
                         JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.Profiles oProfiles = new JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.Profiles();
@@ -471,7 +470,7 @@ namespace Jalrevik.TeldeRa
                                 // view.
                                 oProfiles.Items = oListProfiles.ToArray();
 
-                                //***** Issue: TFS 2437 Syncronizing Profiles in the TreeView
+                                //***** Syncronizing Profiles in the TreeView
                                 oSrvDesigner.FillTreeViewProfiles(oProfiles);
                                 oSrvDesigner = null;
                             }
@@ -650,7 +649,7 @@ namespace Jalrevik.TeldeRa
                     // After this, later paints of this top-level process skip the profile and
                     // attribute load.
                     oServerWinISOpen.IsFullProcessOpening = false;
-                    // Issue: 2438 - Set the Process Information to Documentation panel
+                    // Set the Process Information to Documentation panel
                     if (solutionFullName != ((EnvDTE._Solution)((EnvDTE._DTE)tDTE).Solution).FullName)
                     {
                         //Set Properties to Documentation window
@@ -664,7 +663,7 @@ namespace Jalrevik.TeldeRa
                         // documentation, then the current process's section is sent with its
                         // documentation and name.
                         oSrvDesigner.ShowDocumentatioSection(this.Store, guidprocess, "", "TeldeRaDiagram", 1, "");
-                        oSrvDesigner.ShowDocumentatioSection(this.Store, oDesignerModelDocumentation.Id, oDesignerModelDocumentation.Documentation, "TeldeRaDiagram", 1, oDesignerModelDocumentation.Name); //Issue: TFS 2438
+                        oSrvDesigner.ShowDocumentatioSection(this.Store, oDesignerModelDocumentation.Id, oDesignerModelDocumentation.Documentation, "TeldeRaDiagram", 1, oDesignerModelDocumentation.Name);
 
                         // iLoadPofilesAtributes stays 0, so later paints of a top-level process
                         // still reach this branch; the open flag above keeps the loading from
@@ -682,7 +681,7 @@ namespace Jalrevik.TeldeRa
                     else
                         iLoadMainProcess = 0;
                 }
-                #endregion//Issue: TFS 2436
+                #endregion
                 else if (iLoadPofilesAtributes == 0 && ((DesignerModel)ModelElement).ParentLevel > 0 && ProcessImage == false)
                 {
                     // Skipped while the designer is saving and once the main process has already
@@ -730,7 +729,7 @@ namespace Jalrevik.TeldeRa
                                                     // skipped without filling the panels.
                                                     if (BPModel != null && BPModel.Store != null)
                                                     {
-                                                        XmlDocument oXmlProfiles = new XmlDocument();/* Issue: TFS 2389 - Participants Profiles*/
+                                                        XmlDocument oXmlProfiles = new XmlDocument();/* Participants Profiles*/
                                                         JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.Profiles oProfiles = new JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.Profiles();
                                                         List<JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfile> oListProfiles = new List<JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfile>();
                                                         JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfile oProfile = new JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfile();
