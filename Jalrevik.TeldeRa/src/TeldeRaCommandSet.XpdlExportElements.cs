@@ -196,16 +196,16 @@ namespace Jalrevik.TeldeRa
             implementation.Items[0] = subFlow;
             lstActivity.Item = implementation;
             lstActivity.ExtendedAttributes = new ExtendedAttribute1[1];
-            ExtendedAttribute1 extendedAttribute2 = new ExtendedAttribute1();
-            extendedAttribute2.Name = "Subprocess";
+            ExtendedAttribute1 subprocessAttribute = new ExtendedAttribute1();
+            subprocessAttribute.Name = "Subprocess";
             XmlDocument xmlDocument = new XmlDocument();
             XmlElement xmlElement = xmlDocument.CreateElement("Subprocess");
             // The sub-process XML goes in as element text, so it is escaped and not nested as
             // child nodes.
             xmlElement.InnerText = ((Subprocess)pShape.ModelElement).GetXML();
-            extendedAttribute2.Items = new XmlElement[1];
-            extendedAttribute2.Items[0] = xmlElement;
-            lstActivity.ExtendedAttributes[0] = extendedAttribute2;
+            subprocessAttribute.Items = new XmlElement[1];
+            subprocessAttribute.Items[0] = xmlElement;
+            lstActivity.ExtendedAttributes[0] = subprocessAttribute;
             // pProcess.Activities must already exist; its inner array may be null and is grown by
             // one, as with transitions.
             Activity[] activity = pProcess.Activities.Activity;
@@ -269,12 +269,12 @@ namespace Jalrevik.TeldeRa
             Activity lstActivity = new Activity();
             lstActivity.Id = ((EndLink)pShape.ModelElement).Id.ToString();
             lstActivity.Name = ((EndEvent)pShape.ModelElement).Name;
-            Event e1 = new Event();
-            IntermediateEvent i1 = new IntermediateEvent();
-            i1.Trigger = IntermediateEventTrigger.Link;
-            i1.Item = new TriggerResultLink() { CatchThrow = TriggerResultLinkCatchThrow.THROW };
-            e1.Item = i1;
-            lstActivity.Item = e1;
+            Event linkEvent = new Event();
+            IntermediateEvent intermediateEvent = new IntermediateEvent();
+            intermediateEvent.Trigger = IntermediateEventTrigger.Link;
+            intermediateEvent.Item = new TriggerResultLink() { CatchThrow = TriggerResultLinkCatchThrow.THROW };
+            linkEvent.Item = intermediateEvent;
+            lstActivity.Item = linkEvent;
             lstActivity.NodeGraphicsInfos = GetNodeGraphicsInfos(pShape, currentLane, pfDpiX, pfDpiY);
 
             lstActivity.Description = new Description();
@@ -295,8 +295,8 @@ namespace Jalrevik.TeldeRa
                 xnode = xmlDocument.SelectSingleNode("/Description/Languages/Language[Default=1]/Description");
             }
             lstActivity.Description.Value = xnode == null ? "" : xnode.InnerText;
-            XmlDocument xmlDocument1 = new XmlDocument();
-            XmlElement element = xmlDocument1.CreateElement("EndLink");
+            XmlDocument linkDocument = new XmlDocument();
+            XmlElement element = linkDocument.CreateElement("EndLink");
             element.InnerText = ((EndLink)pShape.ModelElement).GetXML();
             ExtendedAttribute1 extendedAttribute = new ExtendedAttribute1();
             extendedAttribute.Name = "EndLink";
@@ -319,12 +319,12 @@ namespace Jalrevik.TeldeRa
             Activity lstActivity = new Activity();
             lstActivity.Id = ((StartLink)pShape.ModelElement).Id.ToString();
             lstActivity.Name = ((StartLink)pShape.ModelElement).Name;
-            Event e1 = new Event();
-            IntermediateEvent i1 = new IntermediateEvent();
-            i1.Trigger = IntermediateEventTrigger.Link;
-            i1.Item = new TriggerResultLink() { CatchThrow = TriggerResultLinkCatchThrow.CATCH };
-            e1.Item = i1;
-            lstActivity.Item = e1;
+            Event linkEvent = new Event();
+            IntermediateEvent intermediateEvent = new IntermediateEvent();
+            intermediateEvent.Trigger = IntermediateEventTrigger.Link;
+            intermediateEvent.Item = new TriggerResultLink() { CatchThrow = TriggerResultLinkCatchThrow.CATCH };
+            linkEvent.Item = intermediateEvent;
+            lstActivity.Item = linkEvent;
             lstActivity.NodeGraphicsInfos = GetNodeGraphicsInfos(pShape, currentLane, pfDpiX, pfDpiY);
 
             XmlDocument xmlDocument = new XmlDocument();

@@ -1242,8 +1242,8 @@ namespace Jalrevik.TeldeRa
                     // 1.
                     oAtribute.Description.Languages = new JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttributeDescriptionLanguage[2];
 
-                    JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttributeDescriptionLanguage oDesc1 = new JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttributeDescriptionLanguage();
-                    JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttributeDescriptionLanguage oDesc2 = new JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttributeDescriptionLanguage();
+                    JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttributeDescriptionLanguage oDescSpanish = new JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttributeDescriptionLanguage();
+                    JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttributeDescriptionLanguage oDescEnglish = new JALREVIK.BPMSuite.Common.Entities.DesignerAttributes.AttributesAttributeDescriptionLanguage();
 
                     // Spanish is the default language unless the field has an IdLanguage extended
                     // attribute.
@@ -1258,38 +1258,38 @@ namespace Jalrevik.TeldeRa
                       strIDLanguage = extLanguage?.Value.ToString() ?? strIDLanguage;
                     }
 
-                    oDesc1.IdLanguage = "Spanish";
+                    oDescSpanish.IdLanguage = "Spanish";
 
                     // The comparison ignores case. Only the matching language receives Default 1
                     // and the field's description, and the other gets an empty text. For example,
                     // with IdLanguage "english", index 0 is Spanish with Default 0 and "", and
                     // index 1 is English with Default 1 and the text. A value matching neither
                     // language leaves both at Default 0.
-                    if (oDesc1.IdLanguage.ToLower() == strIDLanguage.ToLower())
+                    if (oDescSpanish.IdLanguage.ToLower() == strIDLanguage.ToLower())
                     {
-                      oDesc1.Default = 1;
-                      oDesc1.Description = oXpdlField.Description != null ? oXpdlField.Description.Value : "";
+                      oDescSpanish.Default = 1;
+                      oDescSpanish.Description = oXpdlField.Description != null ? oXpdlField.Description.Value : "";
                     }
                     else
                     {
-                      oDesc1.Default = 0;
-                      oDesc1.Description = "";
+                      oDescSpanish.Default = 0;
+                      oDescSpanish.Description = "";
                     }
-                    oAtribute.Description.Languages[0] = oDesc1;
+                    oAtribute.Description.Languages[0] = oDescSpanish;
 
-                    oDesc2.IdLanguage = "English";
-                    if (oDesc2.IdLanguage.ToLower() == strIDLanguage.ToLower())
+                    oDescEnglish.IdLanguage = "English";
+                    if (oDescEnglish.IdLanguage.ToLower() == strIDLanguage.ToLower())
                     {
-                      oDesc2.Default = 1;
-                      oDesc2.Description = oXpdlField.Description != null ? oXpdlField.Description.Value : "";
+                      oDescEnglish.Default = 1;
+                      oDescEnglish.Description = oXpdlField.Description != null ? oXpdlField.Description.Value : "";
                     }
                     else
                     {
-                      oDesc2.Default = 0;
-                      oDesc2.Description = "";
+                      oDescEnglish.Default = 0;
+                      oDescEnglish.Description = "";
                     }
 
-                    oAtribute.Description.Languages[1] = oDesc2;
+                    oAtribute.Description.Languages[1] = oDescEnglish;
 
                     if (oXpdlField.ExtendedAttributes != null) {
                       Jalrevik.TeldeRa.XPDL.ExtendedAttribute1 exSaveLog = oXpdlField.ExtendedAttributes.FirstOrDefault(x => x.Name == "SaveLog");
@@ -1371,17 +1371,17 @@ namespace Jalrevik.TeldeRa
                         RichTextBox oXmlRtf = new System.Windows.Forms.RichTextBox();
                         oXmlRtf.Text = string.Empty;
 
-                        JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfileDocumentationLanguage oPDoc1 = new JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfileDocumentationLanguage();
-                        oPDoc1.IdLanguage = "Spanish";
-                        oPDoc1.Default = (strIDLanguage.ToLowerInvariant() == oPDoc1.IdLanguage.ToLowerInvariant() ? 1 : 0);
-                        oPDoc1.Description = oXmlRtf.Rtf;
-                        JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfileDocumentationLanguage oPDoc2 = new JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfileDocumentationLanguage();
-                        oPDoc2.IdLanguage = "English";
-                        oPDoc2.Default = (strIDLanguage.ToLowerInvariant() == oPDoc2.IdLanguage.ToLowerInvariant() ? 1 : 0);
-                        oPDoc2.Description = oXmlRtf.Rtf;
+                        JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfileDocumentationLanguage oPDocSpanish = new JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfileDocumentationLanguage();
+                        oPDocSpanish.IdLanguage = "Spanish";
+                        oPDocSpanish.Default = (strIDLanguage.ToLowerInvariant() == oPDocSpanish.IdLanguage.ToLowerInvariant() ? 1 : 0);
+                        oPDocSpanish.Description = oXmlRtf.Rtf;
+                        JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfileDocumentationLanguage oPDocEnglish = new JALREVIK.BPMSuite.Common.Entities.DesignerProfiles.ProfilesProfileDocumentationLanguage();
+                        oPDocEnglish.IdLanguage = "English";
+                        oPDocEnglish.Default = (strIDLanguage.ToLowerInvariant() == oPDocEnglish.IdLanguage.ToLowerInvariant() ? 1 : 0);
+                        oPDocEnglish.Description = oXmlRtf.Rtf;
 
-                        oProfileDocLanguages.Add(oPDoc1);
-                        oProfileDocLanguages.Add(oPDoc2);
+                        oProfileDocLanguages.Add(oPDocSpanish);
+                        oProfileDocLanguages.Add(oPDocEnglish);
 
                         oProfile.Documentation.Languages = oProfileDocLanguages.ToArray();
                       }

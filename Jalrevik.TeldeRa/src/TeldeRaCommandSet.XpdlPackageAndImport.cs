@@ -115,8 +115,8 @@ namespace Jalrevik.TeldeRa
                     oParticipant.Id = oProfile.ProfId;
                     oParticipant.Name = oProfile.ProfId;
                     oParticipant.ExtendedAttributes = new ExtendedAttribute1[2];
-                    XPDL.ExtendedAttribute1 oExtendedAttribute1 = new ExtendedAttribute1();
-                    oExtendedAttribute1.Name = "Documentation";
+                    XPDL.ExtendedAttribute1 oDocumentationAttribute = new ExtendedAttribute1();
+                    oDocumentationAttribute.Name = "Documentation";
                     System.IO.MemoryStream ms = new System.IO.MemoryStream();
                     System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(oProfile.Documentation.GetType());
                     System.Xml.XmlTextWriter xtw = new System.Xml.XmlTextWriter(ms, new System.Text.UTF8Encoding(false));
@@ -125,16 +125,16 @@ namespace Jalrevik.TeldeRa
                     // match the writer's encoding.
                     ms = (System.IO.MemoryStream)xtw.BaseStream;
                     System.Text.UTF8Encoding enc = new System.Text.UTF8Encoding();
-                    oExtendedAttribute1.Value = enc.GetString(ms.ToArray());
+                    oDocumentationAttribute.Value = enc.GetString(ms.ToArray());
 
-                    XPDL.ExtendedAttribute1 oExtendedAttribute2 = new ExtendedAttribute1();
-                    oExtendedAttribute2.Name = "ProfXmlDefinition";
+                    XPDL.ExtendedAttribute1 oDefinitionAttribute = new ExtendedAttribute1();
+                    oDefinitionAttribute.Name = "ProfXmlDefinition";
                     // The stored definition is HTML-decoded before export, so it is written as
                     // plain XML text.
-                    oExtendedAttribute2.Value = HttpUtility.HtmlDecode(oProfile.ProfXmlDefinition);
+                    oDefinitionAttribute.Value = HttpUtility.HtmlDecode(oProfile.ProfXmlDefinition);
 
-                    oParticipant.ExtendedAttributes[0] = oExtendedAttribute1;
-                    oParticipant.ExtendedAttributes[1] = oExtendedAttribute2;
+                    oParticipant.ExtendedAttributes[0] = oDocumentationAttribute;
+                    oParticipant.ExtendedAttributes[1] = oDefinitionAttribute;
 
                     oParticipants.Participant[i] = oParticipant;
                     i++;
