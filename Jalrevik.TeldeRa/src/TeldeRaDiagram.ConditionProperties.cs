@@ -181,8 +181,8 @@ namespace Jalrevik.TeldeRa
                                 // such item exists, nothing is loaded.
                                 string szName = string.Format("{0}-{1}.pbpx", activity.Identity, activity.Name);
 
-                                EnvDTE.DTE dte2 = Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE)) as EnvDTE.DTE;
-                                EnvDTE.ProjectItem projectItem = dte2.Solution.FindProjectItem(szName);
+                                EnvDTE.DTE dte = Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE)) as EnvDTE.DTE;
+                                EnvDTE.ProjectItem projectItem = dte.Solution.FindProjectItem(szName);
 
                                 Store diagramSubProcess = null;
                                 DesignerModel model = null;
@@ -245,7 +245,7 @@ namespace Jalrevik.TeldeRa
                                             // The active document is captured before any window is
                                             // closed, so focus can be returned to it after the
                                             // subprocess editor is reopened.
-                                            var currentDoc = dte2.ActiveDocument.FullName;
+                                            var currentDoc = dte.ActiveDocument.FullName;
                                             if (projectItem.get_IsOpen(EnvDTE.Constants.vsViewKindPrimary))
                                             {
                                                 // An open editor on the subprocess file is closed
@@ -268,7 +268,7 @@ namespace Jalrevik.TeldeRa
                                                     // previously active document is no longer in the
                                                     // collection. In that case focus simply stays on the
                                                     // reopened window.
-                                                    EnvDTE.Document doc = dte2.Documents.Item(currentDoc);
+                                                    EnvDTE.Document doc = dte.Documents.Item(currentDoc);
                                                     doc.Activate();
 
                                                 }
@@ -587,8 +587,8 @@ namespace Jalrevik.TeldeRa
 
                                 string szName = string.Format("{0}-{1}.pbpx", activity.Identity, activity.Name);
 
-                                EnvDTE.DTE dte2 = Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE)) as EnvDTE.DTE;
-                                EnvDTE.ProjectItem projectItem = dte2.Solution.FindProjectItem(szName);
+                                EnvDTE.DTE dte = Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(EnvDTE.DTE)) as EnvDTE.DTE;
+                                EnvDTE.ProjectItem projectItem = dte.Solution.FindProjectItem(szName);
 
                                 Store diagramSubProcess = null;
                                 DesignerModel model = null;
@@ -642,7 +642,7 @@ namespace Jalrevik.TeldeRa
                                             #region save the diagram requires closing/ opening the document in Visual Studio
                                             var diagramIsOpen = false;
 
-                                            var currentDoc = dte2.ActiveDocument.FullName;
+                                            var currentDoc = dte.ActiveDocument.FullName;
                                             if (projectItem.get_IsOpen(EnvDTE.Constants.vsViewKindPrimary))
                                             {
                                                 projectItem.Document.Close(EnvDTE.vsSaveChanges.vsSaveChangesYes);
@@ -660,7 +660,7 @@ namespace Jalrevik.TeldeRa
 
                                                 try
                                                 {
-                                                    EnvDTE.Document doc = dte2.Documents.Item(currentDoc);
+                                                    EnvDTE.Document doc = dte.Documents.Item(currentDoc);
                                                     doc.Activate();
 
                                                 }

@@ -138,11 +138,11 @@ namespace Jalrevik.TeldeRa
                         // at the top of this method.
                         this.Store.TransactionManager.BeginTransaction("diagram - on paint");
 
-                        DesignerModel tProcess1 = (DesignerModel)ModelElement;
+                        DesignerModel tProcessModel = (DesignerModel)ModelElement;
                         // A non-zero ParentLevel means this diagram is not the top-level process,
                         // so the servers are written into the main .pbpx file of the solution
                         // instead of into this model.
-                        if (tProcess1.ParentLevel != 0) // Se debe controlar que el proceso este salvado completamente
+                        if (tProcessModel.ParentLevel != 0) // Se debe controlar que el proceso este salvado completamente
                         {
                             bFileInSolution = true;
                             if (tDTE != null)
@@ -169,9 +169,9 @@ namespace Jalrevik.TeldeRa
                                         // Loading into a store requires an open transaction; it is
                                         // committed after the file is saved below.
                                         tTrans = tTempStore.TransactionManager.BeginTransaction();
-                                        // From here on tProcess1 refers to the loaded file's
+                                        // From here on tProcessModel refers to the loaded file's
                                         // model, not to this diagram.
-                                        tProcess1 = TeldeRaSerializationHelper.Instance.LoadModel(tTempStore, fileName, null, null);
+                                        tProcessModel = TeldeRaSerializationHelper.Instance.LoadModel(tTempStore, fileName, null, null);
                                         break;
                                     }
                                 }
@@ -181,22 +181,22 @@ namespace Jalrevik.TeldeRa
                         XmlDocument oXmlScheme = new XmlDocument();
                         // The panel's server node is merged with the model's current servers by
                         // GetSyncrhonyzeServers, and the result replaces ServersInfo.
-                        tProcess1.ServersInfo = GetSyncrhonyzeServers(oSrvExp.GetNodeServers, tProcess1.ServersInfo.ToString());
+                        tProcessModel.ServersInfo = GetSyncrhonyzeServers(oSrvExp.GetNodeServers, tProcessModel.ServersInfo.ToString());
                         // With an empty or null scheme, oXmlScheme stays empty and the PBPScheme
                         // assignment below leaves an empty string.
-                        if (tProcess1.PBPScheme != null && tProcess1.PBPScheme != "")
+                        if (tProcessModel.PBPScheme != null && tProcessModel.PBPScheme != "")
                         {
-                            oXmlScheme.LoadXml(tProcess1.PBPScheme);
+                            oXmlScheme.LoadXml(tProcessModel.PBPScheme);
                             // An empty merged result leaves the existing Synchronize node
                             // untouched; the path assumes that node exists in the scheme,
                             // otherwise the access throws and the catch below skips the rest of
                             // the region.
-                            if (tProcess1.ServersInfo != "")
-                                oXmlScheme.SelectSingleNode("BPDefinition/JalrevikBPEngine/BusinessProcess/Properties/Synchronize").InnerXml = tProcess1.ServersInfo;
+                            if (tProcessModel.ServersInfo != "")
+                                oXmlScheme.SelectSingleNode("BPDefinition/JalrevikBPEngine/BusinessProcess/Properties/Synchronize").InnerXml = tProcessModel.ServersInfo;
                         }
                         // InnerXml writes the scheme back without any decoding, unlike the
                         // documentation branch, which HTML-decodes its output.
-                        tProcess1.PBPScheme = oXmlScheme.InnerXml;
+                        tProcessModel.PBPScheme = oXmlScheme.InnerXml;
 
                         if (bFileInSolution && tTrans != null)
                         {
@@ -210,7 +210,7 @@ namespace Jalrevik.TeldeRa
                             {
                                 oProjItem.Document.Close(EnvDTE.vsSaveChanges.vsSaveChangesYes);
                             }
-                            TeldeRaSerializationHelper.Instance.SaveModel(new Microsoft.VisualStudio.Modeling.SerializationResult(), tProcess1, fileName);
+                            TeldeRaSerializationHelper.Instance.SaveModel(new Microsoft.VisualStudio.Modeling.SerializationResult(), tProcessModel, fileName);
                             // The temporary store's transaction is committed and disposed only
                             // after the file is written; the temporary store itself is not
                             // disposed here.
@@ -244,7 +244,7 @@ namespace Jalrevik.TeldeRa
 
                         // oSrvExp is cleared so the next paint searches the panel again and only
                         // syncs when the panel holds a new server node.
-                        tProcess1 = null;
+                        tProcessModel = null;
                         oSrvExp = null;
                     }
                     #endregion
@@ -272,31 +272,31 @@ namespace Jalrevik.TeldeRa
                         base.Store.TransactionManager.BeginTransaction("diagram - on paint");
 
                         // This writes into this diagram's own model regardless of ParentLevel.
-                        DesignerModel tProcess1 = (DesignerModel)ModelElement;
+                        DesignerModel tProcessModel = (DesignerModel)ModelElement;
                         XmlDocument oXmlScheme = new XmlDocument();
                         // The report node is kept in StyleDocument exactly as the panel supplied
                         // it.
-                        tProcess1.StyleDocument = tDocumentationWin.GetNodeStylesReport;
+                        tProcessModel.StyleDocument = tDocumentationWin.GetNodeStylesReport;
                         // The panel node may be wrapped in a ReportsFilter element; the wrapper
                         // tags are stripped so the scheme does not end up with a nested
                         // ReportsFilter element.
-                        if (tProcess1.PBPScheme != null && tProcess1.PBPScheme != "")
+                        if (tProcessModel.PBPScheme != null && tProcessModel.PBPScheme != "")
                         {
-                            oXmlScheme.LoadXml(tProcess1.PBPScheme);
+                            oXmlScheme.LoadXml(tProcessModel.PBPScheme);
                             // Assigning InnerText escapes the markup; the HtmlDecode below turns
                             // it back into markup in the stored scheme string.
                             oXmlScheme.SelectSingleNode("/BPDefinition/ReportsFilter").InnerText =
-                                tProcess1.StyleDocument.Replace("<ReportsFilter>", "").Replace("</ReportsFilter>", "");
+                                tProcessModel.StyleDocument.Replace("<ReportsFilter>", "").Replace("</ReportsFilter>", "");
                         }
 
                         // The decoded string is stored as text without being loaded back into XML
                         // here, so markup from the report is stored in the scheme unchecked.
-                        tProcess1.PBPScheme = System.Web.HttpUtility.HtmlDecode(oXmlScheme.OuterXml);
+                        tProcessModel.PBPScheme = System.Web.HttpUtility.HtmlDecode(oXmlScheme.OuterXml);
                         // Commits the documentation transaction started above.
                         base.Store.TransactionManager.CurrentTransaction.Commit();
                         base.Store.UndoManager.UndoState = UndoState.Enabled;
 
-                        tProcess1 = null;
+                        tProcessModel = null;
                         tDocumentationWin = null;
                     }
                     #endregion
@@ -535,16 +535,16 @@ namespace Jalrevik.TeldeRa
                                     oAttributesLoad.Id = oNode.SelectSingleNode("Id").InnerText;
                                     // Descriptions is read only through its Language children,
                                     // each holding Id and Description.
-                                    XmlNodeList oNodeList1 = oNode.SelectSingleNode("Descriptions").SelectNodes("Language");
-                                    foreach (XmlNode oNode1 in oNodeList1)
+                                    XmlNodeList oLanguageList = oNode.SelectSingleNode("Descriptions").SelectNodes("Language");
+                                    foreach (XmlNode oLanguageNode in oLanguageList)
                                     {
                                         // Description is created inside the language loop, so an
                                         // attribute without any Language element leaves it null
                                         // and the next line throws.
                                         oAttributesLoad.Description = new AttributesAttributeDescription();
                                         AttributesAttributeDescriptionLanguage oAttributesLoadDescriptionLanguage = new AttributesAttributeDescriptionLanguage();
-                                        oAttributesLoadDescriptionLanguage.IdLanguage = oNode1.SelectSingleNode("Id").InnerText;
-                                        oAttributesLoadDescriptionLanguage.Description = oNode1.SelectSingleNode("Description").InnerText;
+                                        oAttributesLoadDescriptionLanguage.IdLanguage = oLanguageNode.SelectSingleNode("Id").InnerText;
+                                        oAttributesLoadDescriptionLanguage.Description = oLanguageNode.SelectSingleNode("Description").InnerText;
                                         oListDescription.Add(oAttributesLoadDescriptionLanguage);
                                         oAttributesLoadDescriptionLanguage = null;
                                     }
@@ -834,12 +834,12 @@ namespace Jalrevik.TeldeRa
                                                                     AttributesAttribute oAttributesLoad = new AttributesAttribute();
                                                                     List<AttributesAttributeDescriptionLanguage> oListDescription = new List<AttributesAttributeDescriptionLanguage>();
                                                                     oAttributesLoad.Id = oNode.SelectSingleNode("Id").InnerText;
-                                                                    XmlNodeList oNodeList1 = oNode.SelectSingleNode("Descriptions").SelectNodes("Language");
-                                                                    foreach (XmlNode oNode1 in oNodeList1)
+                                                                    XmlNodeList oLanguageList = oNode.SelectSingleNode("Descriptions").SelectNodes("Language");
+                                                                    foreach (XmlNode oLanguageNode in oLanguageList)
                                                                     {
                                                                         AttributesAttributeDescriptionLanguage oAttributesLoadDescriptionLanguage = new AttributesAttributeDescriptionLanguage();
-                                                                        oAttributesLoadDescriptionLanguage.IdLanguage = oNode1.SelectSingleNode("Id").InnerText;
-                                                                        oAttributesLoadDescriptionLanguage.Description = oNode1.SelectSingleNode("Description").InnerText;
+                                                                        oAttributesLoadDescriptionLanguage.IdLanguage = oLanguageNode.SelectSingleNode("Id").InnerText;
+                                                                        oAttributesLoadDescriptionLanguage.Description = oLanguageNode.SelectSingleNode("Description").InnerText;
                                                                         oListDescription.Add(oAttributesLoadDescriptionLanguage);
                                                                         oAttributesLoadDescriptionLanguage = null;
                                                                     }
@@ -912,16 +912,16 @@ namespace Jalrevik.TeldeRa
                                     AttributesAttribute oAttributesLoad = new AttributesAttribute();
                                     List<AttributesAttributeDescriptionLanguage> oListDescription = new List<AttributesAttributeDescriptionLanguage>();
                                     oAttributesLoad.Id = oNode.SelectSingleNode("Id").InnerText;
-                                    XmlNodeList oNodeList1 = oNode.SelectSingleNode("Descriptions").SelectNodes("Language");
-                                    foreach (XmlNode oNode1 in oNodeList1)
+                                    XmlNodeList oLanguageList = oNode.SelectSingleNode("Descriptions").SelectNodes("Language");
+                                    foreach (XmlNode oLanguageNode in oLanguageList)
                                     {
                                         // As in the first-open path, Description is created inside
                                         // the loop, so an attribute with no Language element
                                         // throws when its languages are assigned.
                                         oAttributesLoad.Description = new AttributesAttributeDescription();
                                         AttributesAttributeDescriptionLanguage oAttributesLoadDescriptionLanguage = new AttributesAttributeDescriptionLanguage();
-                                        oAttributesLoadDescriptionLanguage.IdLanguage = oNode1.SelectSingleNode("Id").InnerText;
-                                        oAttributesLoadDescriptionLanguage.Description = oNode1.SelectSingleNode("Description").InnerText;
+                                        oAttributesLoadDescriptionLanguage.IdLanguage = oLanguageNode.SelectSingleNode("Id").InnerText;
+                                        oAttributesLoadDescriptionLanguage.Description = oLanguageNode.SelectSingleNode("Description").InnerText;
                                         oListDescription.Add(oAttributesLoadDescriptionLanguage);
                                         oAttributesLoadDescriptionLanguage = null;
                                     }
