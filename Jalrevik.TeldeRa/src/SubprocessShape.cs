@@ -103,7 +103,7 @@ namespace Jalrevik.TeldeRa
                                 this.Store.UndoManager.UndoState = UndoState.Disabled;
                                 using (Transaction t = this.Store.TransactionManager.BeginTransaction())
                                 {
-                                    Guid poSubprocess = new Guid(astrRes[0]);
+                                    Guid oElementId = new Guid(astrRes[0]);
                                     try
                                     {
                                         // The service returns only the inner language fragment. It
@@ -118,56 +118,56 @@ namespace Jalrevik.TeldeRa
                                         switch (astrRes[2].ToLower())
                                         {
                                             case "activity":
-                                                Activities myItem1 = (Activities)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem1.Documentation = astrRes[1];
+                                                Activities oActivity = (Activities)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oActivity.Documentation = astrRes[1];
                                                 break;
                                             case "conditionand":
-                                                ConditionAND myItem2 = (ConditionAND)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem2.Documentation = astrRes[1];
+                                                ConditionAND oConditionAnd = (ConditionAND)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oConditionAnd.Documentation = astrRes[1];
                                                 break;
                                             case "pools":
-                                                Pools myItem3 = (Pools)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem3.Document = astrRes[1];
+                                                Pools oPool = (Pools)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oPool.Document = astrRes[1];
                                                 break;
                                             case "conditionor":
-                                                ConditionOR myItem4 = (ConditionOR)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem4.Documentation = astrRes[1];
+                                                ConditionOR oConditionOr = (ConditionOR)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oConditionOr.Documentation = astrRes[1];
                                                 break;
                                             case "startnormal":
-                                                StartNormal myItem5 = (StartNormal)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem5.Documentation = astrRes[1];
+                                                StartNormal oStartNormal = (StartNormal)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oStartNormal.Documentation = astrRes[1];
                                                 break;
                                             case "startlink":
-                                                StartLink myItem6 = (StartLink)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem6.Documentation = astrRes[1];
+                                                StartLink oStartLink = (StartLink)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oStartLink.Documentation = astrRes[1];
                                                 break;
                                             case "endlink":
-                                                EndLink myItem7 = (EndLink)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem7.Documentation = astrRes[1];
+                                                EndLink oEndLink = (EndLink)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oEndLink.Documentation = astrRes[1];
                                                 break;
                                             case "endterminate":
-                                                EndTerminate myItem8 = (EndTerminate)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem8.Documentation = astrRes[1];
+                                                EndTerminate oEndTerminate = (EndTerminate)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oEndTerminate.Documentation = astrRes[1];
                                                 break;
                                             case "eventintermediaterule":
-                                                EventIntermediateRULE myItem9 = (EventIntermediateRULE)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem9.Documentation = astrRes[1];
+                                                EventIntermediateRULE oRuleEvent = (EventIntermediateRULE)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oRuleEvent.Documentation = astrRes[1];
                                                 break;
                                             case "eventintermediatemsg":
-                                                EventIntermediateMSG myItem10 = (EventIntermediateMSG)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem10.Documentation = astrRes[1];
+                                                EventIntermediateMSG oMsgEvent = (EventIntermediateMSG)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oMsgEvent.Documentation = astrRes[1];
                                                 break;
                                             case "eventintermediatemail":
-                                                EventIntermediateMAIL myItem11 = (EventIntermediateMAIL)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem11.Documentation = astrRes[1];
+                                                EventIntermediateMAIL oMailEvent = (EventIntermediateMAIL)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oMailEvent.Documentation = astrRes[1];
                                                 break;
                                             case "telderadiagram":
-                                                DesignerModel myItem12 = (DesignerModel)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem12.Documentation = astrRes[1];
+                                                DesignerModel oDesignerModel = (DesignerModel)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oDesignerModel.Documentation = astrRes[1];
                                                 break;
                                             case "sub-process":
-                                                Subprocess myItem13 = (Subprocess)this.Store.ElementDirectory.FindElement(poSubprocess);
-                                                myItem13.Documentation = astrRes[1];
+                                                Subprocess oSubprocess = (Subprocess)this.Store.ElementDirectory.FindElement(oElementId);
+                                                oSubprocess.Documentation = astrRes[1];
                                                 break;
                                         }
                                     }
