@@ -273,7 +273,7 @@ namespace Jalrevik.TeldeRa
 								System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES", false);
 								Activity.Name = global::TeldeRa.Properties.Resource.zActividad + Activity.Identity.ToString();
 								ActivityForm.Associate(Activity);
-								StartEventReferencesActivities StartEventReferencesActivitiesElement = new StartEventReferencesActivities((StartEvent)modelElement, (Activities)Activity);
+								StartEventReferencesActivities StartEventReferencesActivitiesElement = new StartEventReferencesActivities(modelElement, Activity);
 								cnnToAct.Associate(StartEventReferencesActivitiesElement);
 
 								this.ParentShape.NestedChildShapes.Add(cnnToAct);
@@ -393,7 +393,7 @@ namespace Jalrevik.TeldeRa
 							
 							Activity.InsideCondition = "";
 							ActivityForm.Associate(Activity);
-							StartEventReferencesActivities StartEventReferencesActivitiesElement = new StartEventReferencesActivities((StartEvent)modelElementAct, (Activities)Activity);
+							StartEventReferencesActivities StartEventReferencesActivitiesElement = new StartEventReferencesActivities(modelElementAct, Activity);
 							cnnToAct.Associate(StartEventReferencesActivitiesElement);
 							e.View.InvokeDragDropTarget.ParentShape.NestedChildShapes.Add(cnnToAct);
 							e.View.InvokeDragDropTarget.ParentShape.NestedChildShapes.Add(ActivityForm);

@@ -338,7 +338,7 @@ namespace Jalrevik.TeldeRa
                                     this.ParentShape.NestedChildShapes.Add(MyActivitySub);
                                     // ParentShape must be a Pools shape for this cast to succeed.
                                     // The relationship makes the pool own the new element.
-                                    PoolsHasDesignerBPMNElements MyPoolElement = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MyItem);
+                                    PoolsHasDesignerBPMNElements MyPoolElement = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, MyItem);
                                     MyActivitySub.IsExpanded = true;
                                     MyActivitySub.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 1.22, 0.55);
                                     break;
@@ -369,7 +369,7 @@ namespace Jalrevik.TeldeRa
                                     MyLinkSubproToActivityTask.Associate(MyReferenceActivityTask);
                                     this.ParentShape.NestedChildShapes.Add(MyLinkSubproToActivityTask);
                                     this.ParentShape.NestedChildShapes.Add(MyActivitySubTask);
-                                    PoolsHasDesignerBPMNElements MyPoolElementTask = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MyItemTask);
+                                    PoolsHasDesignerBPMNElements MyPoolElementTask = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, MyItemTask);
                                     MyActivitySubTask.IsExpanded = true;
                                     MyActivitySubTask.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 1.22, 0.55);
                                     break;
@@ -390,7 +390,7 @@ namespace Jalrevik.TeldeRa
                                     // connector.
                                     this.ParentShape.NestedChildShapes.Add(MySubprocessSub);
                                     this.ParentShape.NestedChildShapes.Add(MyLinkSubproToSubproSub);
-                                    PoolsHasDesignerBPMNElements MyPoolElementSub = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MySubItem);
+                                    PoolsHasDesignerBPMNElements MyPoolElementSub = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, MySubItem);
                                     MySubprocessSub.IsExpanded = true;
                                     MySubprocessSub.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 1.22, 0.55);
                                     // CreateSubprocess creates the nested sub-process for the new
@@ -462,7 +462,7 @@ namespace Jalrevik.TeldeRa
                                     MyLinkSubproToOR.Associate(MySubproRefOR);
                                     this.ParentShape.NestedChildShapes.Add(MyLinkSubproToOR);
                                     this.ParentShape.NestedChildShapes.Add(MyOr);
-                                    PoolsHasDesignerBPMNElements MyPoolElementOR = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MyOrItem);
+                                    PoolsHasDesignerBPMNElements MyPoolElementOR = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, MyOrItem);
                                     MyOr.IsExpanded = true;
                                     MyOr.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 0.3, 0.3);
                                     break;
@@ -529,7 +529,7 @@ namespace Jalrevik.TeldeRa
                                     MyLinkSubproToAND.Associate(MySubproRefAND);
                                     this.ParentShape.NestedChildShapes.Add(MyLinkSubproToAND);
                                     this.ParentShape.NestedChildShapes.Add(MyAnd);
-                                    PoolsHasDesignerBPMNElements MyPoolElementAND = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, (DesignerBPMNElement)MyAndItem);
+                                    PoolsHasDesignerBPMNElements MyPoolElementAND = new PoolsHasDesignerBPMNElements((Pools)ParentShape.ModelElement, MyAndItem);
                                     MyAnd.IsExpanded = true;
                                     MyAnd.AbsoluteBounds = new RectangleD(dX, dY + 0.4, 0.3, 0.3);
                                     break;
