@@ -396,10 +396,10 @@ namespace Jalrevik.TeldeRa
                                     // CreateSubprocess creates the nested sub-process for the new
                                     // element at the diagram's ParentLevel. It is skipped when the
                                     // model is null.
-                                    DesignerModel teldeRaDiagram = (DesignerModel)this.ParentShape.ParentShape.ModelElement;
-                                    if (teldeRaDiagram != null)
+                                    DesignerModel designerModel = (DesignerModel)this.ParentShape.ParentShape.ModelElement;
+                                    if (designerModel != null)
                                     {
-                                        DesignerBPMNElement.CreateSubprocess(MySubItem, teldeRaDiagram.ParentLevel);
+                                        DesignerBPMNElement.CreateSubprocess(MySubItem, designerModel.ParentLevel);
                                     }
                                     break;
                                 case "Condition OR":
@@ -683,12 +683,12 @@ namespace Jalrevik.TeldeRa
                                 MyModelEl.IdActPetri = DesignerBPMNElement.GetIdLastElement((DesignerModel)ParentShape.ParentShape.ModelElement);
                             MyModelEl.Name = global::TeldeRa.Properties.Resource.zSubprocess + wiIdentity.ToString();
                             
-                            DesignerModel teldeRaDiagram = (DesignerModel)this.ParentShape.ParentShape.ModelElement;
-                            if (teldeRaDiagram != null)
+                            DesignerModel designerModel = (DesignerModel)this.ParentShape.ParentShape.ModelElement;
+                            if (designerModel != null)
                             {
                                 // CreateSubprocess runs inside the same transaction as the name
                                 // and identity changes, so all of them commit together.
-                                DesignerBPMNElement.CreateSubprocess(MyModelEl, teldeRaDiagram.ParentLevel);
+                                DesignerBPMNElement.CreateSubprocess(MyModelEl, designerModel.ParentLevel);
                             }
                             tLoadProcess.Commit();
                         }

@@ -622,7 +622,7 @@ namespace Jalrevik.TeldeRa
                         AddProcess(package, oProcess);
 
                         szLogMessage = "Serialización";
-                        XmlSerializer x = new XmlSerializer(typeof(Jalrevik.TeldeRa.XPDL.PackageType));
+                        XmlSerializer serializer = new XmlSerializer(typeof(Jalrevik.TeldeRa.XPDL.PackageType));
 
                         // The document's folder relative to the solution is recreated under the
                         // chosen output folder.
@@ -647,7 +647,7 @@ namespace Jalrevik.TeldeRa
                         }
 
                         TextWriter writer = new StreamWriter(szPathFile);
-                        x.Serialize(writer, package);
+                        serializer.Serialize(writer, package);
                         writer.Close();
                     }
                     catch (Exception error)
