@@ -79,6 +79,13 @@ namespace BPMNDesigner.Tests.Xpdl
                 .OrderBy(s => s).ToArray();
         }
 
+        // The XPDL export command of the designer's menu, its save dialog answered with the given file.
+        private static void Export(DesignerHost host, string file)
+        {
+            using (AnswerDialogs(file))
+                host.FindCommand(new Guid("93729CA4-F36F-4D5B-825C-2514F0086557"), 24745).Invoke();
+        }
+
         [Fact]
         public void ExportedProcessImportsIntoANewProjectWithTheSameElementsAndLinks()
         {
@@ -99,8 +106,7 @@ namespace BPMNDesigner.Tests.Xpdl
                 subprocess = Summary(child.Store);
                 host.Open(Path.Combine(folder, "Proceso.pbpx"));
                 Application.DoEvents();
-                using (AnswerDialogs(Path.Combine(output, "Proceso.xpdl")))
-                    host.FindCommand(new Guid("93729CA4-F36F-4D5B-825C-2514F0086557"), 24745).Invoke();
+                Export(host, Path.Combine(output, "Proceso.xpdl"));
             }
             Assert.True(File.Exists(Path.Combine(output, "Proceso", "Proceso.xpdl")));
             Assert.True(File.Exists(Path.Combine(output, "Proceso", "Sub-Processes", "5-Revision.xpdl")));
@@ -145,8 +151,7 @@ namespace BPMNDesigner.Tests.Xpdl
                 host.Open(Path.Combine(folder, "Proceso.pbpx"));
                 host.Open(Path.Combine(folder, "Pedido.pbpx"));
                 Application.DoEvents();
-                using (AnswerDialogs(Path.Combine(output, "Proceso.xpdl")))
-                    host.FindCommand(new Guid("93729CA4-F36F-4D5B-825C-2514F0086557"), 24745).Invoke();
+                Export(host, Path.Combine(output, "Proceso.xpdl"));
             }
             Assert.True(File.Exists(Path.Combine(output, "Proceso", "Proceso.xpdl")));
             Assert.True(File.Exists(Path.Combine(output, "Proceso", "Pedido.xpdl")));
