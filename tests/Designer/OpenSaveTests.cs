@@ -71,6 +71,19 @@ namespace BPMNDesigner.Tests.Designer
         }
 
         [Fact]
+        public void TheModelServiceReadsTheActiveProcessAndNotADocumentOpenedBeforeIt()
+        {
+            string path = DesignerHost.CopyProcess();
+            using (DesignerHost host = new DesignerHost())
+            {
+                host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
+                host.Open(Path.Combine(Path.GetDirectoryName(path), "Sub-Processes", "5-Revision.pbpx"));
+                host.Open(path);
+                Assert.Contains("Comprar", new global::TeldeRa.Service.SrvDsl().GetBusinessProcessXML());
+            }
+        }
+
+        [Fact]
         public void AProcessOpenedAloneKeepsDrawingAndKeepsItsSubprocessWhenItsDeleteIsRefused()
         {
             string path = DesignerHost.CopyProcess();

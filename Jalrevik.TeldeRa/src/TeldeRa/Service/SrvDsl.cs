@@ -15,8 +15,8 @@ namespace TeldeRa.Service
     {
         public string GetBusinessProcessXML()
         {
-            // The model is read from the path of the first document window, so the diagram must be
-            // the first open document.
+            // The model is read from the path of the active document's window, the diagram being
+            // worked on, whichever other documents are open before it.
             string path = GetPath();
             //prepare dsl model
             DesignerModel model = null;
@@ -45,7 +45,7 @@ namespace TeldeRa.Service
                 for (int i = 1; i <= dte.Windows.Count; i++)
                 {
 
-                    if (dte.Windows.Item(i).Kind.ToLower() == "document")
+                    if (dte.Windows.Item(i).Kind.ToLower() == "document" && dte.Windows.Item(i).Document == dte.ActiveDocument)
                     {
                         // Document.FullName holds the folder and the file name of the document.
                         path = dte.Windows.Item(i).Document.FullName;
