@@ -233,6 +233,22 @@ namespace BPMNDesigner.Tests.BusinessRules
         }
 
         [Fact]
+        public void StartWithTheEndpointAlone_OpensInEnglishWithTheServicesRules()
+        {
+            string szLanguage = null, szRule = null;
+            m_oUi.On<frmConfigurations>(f =>
+            {
+                szLanguage = f.Language;
+                szRule = Ui.Get<DataGridView>(f, "dgrRules").Rows[0].Cells["Name"].Value.ToString();
+                f.Close();
+            }, f => f != m_oMain);
+            typeof(frmConfigurations).Assembly.EntryPoint.Invoke(null, new object[] { new[] { m_oMain.AddressEndpoint } });
+            Assert.Equal("English", szLanguage);
+            Assert.Equal("ImporteAlto", szRule);
+            Done();
+        }
+
+        [Fact]
         public void EmptyName_IsRefusedWithTheProgramsMessage()
         {
             m_oUi.On<frmRuleType>(f => Ui.Click(f, "btnSave_RuleType"));

@@ -18,11 +18,11 @@ namespace BusinessRules
 
             try
             {
-                // With no arguments nothing runs. With exactly one, args[1] throws and only the
-                // event log entry is written, so both the endpoint and the language must be given.
+                // With no arguments nothing runs. The first argument is the endpoint; the language
+                // may follow it, and without it the form falls back to English.
                 if (args.Length > 0)
                 {                                                     
-                        oForm = new frmConfigurations(args[1]);
+                        oForm = new frmConfigurations(args.Length > 1 ? args[1] : string.Empty);
                         if (args.Length > 0) oForm.AddressEndpoint = args[0];
                         else
                            oForm.AddressEndpoint = "net.tcp://localhost:8010/JalrevikESIService";                       
