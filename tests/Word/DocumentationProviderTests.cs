@@ -50,7 +50,7 @@ namespace BPMNDesigner.Tests.Word
         }
 
         [Fact]
-        public void ProcessWithoutSchemeOrDocumentationStillGetsItsSections()
+        public void ProcessWithoutSchemeDocumentationOrAttributesStillGetsItsSections()
         {
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             Proceso proceso = NewProceso(folder, "P1", "Compras", null, "Proceso.pbpx");
@@ -58,6 +58,7 @@ namespace BPMNDesigner.Tests.Word
             xml.Load(proceso.FullPathPbpx);
             xml.DocumentElement.RemoveAttribute("pBPScheme");
             xml.DocumentElement.RemoveAttribute("documentation");
+            xml.DocumentElement.RemoveAttribute("attributes");
             proceso.FullPathPbpx = Path.Combine(folder, "Proceso.pbpx");
             xml.Save(proceso.FullPathPbpx);
 

@@ -618,8 +618,11 @@ namespace Elrevio.Jalrevik.GeneracionDoc
 
             //Obtengo los atributos
             szXmlElements = oNavigator.GetAttribute("attributes", "");
-            // If the "attributes" attribute is missing, the reader gets an empty string and
-            // ReadXml throws, failing the whole generation.
+            // A process without the "attributes" attribute has no attributes to document.
+            if (string.IsNullOrEmpty(szXmlElements))
+            {
+                return docResultado;
+            }
             textReader = new StringReader(szXmlElements);
             oDataSetElementosProceso = new DataSet();
             oDataSetElementosProceso.ReadXml(textReader);
