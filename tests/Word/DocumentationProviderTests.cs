@@ -50,6 +50,28 @@ namespace BPMNDesigner.Tests.Word
         }
 
         [Fact]
+        public void IntermediateEventOfATypeNotDocumentedIsSkippedAndTheNextOneDocumented()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            Proceso proceso = NewProceso(folder, "P1", "Compras", null, "Proceso.pbpx");
+            var xml = new XmlDocument();
+            xml.Load(proceso.FullPathPbpx);
+            ((XmlElement)xml.GetElementsByTagName("activities")[0]).InnerXml = "<activityEvents><eventIntermediateMSG identity=\"5\" name=\"Adjunto\" type=\"Attached\" />"
+                + "<eventIntermediateMSG identity=\"6\" name=\"Aviso\" type=\"EventIn\" /></activityEvents>";
+            proceso.FullPathPbpx = Path.Combine(folder, "Proceso.pbpx");
+            xml.Save(proceso.FullPathPbpx);
+
+            Assert.True(new DocumentationProvider(new List<Proceso> { proceso }, LenguajeDocumentacion.Spanish, Path.Combine(folder, "Compras.docx"), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "Spanish")).GenerarDocumentacion());
+
+            using (var document = WordprocessingDocument.Open(Path.Combine(folder, "Compras.docx"), false))
+            {
+                TableCell[] cells = document.MainDocumentPart.Document.Body.Descendants<TableCell>().ToArray();
+                Assert.Contains(cells, c => c.InnerText == "Aviso");
+                Assert.DoesNotContain(cells, c => c.InnerText == "Adjunto");
+            }
+        }
+
+        [Fact]
         public void ProcessWithoutSchemeDocumentationOrAttributesStillGetsItsSections()
         {
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;

@@ -863,7 +863,7 @@ namespace Elrevio.Jalrevik.GeneracionDoc
                     {
                         //se encontro un evento de tipo attach o algo no esperado
                         //que no se documenta
-                        return;
+                        continue;
                     }
 
                     switch (type)
@@ -878,7 +878,7 @@ namespace Elrevio.Jalrevik.GeneracionDoc
                             oTableEvento = poDocX.Tables[4];
                             break;
                         default:
-                            return;
+                            continue;
                     }
 
                     Row newRowActivity = oTableEvento.InsertRow();
