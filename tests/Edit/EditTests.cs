@@ -149,6 +149,29 @@ namespace BPMNDesigner.Tests.Edit
         }
 
         [Fact]
+        public void ScriptTaskDispatchersThatCannotBeReadAreReportedAndKept()
+        {
+            // As the dialog stores a script holding "]]>", which the stored list then cannot read back.
+            string stored = "<ScriptTaskDispatchers><ScriptTaskDispatcher><Id>1</Id><Name><![CDATA[Aviso]]></Name><Interface>Robot Script</Interface>"
+                + "<Script><![CDATA[x = a[b[0]]>1]]></Script></ScriptTaskDispatcher><ScriptTaskDispatcher><Id>2</Id></ScriptTaskDispatcher></ScriptTaskDispatchers>";
+            using (BusinessRules.Ui ui = new BusinessRules.Ui())
+            using (frmScriptTask form = new frmScriptTask { STName = "Enviar pedido", XmlDispatchers = stored })
+            {
+                ui.Answer(DialogResult.OK);
+                ui.On<frmScriptTask>(f =>
+                {
+                    BusinessRules.Ui.Click(f, "btnOK");
+                    if (f.Visible)
+                        BusinessRules.Ui.Click(f, "btnCancel");
+                });
+                form.ShowDialog();
+                Assert.Null(ui.Failure);
+                Assert.Single(ui.Messages);
+                Assert.Equal(stored, form.STResult[2]);
+            }
+        }
+
+        [Fact]
         public void ClickShowsTheElementsDocumentationAndKeepsWhatWasWrittenThere()
         {
             using (EditSession session = new EditSession())

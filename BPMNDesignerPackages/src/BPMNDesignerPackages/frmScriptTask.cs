@@ -109,8 +109,8 @@ namespace BPMNDesignerPackages
         {
             if (!string.IsNullOrEmpty(pszXmlDispatchers))
             {
-                // Any parse or read error is swallowed. Rows added before the failure stay in the
-                // grid, and the rest are dropped.
+                // A parse or read error is shown and OK is disabled, so the list that could not be
+                // read whole is not written back; Cancel returns it unchanged.
                 try
                 {
                     string pszId = string.Empty;
@@ -182,7 +182,11 @@ namespace BPMNDesignerPackages
                         }
                     }
                 }
-                catch (Exception) { }
+                catch (Exception oEx)
+                {
+                    MessageBox.Show(oEx.Message, "Business Process Designer BPMN", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    btnOK.Enabled = false;
+                }
             }
         }
 
