@@ -2,7 +2,9 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using Jalrevik.TeldeRa;
+using Jalrevik.TeldeRa.PetriParser;
 using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Validation;
 using Xunit;
 
@@ -82,6 +84,45 @@ namespace BPMNDesigner.Tests.Designer
                 new ValidationController().Validate(store, ValidationCategories.Save);
                 Assert.False(store.TransactionManager.InTransaction);
             }
+        }
+
+        /// <summary>A process as SaveStore starts it: the given activities, no states and no sub-processes yet.</summary>
+        private static BusinessProcess Process(params Activity[] activities)
+        {
+            return new BusinessProcess
+            {
+                Activities = new BusinessProcessActivities { Activity = activities },
+                States = new BusinessProcessStates { State = new State[0] },
+                SubProcesses = new BusinessProcessSubProcesses { SubProcess = new SubProcess[0] }
+            };
+        }
+
+        /// <summary>A sub-process's input entity linked to its first activity, in a store of its own.</summary>
+        private static InputEntityReferencesActivities InputTo(string insideCondition)
+        {
+            Store store = new Store(typeof(CoreDesignSurfaceDomainModel), typeof(TeldeRaDomainModel));
+            using (Transaction transaction = store.TransactionManager.BeginTransaction("input"))
+            {
+                InputEntityReferencesActivities link = new InputEntityReferencesActivities(new InputEntity(store), new Activities(store) { IdActPetri = 2, IdSttPetri = 3, IdSubProPetri = 4, InsideCondition = insideCondition }) { IdSubProPetri = 8 };
+                transaction.Commit();
+                return link;
+            }
+        }
+
+        [Fact]
+        public void AnInputWhoseActivityHasNoInsideConditionLeadsTheElementBeforeTheSubprocessToItsSubprocess()
+        {
+            InputEntityReferencesActivities input = InputTo(null);
+            Activity previous = new Activity { ActId = 1, GUID = "previous", Type = "N" };
+            BusinessProcess process = Process(previous, new Activity { ActId = 2, GUID = input.Activities.Id.ToString() });
+            PectriSubProcessStates.GetStatesFromRelationInputFromActivity(input, "previous", ref process, "EREL");
+            Assert.Equal(4, previous.PosSubProcesses.SubProcess.Single().SubProId);
+            // The same input after a closing AND: the AND leads to the input's sub-process.
+            Activity and = new Activity { ActId = 6, GUID = "and" };
+            process = Process(and);
+            process.States.State = new[] { new State { SttId = input.IdSttPetri } };
+            PectriSubProcessStates.GetStatesFromRelationInputFromConditionANDCierre(input, "and", ref process, 7, 6, "");
+            Assert.Equal(8, and.PosSubProcesses.SubProcess.Single().SubProId);
         }
     }
 }

@@ -47,7 +47,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                     // input's state. Otherwise it points to the input's subprocess. Each branch
                     // also resets the other follow-up collection to an empty object, so the
                     // activity ends with exactly one kind of follow-up.
-                    if (pInputEntityReferencesActivities.Activities.InsideCondition.Contains('A'))
+                    if (!string.IsNullOrEmpty(pInputEntityReferencesActivities.Activities.InsideCondition) && pInputEntityReferencesActivities.Activities.InsideCondition.Contains('A'))
                     {
                         _Act.PosSubProcesses = new ActivityPosSubProcesses();
                         List<ActivityPosStatesState> _lstActivityPostStatesState = new List<ActivityPosStatesState>();

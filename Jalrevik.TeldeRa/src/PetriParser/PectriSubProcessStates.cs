@@ -644,7 +644,7 @@ namespace Jalrevik.TeldeRa.PetriParser
             {
                 if (_Act.GUID == pGuidPreviousActivity)
                 {
-                    if (pInputEntityReferencesActivities.Activities.InsideCondition.Contains("A"))
+                    if (!string.IsNullOrEmpty(pInputEntityReferencesActivities.Activities.InsideCondition) && pInputEntityReferencesActivities.Activities.InsideCondition.Contains("A"))
                     {
                         List<ActivityPosStatesState> _lstActivityPostStatesState = new List<ActivityPosStatesState>();
                         ActivityPosStatesState _ActivityPostStatesState = new ActivityPosStatesState();
