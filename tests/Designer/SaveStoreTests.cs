@@ -124,5 +124,22 @@ namespace BPMNDesigner.Tests.Designer
             PectriSubProcessStates.GetStatesFromRelationInputFromConditionANDCierre(input, "and", ref process, 7, 6, "");
             Assert.Equal(8, and.PosSubProcesses.SubProcess.Single().SubProId);
         }
+
+        [Fact]
+        public void AndMarksOnAProcessWithoutSubprocessesAddNothing()
+        {
+            Store store = new Store(typeof(CoreDesignSurfaceDomainModel), typeof(TeldeRaDomainModel));
+            Activities activity;
+            using (Transaction transaction = store.TransactionManager.BeginTransaction("and"))
+            {
+                activity = new Activities(store) { IdActPetri = 2, AndGuid = "and" };
+                transaction.Commit();
+            }
+            BusinessProcess process = Process(new Activity { ActId = 2, GUID = activity.Id.ToString() });
+            process.SubProcesses = new BusinessProcessSubProcesses();
+            PectriSubProcessStates.AddActivitiesStateInSubProcessAND(store, ref process);
+            Assert.Null(process.SubProcesses.SubProcess);
+            Assert.Empty(process.States.State);
+        }
     }
 }

@@ -170,7 +170,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                     }
 
                     //Que estados contiene este
-                    List<SubProcess> _lstSubProcess2 = pBusinessProcess.SubProcesses.SubProcess.ToList();
+                    List<SubProcess> _lstSubProcess2 = _lstSubProcess;
 
                     //buscar el Subprocess
                     _lstSubProcess2.ForEach(delegate(SubProcess _SubProcess)
@@ -213,7 +213,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                     }
 
                     //Que estados contiene este
-                    List<SubProcess> _lstSubProcess2 = pBusinessProcess.SubProcesses.SubProcess.ToList();
+                    List<SubProcess> _lstSubProcess2 = _lstSubProcess;
 
                     //buscar el Subprocess
                     _lstSubProcess2.ForEach(delegate(SubProcess _SubProcess)
@@ -256,7 +256,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                     }
 
                     //Que estados contiene este
-                    List<SubProcess> _lstSubProcess2 = pBusinessProcess.SubProcesses.SubProcess.ToList();
+                    List<SubProcess> _lstSubProcess2 = _lstSubProcess;
 
                     //buscar el Subprocess
                     _lstSubProcess2.ForEach(delegate(SubProcess _SubProcess)
@@ -325,7 +325,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                     }
 
                     //Que estados contiene este
-                    List<SubProcess> _lstSubProcess2 = pBusinessProcess.SubProcesses.SubProcess.ToList();
+                    List<SubProcess> _lstSubProcess2 = _lstSubProcess;
 
                     //buscar el Subprocess
                     _lstSubProcess2.ForEach(delegate(SubProcess _SubProcess)
@@ -415,7 +415,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                     }
 
                     //Que estados contiene este
-                    List<SubProcess> _lstSubProcess2 = pBusinessProcess.SubProcesses.SubProcess.ToList();
+                    List<SubProcess> _lstSubProcess2 = _lstSubProcess;
 
                     //buscar el Subprocess
                     _lstSubProcess2.ForEach(delegate(SubProcess _SubProcess)
