@@ -141,5 +141,24 @@ namespace BPMNDesigner.Tests.Designer
             Assert.Null(process.SubProcesses.SubProcess);
             Assert.Empty(process.States.State);
         }
+
+        [Fact]
+        public void AnOrAndAnAndMarkAddTheirConditionToTheConditionsOfTheirState()
+        {
+            Store store = new Store(typeof(CoreDesignSurfaceDomainModel), typeof(TeldeRaDomainModel));
+            using (Transaction transaction = store.TransactionManager.BeginTransaction("marks"))
+            {
+                new ConditionOR(store) { IdActPetri = 5, AndGuid = "or" };
+                new ConditionAND(store) { IdActPetri = 6, AndGuid = "and" };
+                transaction.Commit();
+            }
+            BusinessProcess process = Process(new Activity { ActId = 5, GUID = "or" }, new Activity { ActId = 6, GUID = "and" });
+            State[] marked = new[] { "or", "and" }.Select(guid => new State { GUID = guid, SubProId = 3, Conditions = new StateConditions { Condition = new[] { new Condition { ConditionId = 1, NotifyEntity = new ConditionNotifyEntity { ActGuid = "other" } } } } }).ToArray();
+            process.States.State = marked.Concat(new[] { new State { SttId = 9, GUID = "out" } }).ToArray();
+            process.SubProcesses.SubProcess = new[] { new SubProcess { SubProId = 3, OutputState = "out" } };
+            PectriSubProcessStates.AddActivitiesStateInSubProcessAND(store, ref process);
+            foreach (State state in marked)
+                Assert.Equal(new[] { "1 other", "2 " + state.GUID }, state.Conditions.Condition.Select(c => c.ConditionId + " " + c.NotifyEntity.ActGuid));
+        }
     }
 }

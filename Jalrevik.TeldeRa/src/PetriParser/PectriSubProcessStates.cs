@@ -366,9 +366,10 @@ namespace Jalrevik.TeldeRa.PetriParser
 
 
                                 //Dejarlo en las conditions entrantes de la => Salida
+                                Condition[] _arrStateConditions = _State.Conditions.Condition;
                                 _State.Conditions.Condition = new Condition[1];
                                 _State.Conditions.Condition[0] = new Condition();
-                                _State.Conditions.Condition[0].ConditionId = 1;
+                                _State.Conditions.Condition[0].ConditionId = _arrStateConditions.Select(_Con => _Con.ConditionId).DefaultIfEmpty().Max() + 1;
 
                                 _State.Conditions.Condition[0].ElementGuid = _State.GUID;
                                 _State.Conditions.Condition[0].EvalCode = new ConditionEvalCode();
@@ -394,6 +395,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                                 _State.Conditions.Condition[0].MonoInstance.Attributes = new ConditionMonoInstanceAttributes();
                                 _State.Conditions.Condition[0].Simulation = new ConditionSimulation();
                                 _State.Conditions.Condition[0].Simulation.ExecutionProbability = 0;
+                                _State.Conditions.Condition = _arrStateConditions.Concat(_State.Conditions.Condition).ToArray();
                             }
 
                         }
@@ -455,9 +457,10 @@ namespace Jalrevik.TeldeRa.PetriParser
 
 
                                 //Dejarlo en las conditions entrantes de la => Salida
+                                Condition[] _arrStateConditions = _State.Conditions.Condition;
                                 _State.Conditions.Condition = new Condition[1];
                                 _State.Conditions.Condition[0] = new Condition();
-                                _State.Conditions.Condition[0].ConditionId = 1;
+                                _State.Conditions.Condition[0].ConditionId = _arrStateConditions.Select(_Con => _Con.ConditionId).DefaultIfEmpty().Max() + 1;
 
                                 _State.Conditions.Condition[0].ElementGuid = _State.GUID;
                                 _State.Conditions.Condition[0].EvalCode = new ConditionEvalCode();
@@ -483,6 +486,7 @@ namespace Jalrevik.TeldeRa.PetriParser
                                 _State.Conditions.Condition[0].MonoInstance.Attributes = new ConditionMonoInstanceAttributes();
                                 _State.Conditions.Condition[0].Simulation = new ConditionSimulation();
                                 _State.Conditions.Condition[0].Simulation.ExecutionProbability = 0;
+                                _State.Conditions.Condition = _arrStateConditions.Concat(_State.Conditions.Condition).ToArray();
                             }
 
                         }
