@@ -160,5 +160,16 @@ namespace BPMNDesigner.Tests.Designer
             foreach (State state in marked)
                 Assert.Equal(new[] { "1 other", "2 " + state.GUID }, state.Conditions.Condition.Select(c => c.ConditionId + " " + c.NotifyEntity.ActGuid));
         }
+
+        [Fact]
+        public void AnInputAfterAnOrAddsItsConditionToTheOrStateOnce()
+        {
+            InputEntityReferencesActivities input = InputTo(" ");
+            BusinessProcess process = Process(new Activity { ActId = 2, PreStates = new ActivityPreStates() });
+            process.States.State = new[] { new State { SttId = 7, GUID = "or", Conditions = new StateConditions { Condition = new[] { new Condition { ConditionId = 1, NotifyEntity = new ConditionNotifyEntity { ActGuid = "other" } } } } } };
+            process.SubProcesses.SubProcess = new[] { new SubProcess { SubProcessStateId = 7, Activities = new SubProcessActivities { Activity = new SubProcessActivitiesActivity[0] } } };
+            PectriSubProcessStates.GetStatesFromRelationInputFromConditionOR(input, "or", ref process, 7);
+            Assert.Equal(new long[] { 1, 2 }, process.States.State.Single().Conditions.Condition.Select(c => c.ConditionId));
+        }
     }
 }

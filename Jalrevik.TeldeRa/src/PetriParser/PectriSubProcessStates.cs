@@ -791,7 +791,6 @@ namespace Jalrevik.TeldeRa.PetriParser
                     _lstCondition.Add(_Condition);
                     _StatePetri.Conditions.Condition = _lstCondition.ToArray();
 
-                    _lstState.Add(_StatePetri);
                     pBusinessProcess.States.State = _lstState.ToArray();
                 }
                 else
