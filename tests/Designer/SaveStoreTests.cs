@@ -162,7 +162,7 @@ namespace BPMNDesigner.Tests.Designer
         }
 
         [Fact]
-        public void AnInputAfterAnOrAddsItsConditionToTheOrStateOnce()
+        public void AnInputAfterAnOrAddsItsConditionToTheOrStateOnceWithOrWithoutConditions()
         {
             InputEntityReferencesActivities input = InputTo(" ");
             BusinessProcess process = Process(new Activity { ActId = 2, PreStates = new ActivityPreStates() });
@@ -170,6 +170,15 @@ namespace BPMNDesigner.Tests.Designer
             process.SubProcesses.SubProcess = new[] { new SubProcess { SubProcessStateId = 7, Activities = new SubProcessActivities { Activity = new SubProcessActivitiesActivity[0] } } };
             PectriSubProcessStates.GetStatesFromRelationInputFromConditionOR(input, "or", ref process, 7);
             Assert.Equal(new long[] { 1, 2 }, process.States.State.Single().Conditions.Condition.Select(c => c.ConditionId));
+            // An OR state without conditions yet gets the input's as its first; the activity and its pre-state follow.
+            Activity activity = new Activity { ActId = 2, PreStates = new ActivityPreStates() };
+            process = Process(activity);
+            process.States.State = new[] { new State { SttId = 7, GUID = "or", Conditions = new StateConditions() } };
+            process.SubProcesses.SubProcess = new[] { new SubProcess { SubProcessStateId = 7, Activities = new SubProcessActivities { Activity = new SubProcessActivitiesActivity[0] } } };
+            PectriSubProcessStates.GetStatesFromRelationInputFromConditionOR(input, "or", ref process, 7);
+            Assert.Equal(2, process.States.State.Single().Conditions.Condition.Single().NotifyEntity.ActId);
+            Assert.Equal(2, process.SubProcesses.SubProcess.Single().Activities.Activity.Single().ActId);
+            Assert.Equal("7 1", activity.PreStates.State.Select(p => p.SttId + " " + p.ConditionId).Single());
         }
     }
 }

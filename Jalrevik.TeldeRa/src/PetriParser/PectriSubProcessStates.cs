@@ -744,7 +744,7 @@ namespace Jalrevik.TeldeRa.PetriParser
 
             if (_StatePetri != null && _StatePetri.Conditions != null && _StatePetri.Conditions.Condition == null)
             {
-                _StatePetri.Conditions = new StateConditions();
+                _StatePetri.Conditions.Condition = new Condition[0];
             }
 
             List<Condition> _lstCondition = new List<Condition>();
