@@ -224,7 +224,6 @@ namespace Jalrevik.TeldeRa
                                                     // walk adds to and removes from the same visited
                                                     // list as this one.
                                                     ModificarPropiedadesCondicionSubProcess(input.NextId.ToString(), pszAndGuid, input.InsideCondition.Trim(), ref m_szElementsModif, ref diagramSubProcess);
-                                                    this.RemoveElement(szNextElementType[2]);
                                                 }
                                             }
 
@@ -627,7 +626,6 @@ namespace Jalrevik.TeldeRa
                                                 {
                                                     ModificarPropiedadesCondicionSubProcess(input.NextId.ToString(), pszAndGuid, input.InsideCondition.Trim(),
                          ref m_szElementsModif, ref pStoreSubProcess);
-                                                    this.RemoveElement(szNextElementType[2]);
                                                 }
                                             }
 

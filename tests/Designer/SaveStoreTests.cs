@@ -180,5 +180,31 @@ namespace BPMNDesigner.Tests.Designer
             Assert.Equal(2, process.SubProcesses.SubProcess.Single().Activities.Activity.Single().ActId);
             Assert.Equal("7 1", activity.PreStates.State.Select(p => p.SttId + " " + p.ConditionId).Single());
         }
+
+        [Fact]
+        public void APathBackToTheSubprocessLeavesTheMarksTheFirstPathGaveIt()
+        {
+            using (DesignerHost host = new DesignerHost())
+            {
+                string path = DesignerHost.CopyProcess();
+                host.AddProject(Path.ChangeExtension(path, ".pbdproj"));
+                Store store = host.Open(path).Store;
+                Subprocess subprocess = store.ElementDirectory.FindElements<Subprocess>().Single();
+                // After the sub-process, an AND split goes back to it and to the end link.
+                using (Transaction transaction = store.TransactionManager.BeginTransaction("loop"))
+                {
+                    ConditionAND again = new ConditionAND(store) { Identity = 10, Name = "Repetir", IdActPetri = 10 };
+                    subprocess.Pools.DesignerBPMNElements.Add(again);
+                    new SubprocessReferencesConditions(subprocess, again);
+                    new ConditionsReferencesSubproConditions(again, subprocess);
+                    new ConditionsReferencesEndEvents(again, store.ElementDirectory.FindElements<EndLink>().Single());
+                    transaction.Commit();
+                }
+                Assert.True(new ValidationController().Validate(store, ValidationCategories.Save));
+                // Reached first from the OR, with no AND open; the way back through the AND must not mark it again with the AND's id.
+                Store child = host.Open(Path.Combine(Path.GetDirectoryName(path), "Sub-Processes", "5-Revision.pbpx")).Store;
+                Assert.Equal("0", child.ElementDirectory.FindElements<InputEntity>().Single().AndGuid);
+            }
+        }
     }
 }
