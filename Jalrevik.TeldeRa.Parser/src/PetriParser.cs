@@ -2396,7 +2396,7 @@ namespace Jalrevik.TeldeRa.Parser
                             }
                             else
                             {
-                                sbLogicMiddle.Append(MakeDispacherCondition(sbLogicOut, oXmlEvents.ChildNodes[0].ChildNodes[i]));
+                                MakeDispacherCondition(sbLogicMiddle, oXmlEvents.ChildNodes[0].ChildNodes[i]);
                                 CountDue = CountDue + 1;
                             }
                             szEventDue = "<Event><Type><![CDATA[Due]]></Type>" +

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Xml;
 using Jalrevik.TeldeRa.Parser;
 using Xunit;
@@ -54,6 +55,18 @@ namespace BPMNDesigner.Tests.Parser
             Assert.Equal("Compras", V("Properties/Description/Languages/Language[Default='1']/Description"));
             Assert.Equal(3, d.SelectNodes("/BPDefinition/Panels/Panel").Count);
             Assert.Equal("5^Entrada^13|", r[3]);
+        }
+
+        [Fact]
+        public void GetPetriDefinition_GivesEachActivityEventItsOwnDispatcherCondition()
+        {
+            string pbpx = Pbpx.Replace(@"nextId=""conditionOR|3|g3|20|21""/>", @"nextId=""conditionOR|3|g3|20|21""><activityEvents>"
+                + @"<eventIntermediateMSG identity=""9"" type=""EventMiddle"" name=""Aviso""/><eventIntermediateRULE identity=""10"" type=""EventOut"" name=""Salida""/></activityEvents></activities>");
+            var d = new XmlDocument();
+            d.LoadXml(new PetriParser { ProcessProfiles = Profiles, ProcessAttributes = Attributes, LastDSLElement = 40 }.GetPetriDefinition(pbpx, "file:///c:/Compras.pbpx")[0]);
+            string Names(string type) => string.Join(",", d.SelectNodes("//Activity[Guid='g2']/Events/Event[Type='" + type + "']//Dispatcher/Description").Cast<XmlNode>().Select(n => n.InnerText));
+            Assert.Equal("Aviso", Names("Due"));
+            Assert.Equal("Salida", Names("End"));
         }
 
         [Fact]
