@@ -2414,7 +2414,7 @@ namespace Jalrevik.TeldeRa.Parser
                             }
                             else
                             {
-                                sbLogicMiddle.Append(MakeDispacherCondition(sbLogicIn, oXmlEvents.ChildNodes[0].ChildNodes[i]));
+                                MakeDispacherCondition(sbLogicIn, oXmlEvents.ChildNodes[0].ChildNodes[i]);
                                 CountInit = CountInit + 1;
                             }
                             szEventInit = "<Event><Type><![CDATA[Init]]></Type>" +
@@ -2430,7 +2430,7 @@ namespace Jalrevik.TeldeRa.Parser
                             }
                             else
                             {
-                                sbLogicMiddle.Append(MakeDispacherCondition(sbLogicOut, oXmlEvents.ChildNodes[0].ChildNodes[i]));
+                                MakeDispacherCondition(sbLogicOut, oXmlEvents.ChildNodes[0].ChildNodes[i]);
                                 CountEnd = CountEnd + 1;
                             }
                             szEventEnd = "<Event><Type><![CDATA[End]]></Type>" +

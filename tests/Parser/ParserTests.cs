@@ -61,11 +61,13 @@ namespace BPMNDesigner.Tests.Parser
         public void GetPetriDefinition_GivesEachActivityEventItsOwnDispatcherCondition()
         {
             string pbpx = Pbpx.Replace(@"nextId=""conditionOR|3|g3|20|21""/>", @"nextId=""conditionOR|3|g3|20|21""><activityEvents>"
-                + @"<eventIntermediateMSG identity=""9"" type=""EventMiddle"" name=""Aviso""/><eventIntermediateRULE identity=""10"" type=""EventOut"" name=""Salida""/></activityEvents></activities>");
+                + @"<eventIntermediateRULE identity=""11"" type=""EventIn"" name=""Entrada""/><eventIntermediateMSG identity=""9"" type=""EventMiddle"" name=""Aviso""/>"
+                + @"<eventIntermediateRULE identity=""10"" type=""EventOut"" name=""Salida""/><eventIntermediateTIMER identity=""12"" type=""EventMiddle"" name=""Plazo""/></activityEvents></activities>");
             var d = new XmlDocument();
             d.LoadXml(new PetriParser { ProcessProfiles = Profiles, ProcessAttributes = Attributes, LastDSLElement = 40 }.GetPetriDefinition(pbpx, "file:///c:/Compras.pbpx")[0]);
             string Names(string type) => string.Join(",", d.SelectNodes("//Activity[Guid='g2']/Events/Event[Type='" + type + "']//Dispatcher/Description").Cast<XmlNode>().Select(n => n.InnerText));
-            Assert.Equal("Aviso", Names("Due"));
+            Assert.Equal("Entrada", Names("Init"));
+            Assert.Equal("Aviso,Plazo", Names("Due"));
             Assert.Equal("Salida", Names("End"));
         }
 
