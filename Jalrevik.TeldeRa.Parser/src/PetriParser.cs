@@ -2523,7 +2523,7 @@ namespace Jalrevik.TeldeRa.Parser
                     psbMake.Append("<Description></Description>");
                 }
                 psbMake.Append("<EvalCode Language=\"VBScript\">\r\n                                                 <![CDATA[Function EvalCondition" +
-                    "\tEvalCondition=True\r\n                                                End Function]]></EvalCode>");
+                    "\r\n\tEvalCondition=True\r\n                                                End Function]]></EvalCode>");
                 psbMake.Append("<Dispatchers><Dispatcher>");
                 // Intermediate message and timer events get dispatcher type RBT, and everything
                 // else gets RUL.
@@ -2547,7 +2547,7 @@ namespace Jalrevik.TeldeRa.Parser
                 }
                 psbMake.Append("<FreeDefinition><RobotScript>\r\n                                <Script>" +
                                                  "\r\n                            \t        <Language><![CDATA[VBScript]]></Language>" +
-                                                 "\r\n                            \t\t\t<EvalCode><![CDATA[Sub Main '//Don't Clear End Sub]]></EvalCode>\r\n                                </Script>" +
+                                                 "\r\n                            \t\t\t<EvalCode><![CDATA[Sub Main '//Don't Clear\r\nEnd Sub]]></EvalCode>\r\n                                </Script>" +
                                                  "\r\n                            \t<Functions></Functions>\r\n                               </RobotScript></FreeDefinition>");
                 psbMake.Append("<ExtraProperties><ExecutionEngine><![CDATA[]]></ExecutionEngine></ExtraProperties>");
                 psbMake.Append("</Dispatcher></Dispatchers>");

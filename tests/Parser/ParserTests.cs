@@ -69,6 +69,9 @@ namespace BPMNDesigner.Tests.Parser
             Assert.Equal("Entrada", Names("Init"));
             Assert.Equal("Aviso,Plazo", Names("Due"));
             Assert.Equal("Salida", Names("End"));
+            string Lines(XmlNode n) => string.Join("|", n.InnerText.Trim().Split('\n').Select(l => l.Trim()));
+            Assert.All(d.SelectNodes("//Activity[Guid='g2']/Events//DispatcherCondition/EvalCode").Cast<XmlNode>(), n => Assert.Equal("Function EvalCondition|EvalCondition=True|End Function", Lines(n)));
+            Assert.All(d.SelectNodes("//Activity[Guid='g2']/Events//Script/EvalCode").Cast<XmlNode>(), n => Assert.Equal("Sub Main '//Don't Clear|End Sub", Lines(n)));
         }
 
         [Fact]
