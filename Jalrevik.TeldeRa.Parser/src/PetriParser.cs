@@ -620,8 +620,6 @@ namespace Jalrevik.TeldeRa.Parser
                                                             {
                                                                 oNewState.Spro_Activities += HttpUtility.HtmlDecode("<Activity>\r\n\t\t\t\t\t\t\t                                                                                        <ActId>" + oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szChild[2] + "']/ActId").InnerText + "\r\n                                                                                                                    </ActId>                                                                                                            \r\n                                                                                                               </Activity>");
                                                             }
-                                                            else
-                                                                oNewState.Spro_Activities = "";
                                                         }
 
                                                     }
@@ -665,8 +663,6 @@ namespace Jalrevik.TeldeRa.Parser
                                                         {
                                                             oNewState.Spro_Activities += HttpUtility.HtmlDecode("<Activity>\r\n\t\t\t\t\t\t\t                                                                                        <ActId>" + oXmlDocPBP.SelectSingleNode("//JalrevikBPEngine/BusinessProcess/Activities/Activity[Guid='" + szChild[2] + "']/ActId").InnerText + "\r\n                                                                                                                    </ActId>                                                                                                            \r\n                                                                                                               </Activity>");
                                                         }
-                                                        else
-                                                            oNewState.Spro_Activities = "";
 
                                                     }
                                                 }

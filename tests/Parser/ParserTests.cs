@@ -75,6 +75,17 @@ namespace BPMNDesigner.Tests.Parser
         }
 
         [Fact]
+        public void GetPetriDefinition_KeepsGatewaySubprocessActivitiesPastAMissingTarget()
+        {
+            string pbpx = Pbpx.Replace("activities|6|g6|20|21\"/>", "activities|6|g6|20|21^activities|9|g9|20|21\"/>")
+                .Replace("activities|6|g6|22|23\"/>", "activities|6|g6|22|23^activities|9|g9|22|23\" insideCondition=\" \"/>");
+            var d = new XmlDocument();
+            d.LoadXml(new PetriParser { ProcessProfiles = Profiles, ProcessAttributes = Attributes, LastDSLElement = 40 }.GetPetriDefinition(pbpx, "file:///c:/Compras.pbpx")[0]);
+            foreach (string subProId in new[] { "21", "23" })
+                Assert.NotNull(d.SelectSingleNode("//SubProcesses/SubProcess[SubProId='" + subProId + "']/Activities/Activity[normalize-space(ActId)='6']"));
+        }
+
+        [Fact]
         public void ConvertPBPXToXPDL_BuildsPackage()
         {
             var d = new XmlDocument();
