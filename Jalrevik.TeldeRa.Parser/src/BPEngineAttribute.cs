@@ -187,9 +187,10 @@ namespace Jalrevik.TeldeRa.Parser
                 oXmlDocPetriAttribute.SelectSingleNode("//Attribute/VisibleFilterInbox").InnerText = Petri_VisibleFilterInbox;
 
                 // Undoes the escaping InnerText applied so embedded markup is emitted as real
-                // tags; "&amp;lt;" covers values that arrived already escaped once. A literal "<"
-                // meant as text also comes out unescaped.
-                return oXmlDocPetriAttribute.OuterXml.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;lt;", "<").Replace("&amp;gt;", ">");
+                // tags; the "&amp;" forms cover values that arrived already escaped once, such as
+                // the text of a description's CDATA. A literal "<" in a plain field also comes
+                // out unescaped.
+                return oXmlDocPetriAttribute.OuterXml.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;lt;", "<").Replace("&amp;gt;", ">").Replace("&amp;amp;", "&");
 			}
             catch (Exception)
 			{

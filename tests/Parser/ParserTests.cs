@@ -57,14 +57,27 @@ namespace BPMNDesigner.Tests.Parser
             Assert.Equal("5^Entrada^13|", r[3]);
         }
 
+        static XmlDocument Definition(string pbpx, string attributes)
+        {
+            var d = new XmlDocument();
+            d.LoadXml(new PetriParser { ProcessProfiles = Profiles, ProcessAttributes = attributes, LastDSLElement = 40 }.GetPetriDefinition(pbpx, "file:///c:/Compras.pbpx")[0]);
+            return d;
+        }
+
+        [Fact]
+        public void GetPetriDefinition_KeepsLessThanAndAmpersandInAttributeDescription()
+        {
+            XmlDocument d = Definition(Pbpx, Attributes.Replace("<Description>Importe</Description>", "<Description>Importe &lt; 5 &amp; IVA</Description>"));
+            Assert.Equal("Importe < 5 & IVA", d.SelectSingleNode("//BusinessProcess/Attributes/Attribute/Description/Languages/Language/Description").InnerText);
+        }
+
         [Fact]
         public void GetPetriDefinition_GivesEachActivityEventItsOwnDispatcherCondition()
         {
             string pbpx = Pbpx.Replace(@"nextId=""conditionOR|3|g3|20|21""/>", @"nextId=""conditionOR|3|g3|20|21""><activityEvents>"
                 + @"<eventIntermediateRULE identity=""11"" type=""EventIn"" name=""Entrada""/><eventIntermediateMSG identity=""9"" type=""EventMiddle"" name=""Aviso""/>"
                 + @"<eventIntermediateRULE identity=""10"" type=""EventOut"" name=""Salida""/><eventIntermediateTIMER identity=""12"" type=""EventMiddle"" name=""Plazo""/></activityEvents></activities>");
-            var d = new XmlDocument();
-            d.LoadXml(new PetriParser { ProcessProfiles = Profiles, ProcessAttributes = Attributes, LastDSLElement = 40 }.GetPetriDefinition(pbpx, "file:///c:/Compras.pbpx")[0]);
+            XmlDocument d = Definition(pbpx, Attributes);
             string Names(string type) => string.Join(",", d.SelectNodes("//Activity[Guid='g2']/Events/Event[Type='" + type + "']//Dispatcher/Description").Cast<XmlNode>().Select(n => n.InnerText));
             Assert.Equal("Entrada", Names("Init"));
             Assert.Equal("Aviso,Plazo", Names("Due"));
@@ -79,8 +92,7 @@ namespace BPMNDesigner.Tests.Parser
         {
             string pbpx = Pbpx.Replace("activities|6|g6|20|21\"/>", "activities|6|g6|20|21^activities|9|g9|20|21\"/>")
                 .Replace("activities|6|g6|22|23\"/>", "activities|6|g6|22|23^activities|9|g9|22|23\" insideCondition=\" \"/>");
-            var d = new XmlDocument();
-            d.LoadXml(new PetriParser { ProcessProfiles = Profiles, ProcessAttributes = Attributes, LastDSLElement = 40 }.GetPetriDefinition(pbpx, "file:///c:/Compras.pbpx")[0]);
+            XmlDocument d = Definition(pbpx, Attributes);
             foreach (string subProId in new[] { "21", "23" })
                 Assert.NotNull(d.SelectSingleNode("//SubProcesses/SubProcess[SubProId='" + subProId + "']/Activities/Activity[normalize-space(ActId)='6']"));
         }
