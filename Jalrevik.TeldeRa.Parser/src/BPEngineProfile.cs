@@ -6,9 +6,8 @@ using Elrevio.LorneZa.Helpers.Compression;
 namespace Jalrevik.TeldeRa.Parser
 {
     /// <summary>
-    /// This variant of the profile builder differs in three ways: it also decodes Documentation,
-    /// reads Definition as inner XML, and expands compressed menu filters. Any failure in
-    /// GetPetriProfiles yields "".
+    /// This variant of the profile builder differs in two ways: it reads Definition as inner
+    /// XML, and expands compressed menu filters. Any failure in GetPetriProfiles yields "".
     /// </summary>
     public class BPEngineProfile
     {
@@ -32,7 +31,7 @@ namespace Jalrevik.TeldeRa.Parser
                 {
                     szProfiles += "<Profile>";
                     szProfiles += "<PrfId><![CDATA[" + participant.SelectSingleNode("Id").InnerText + "]]></PrfId>" +
-                    GenNodesDocAndExtDoc(HttpUtility.HtmlDecode(participant.SelectSingleNode("Documentation").OuterXml)) +
+                    GenNodesDocAndExtDoc(participant.SelectSingleNode("Documentation").OuterXml) +
                     GenNodeMenuItems(participant.SelectSingleNode("Definition").InnerXml) +
                     "<Entities/>";
                     szProfiles += "</Profile>";

@@ -98,6 +98,15 @@ namespace BPMNDesigner.Tests.Parser
         }
 
         [Fact]
+        public void GetPetriProfiles_KeepsLessThanAndAmpersandInParticipantDescription()
+        {
+            string participants = Profiles.Replace("<Description>G</Description>", "<Description>Compras &amp; Pagos &lt;Norte&gt;</Description>");
+            var d = new XmlDocument();
+            d.LoadXml("<Profiles>" + new BPEngineProfile { PetriActivity = "<Activities/>" }.GetPetriProfiles(System.Net.WebUtility.HtmlEncode(participants)) + "</Profiles>");
+            Assert.Equal("Compras & Pagos <Norte>", d.SelectSingleNode("/Profiles/Profile/Documentation/Languages/Language/Description")?.InnerText);
+        }
+
+        [Fact]
         public void ConvertPBPXToXPDL_BuildsPackage()
         {
             var d = new XmlDocument();
